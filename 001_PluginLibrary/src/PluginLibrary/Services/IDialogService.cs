@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace Norviren.Typhon.PluginHost.Services
+{
+  public enum SelectionState
+  {
+    All,
+    
+    Selected,
+    
+    NotSelected
+  }
+}

@@ -1,0 +1,184 @@
+using Elnolin.Caching;
+using Elnolin.Config;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace Elnolin.Config
+{
+    public class ConfigValueCache : InMemoryCache<string, string>, IConfigValueCache
+    {
+        private readonly IConfigValueCacheSaver _configValueCacheSaver;
+        private ConfigValueCacheSaveMode _configValueCacheSaveMode = ConfigValueCacheSaveMode.Direct;
+
+
+        /// <summary>
+        /// Defines how the cache should save its values, that are stored in its cache. This setting only has an effect if a <see cref="IConfigValueCacheSaver"/> was injected.
+        /// Default is <see cref="ConfigValueCacheSaveMode.Direct"/>
+        /// </summary>
+        public ConfigValueCacheSaveMode ConfigValueCacheSaveMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _configValueCacheSaveMode;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _configValueCacheSaveMode = value;
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Clear()
+        {
+            base.Clear();
+
+            CheckForAutoSaving();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override bool Contains(string key)
+        {
+            key = NormalizeKey(key);
+
+            return base.Contains(key);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override string Get(string key)
+        {
+            key = NormalizeKey(key);
+
+            return base.Get(key);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override Dictionary<string, string> Get(List<string> keys)
+        {
+            keys = keys.Select(NormalizeKey).ToList();
+
+            return base.Get(keys);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Set(string key, string value)
+        {
+            key = NormalizeKey(key);
+
+            base.Set(key, value);
+
+            CheckForAutoSaving();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Set(Dictionary<string, string> values)
+        {
+            values = values.ToDictionary(x => NormalizeKey(x.Key), x => x.Value);
+
+            base.Set(values);
+
+            CheckForAutoSaving();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Remove(string key)
+        {
+            key = NormalizeKey(key);
+
+            base.Remove(key);
+
+            CheckForAutoSaving();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Remove(List<string> keys)
+        {
+            keys = keys.Select(NormalizeKey).ToList();
+
+            base.Remove(keys);
+
+            CheckForAutoSaving();
+        }
+
+
+        /// <summary>
+        /// Saves the current cache with its <see cref="IConfigValueCacheSaver"/>
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save()
+        {
+            if (_configValueCacheSaver == null)
+                throw new InvalidOperationException($"{nameof(_configValueCacheSaver)} is null");
+
+            _configValueCacheSaver.Save(this.Data);
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CheckForAutoSaving()
+        {
+            if (_configValueCacheSaver == null)
+                return;
+
+            if (this.ConfigValueCacheSaveMode != ConfigValueCacheSaveMode.Direct)
+                return;
+
+            _configValueCacheSaver.Save(this.Data);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string NormalizeKey(string key)
+        {
+            if (key == null)
+                return string.Empty;
+
+            return key.ToLower();
+        }
+
+
+        private class ConfigValueAllItemLoader : IConfigValueAllItemLoader
+        {
+            private readonly IConfigValueAllItemLoader _configValueAllItemLoader;
+
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ConfigValueAllItemLoader(IConfigValueAllItemLoader configValueAllItemLoader)
+            {
+                _configValueAllItemLoader = configValueAllItemLoader;
+            }
+
+
+
+            public bool ThrowExceptionOnFailure
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return _configValueAllItemLoader.ThrowExceptionOnFailure;
+                }
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                set
+                {
+                    _configValueAllItemLoader.ThrowExceptionOnFailure = value;
+                }
+            }
+
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public Dictionary<string, string> LoadAllItems()
+            {
+                if (_configValueAllItemLoader != null)
+                {
+                    var items = _configValueAllItemLoader.LoadAllItems();
+                    return items.ToDictionary(x => ConfigValueCache.NormalizeKey(x.Key), x => x.Value);
+                }
+
+                return new Dictionary<string, string>();
+            }
+        }
+    }
+}

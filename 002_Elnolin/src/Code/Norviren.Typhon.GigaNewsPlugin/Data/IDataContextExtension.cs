@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace Elnolin.Data
+{
+    public static class IDataContextExtension
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Elnolin.Cleanup;
+
+namespace Elnolin.Caching
+{
+    public class MemoryAndKeyValueStorageMultiPathCache<TKey, TValue> : AsyncMultiPathCache<TKey, TValue>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static List<IAsyncCache<TKey, CacheItem<TValue>>> GetCaches(IKeyValueStorageClient keyValueStorageClient, IKeyValueStorageHashIdProvider keyValueStorageHashIdProvider)
+        {
+            return new List<IAsyncCache<TKey, CacheItem<TValue>>>()
+            {
+                new InMemoryCache<TKey, CacheItem<TValue>>(),
+                new KeyValueStorageCache<TKey, CacheItem<TValue>>(keyValueStorageClient, keyValueStorageHashIdProvider)
+            };
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Elnolin.Collections
+{
+    public class DefaultDispatcher : IDispatcher
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void BeginInvoke(Action callback)
+        {
+            callback.BeginInvoke(OnBeginInvokeCompleted, null);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool CheckAccess()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Invoke(Action callback)
+        {
+            callback.Invoke();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TResult Invoke<TResult>(Func<TResult> callback)
+        {
+            return callback.Invoke();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void OnBeginInvokeCompleted(IAsyncResult ar)
+        {
+        }
+    }
+}

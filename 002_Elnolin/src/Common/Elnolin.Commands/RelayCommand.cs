@@ -1,0 +1,115 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Input;
+
+namespace Elnolin.Commands
+{
+    /// <summary>
+    /// A command whose sole purpose is to 
+    /// relay its functionality to other
+    /// objects by invoking delegates. The
+    /// default return value for the CanExecute
+    /// method is 'true'.
+    /// </summary>
+    public class RelayCommand : ICommand
+    {
+        /// <summary>
+        /// Creates a new command.
+        /// </summary>
+        /// <param name="handler">The execution logic.</param>
+        /// <param name="canExecute">The execution status logic.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public RelayCommand(Action handler, Func<bool> canExecute = null)
+        {
+            _handler = handler;
+            _canExecute = canExecute;
+            if (canExecute == null)
+            {
+                _isEnabled = true;
+            }
+        }
+
+        public event EventHandler CanExecuteChanged
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add
+            {
+                EventHandler eventHandler = _canExecuteChanged;
+                EventHandler eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref _canExecuteChanged, value2, eventHandler2);
+                }
+                while (eventHandler != eventHandler2);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove
+            {
+                EventHandler eventHandler = _canExecuteChanged;
+                EventHandler eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref _canExecuteChanged, value2, eventHandler2);
+                }
+                while (eventHandler != eventHandler2);
+            }
+        }
+
+        public bool IsEnabled
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _isEnabled;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (value == _isEnabled)
+                {
+                    return;
+                }
+                _isEnabled = value;
+                RaiseCanExecuteChanged();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool CanExecute(object parameter)
+        {
+            if (_canExecute != null)
+            {
+                IsEnabled = _canExecute();
+            }
+            return IsEnabled;
+        }
+
+        private readonly Func<bool> _canExecute;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Execute(object parameter)
+        {
+            _handler();
+        }
+
+        private readonly Action _handler;
+        private bool _isEnabled;
+        private EventHandler _canExecuteChanged;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void RaiseCanExecuteChanged()
+        {
+            EventHandler canExecuteChanged = _canExecuteChanged;
+            if (canExecuteChanged != null)
+            {
+                canExecuteChanged(this, EventArgs.Empty);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace Elnolin.Caching
+{
+    /// <summary>
+    ///     Wrapper type for <typeparamref name="TValue" />.
+    /// </summary>
+    public class CacheItem<TValue>
+    {
+        /// <summary>
+        ///     Gets or sets the value.
+        /// </summary>
+
+        public TValue Value { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; [MethodImpl(MethodImplOptions.NoInlining)]
+        set; }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Elnolin.Config
+{
+    public class UsedOnlyDuringStartUpConfigurationAttribute : Attribute
+    {
+    }
+}

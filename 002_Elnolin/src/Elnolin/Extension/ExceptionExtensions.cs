@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace Elnolin.Extension
+{
+    /// <summary>
+    /// Helper methods for eases handling of exceptions.
+    /// </summary>
+    public static class ExceptionExtensions
+    {
+        /// <summary>
+        /// Gets the message of the passed exception including all inner exceptions.
+        /// Inner exceptions of <see cref="AggregateException"/> are queued into the
+        /// main list of messages.
+        /// </summary>
+        /// <param name="exception"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetMessageIncludingAllInnerExceptions(this Exception exception)
+        {
+            var messages = new List<string>();
+            while (exception != null)
+            {
+                var aggregateException = exception as AggregateException;
+                if (aggregateException != null)
+                    for (int i = 0; i < aggregateException.InnerExceptions.Count; i++)
+                    {
+                        Exception innerException = aggregateException.InnerExceptions[i];
+                        messages.Add($"Aggregate [{i}] -> {GetMessageIncludingAllInnerExceptions(innerException)}");
+                    }
+                else
+                    messages.Add($"Exception type: {exception.GetType().FullName} Message: {exception.Message}");
+                exception = exception.InnerException;
+            }
+            return string.Join("\n", messages);
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Collections.Generic;
+
+
+namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
+{
+    public class RequestResponseManager
+    {
+        public async Task<HttpResponseMessage> GetHttpResponseMessageWithCookies(string url,
+            CookieContainer container, string username, string password, int timeOutInSec)
+        {
+            if (username.Equals(string.Empty) || password.Equals(string.Empty))
+            {
+                return null;
+            }
+            var baseAddress = new Uri(url);
+            CookieContainer cookieContainer = container ?? new CookieContainer();
+            using (var handler = new HttpClientHandler
+            {
+                CookieContainer = cookieContainer,
+                AllowAutoRedirect = false
+            })
+            {
+                using (var client = new HttpClient(handler) { BaseAddress = baseAddress })
+                {
+                    var content = new FormUrlEncodedContent(new[]
+                    {
+                        new KeyValuePair<string, string>(Constant.Parameters.UserName, username),
+                        new KeyValuePair<string, string>(Constant.Parameters.Password, password),
+                        new KeyValuePair<string, string>(Constant.Parameters.Enter, "Gir"),
+                        new KeyValuePair<string, string>(Constant.Parameters.Answer, string.Empty)
+                    });
+                    client.Timeout = TimeSpan.FromSeconds(timeOutInSec);
+                    try
+                    {
+                        HttpResponseMessage response = await client.PostAsync(baseAddress, content);
+                        return response;
+                    }
+                    catch (TaskCanceledException)
+                    {
+                        return null;
+                    }
+                }
+            }
+        }
+
+        public CookieContainer GetCookies(HttpResponseMessage response)
+        {
+            var cookieContainer = new CookieContainer();
+            if (response != null)
+            {
+                foreach (var header in response.Headers)
+                {
+                    if (header.Key.ToLower().Contains("cookies"))
+                    {
+                        foreach (var value in header.Value)
+                        {
+                            var y = value.Split(';');
+                            Cookie cookie = new Cookie();
+                            foreach (var z in y)
+                            {
+                                var sr = z.Split('=');
+                                if (sr.Length == 2)
+                                {
+                                    if (sr[0].Contains("path"))
+                                    {
+                                        cookie.Path = sr[1].Trim();
+                                    }
+                                    else if (sr[0].Contains("domain"))
+                                    {
+                                        cookie.Domain = sr[1].Trim();
+                                    }
+                                    else if (!sr[0].Contains("expires"))
+                                    {
+                                        cookie.Name = sr[0].Trim();
+                                        cookie.Value = sr[1].Trim();
+                                    }
+                                }
+                            }
+                            cookieContainer.Add(cookie);
+                        }
+                    }
+                }
+            }
+            return cookieContainer;
+        }
+
+        public async Task<string> GetHtml(HttpResponseMessage response)
+        {
+            if (response == null)
+            {
+                return string.Empty;
+            }
+            if (response.IsSuccessStatusCode)
+            {
+                response.EnsureSuccessStatusCode();
+                HttpContent content = response.Content;
+                string html = await content.ReadAsStringAsync();
+                return html;
+            }
+            return string.Empty;
+        }
+
+        public bool CloseAccount(string url)
+        {
+            var baseAddress = new Uri(url);
+            var request = (HttpWebRequest)WebRequest.Create(baseAddress);
+            var response = (HttpWebResponse)request.GetResponse();
+            return response.StatusCode == HttpStatusCode.OK;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Elnolin.Audit
+{
+    public static class TaskExtensions
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static T GetSynchronousResult<T>(this Task<T> task)
+        {
+            T result = default(T);
+            Exception exception = null;
+            using (var manualResetEvent = new ManualResetEvent(false))
+            {
+                Task.Run(
+                    async () =>
+                    {
+                        try
+                        {
+                            result = await task.ConfigureAwait(false);
+                        }
+                        catch (Exception ex)
+                        {
+                            exception = ex;
+                        }
+
+                        // ReSharper disable once AccessToDisposedClosure
+                        manualResetEvent.Set();
+                    });
+
+                manualResetEvent.WaitOne();
+            }
+
+            return exception != null ? exception.Throw<T>() : result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void GetSynchronousResult(this Task task)
+        {
+            Exception exception = null;
+            using (var manualResetEvent = new ManualResetEvent(false))
+            {
+                Task.Run(
+                    async () =>
+                    {
+                        try
+                        {
+                            await task.ConfigureAwait(false);
+                        }
+                        catch (Exception ex)
+                        {
+                            exception = ex;
+                        }
+
+                        // ReSharper disable once AccessToDisposedClosure
+                        manualResetEvent.Set();
+                    });
+
+                manualResetEvent.WaitOne();
+            }
+
+            exception?.Throw();
+        }
+    }
+}

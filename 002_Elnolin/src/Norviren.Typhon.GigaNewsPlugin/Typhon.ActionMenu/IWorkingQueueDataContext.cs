@@ -1,0 +1,6 @@
+namespace Elnolin.WorkingQueue
+{
+    public partial class NullWorkingQueueDataContext : IWorkingQueueDataContext
+    {
+    }
+}

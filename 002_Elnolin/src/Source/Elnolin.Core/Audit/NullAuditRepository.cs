@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Elnolin.Audit
+{
+    public class NullAuditRepository : IAuditRepository
+    {
+        public void SaveAuditItems(AuditInfo auditInfo, List<AuditItem> auditItems)
+        {
+        }
+    }
+}

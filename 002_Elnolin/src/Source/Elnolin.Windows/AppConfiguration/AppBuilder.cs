@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Elnolin.InversionOfControl;
+
+namespace Elnolin.AppConfiguration
+{
+    public class AppBuilder : IAppBuilder, IDisposable
+    {
+        private readonly IIoC _ioc;
+        private readonly List<Action<IIoC>> _typeRegistrations;
+        private readonly List<Action<IIoC>> _initializeScripts;
+        private readonly List<Action<IIoC>> _shutDownScripts;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AppBuilder(IIoC ioc)
+        {
+            if (ioc == null)
+            {
+                throw new ArgumentNullException(nameof(ioc));
+            }
+
+            _ioc = ioc;
+            _typeRegistrations = new List<Action<IIoC>>();
+            _initializeScripts = new List<Action<IIoC>>();
+            _shutDownScripts = new List<Action<IIoC>>();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddInitializeScript(Action<IIoC> initializeScript)
+        {
+            if (initializeScript == null)
+            {
+                throw new ArgumentNullException(nameof(initializeScript));
+            }
+            _initializeScripts.Add(initializeScript);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddTypeRegistration(Action<IIoC> typeRegistration)
+        {
+            if (typeRegistration == null)
+            {
+                throw new ArgumentNullException(nameof(typeRegistration));
+            }
+            _typeRegistrations.Add(typeRegistration);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddShutDownScript(Action<IIoC> shutDownScript)
+        {
+            if (shutDownScript == null)
+            {
+                throw new ArgumentNullException(nameof(shutDownScript));
+            }
+            _shutDownScripts.Add(shutDownScript);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Execute()
+        {
+            foreach (Action<IIoC> typeRegistration in _typeRegistrations)
+            {
+                typeRegistration(_ioc);
+            }
+
+            foreach (Action<IIoC> initializeScript in _initializeScripts)
+            {
+                initializeScript(_ioc);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Dispose()
+        {
+            foreach (Action<IIoC> shutDownScript in _shutDownScripts)
+            {
+                shutDownScript(_ioc);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Elnolin.Audit
+{
+    public class DummyAudition : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+}

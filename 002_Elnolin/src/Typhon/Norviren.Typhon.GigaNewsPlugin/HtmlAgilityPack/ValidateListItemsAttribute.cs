@@ -1,0 +1,10 @@
+using System;
+
+namespace Elnolin.Validation.DataAnnotations
+{
+	[AttributeUsage(AttributeTargets.Property)]
+	[Obsolete]
+    public class ValidateListItemsAttribute : Attribute
+    {
+	}
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace TitleNormalization
+{
+    public class TitleNormalizer
+    {
+        private static readonly string[] StopWords;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ConvertToNiceTitle(string subject)
+        {
+            return default(string);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool IsStopWord(string word)
+        {
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static List<string> Tokenize(string subject)
+        {
+            return default(List<string>);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool IsWordChar(char ch)
+        {
+            return true;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static List<string> TokenizeWords(string str)
+        {
+            return default(List<string>);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TitleNormalizer()
+        {
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static TitleNormalizer()
+        {
+            StopWords = new string[]
+            {
+                "attn", "req", "request", "re", "repost", "fill", "fills", "full", "yenc", "vol",
+                "par", "pars", "cd", "tia", "file", "files", "post", "please", "pls", "requested",
+                "fullpost", "mp", "txt", "pdf", "zip", "rar", "jpg", "jpeg", "gif", "html",
+                "exe", "rp", "np", "part", "track", "complete", "rtf", "htm", "nfo", "plz",
+                "all", "ebook", "mbytes", "mbyte", "unabridged", "rip", "kbps", "abridged", "unabr", "thx",
+                "mono", "size", "reg", "divx", "powerposter", "abr", "kbs", "khz", "bitrate", "dvdrip",
+                "xvid", "svcd", "bytes", "audiobooks", "irc", "myrip", "unab", "nmr", "lit", "doc",
+                "ver", "kbytes", "nzb", "vbr", "stereo", "dvd", "posted", "poster", "day", "of",
+                "k", "h", "per", "m", "u", "x", "p", "v", "seg", "for"
+            };
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Collections;
+using System.Runtime.CompilerServices;
+
+namespace Norviren.Typhon.Xaml.Converters
+{
+    public class SearchResultComparer : POCHKCDGHIKFIMCNIJNLMFEJAJPPHOENGBAA, IComparer
+    {
+        private bool primaryFlag;
+        private bool secondaryFlag;
+        private bool tertiaryFlag;
+        private int sortOrder;
+        private object primaryKey;
+        private object secondaryKey;
+
+        public object CurrentDelegate
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int Compare(object x, object y) { return default; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetSortParameters(
+            INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
+                sortDirection, string sortMemberPath) { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
+            POCHKCDGHIKFIMCNIJNLMFEJAJPPHOENGBAA.GetDefaultSortDirection(string sortMemberPath)
+        {
+            return default;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
+            GetDefaultSortDirection(string sortMemberPath)
+        {
+            return default;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int GetEqualsFactor(string x, string y) { return default; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public
+            SearchResultComparer() { }
+    }
+}

@@ -1,0 +1,36 @@
+namespace Norviren.Typhon.NorneDor.Models
+{
+    using System.ComponentModel;
+    using INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ;
+    using Norviren.Typhon.PluginHost.Services;
+    using System.Runtime.Serialization;
+
+    [DataContract]
+    public class ArticleGroup : INotifyPropertyChanged
+    {
+        [DataMember]
+        public string ArticleGroupName { get; set; }
+
+        [DataMember]
+        public HMECODHGFBBBCHLOGJNPOPNCNPMKLLKFAKKC<AHLHKCJPEEKDEGIHKBBFHHHJPIKGIDHMNFNK> ArticleHeaders { get; set; }
+
+        [DataMember]
+        public bool Status { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string ArticleGroupStatus
+        {
+            get
+            {
+                return NewsgroupStatus.Parse(Status).ToString();
+            }
+        }
+
+        public virtual void OnPropertyChanged(string propertyName)
+        {
+            if (this.PropertyChanged != null)
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

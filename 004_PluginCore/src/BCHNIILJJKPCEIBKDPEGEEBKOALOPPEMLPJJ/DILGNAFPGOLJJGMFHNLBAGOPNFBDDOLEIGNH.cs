@@ -1,0 +1,9 @@
+namespace Infrastructure
+{
+	public static class Constants
+	{
+		public static class Defaults
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Infrastructure
+{
+	public class SystemClock : IClock
+	{
+		public DateTime UtcNow
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return DateTime.UtcNow;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SystemClock()
+		{
+		}
+	}
+}

@@ -1,0 +1,46 @@
+namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA {
+    public class ArticleHeaderEntry {
+        private long articleHeaderId;
+        private JEBPKNAANMHINFILDFAEBKCNEHHAPJBLOMDK.OLAKLAINIALNBEIIBDMDKFMKHDDLEGOLHGMC
+            articleHeaderCollection;
+
+        [System.Xml.Serialization.XmlElement("ArticleHeaderID")]
+        public long ArticleHeaderID {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return articleHeaderId; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { articleHeaderId = value; }
+        }
+
+        [System.Xml.Serialization.XmlElement("ArticleHeaderCollection")]
+        public JEBPKNAANMHINFILDFAEBKCNEHHAPJBLOMDK.OLAKLAINIALNBEIIBDMDKFMKHDDLEGOLHGMC ArticleHeaderCollection {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return articleHeaderCollection; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { articleHeaderCollection = value; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ArticleHeaderEntry() { }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsAvailable() {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsSupported() {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void Initialize() { }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void Initialize(object state) { }
+
+        static ArticleHeaderEntry() {
+            HMFJCKBNIJKLMEKAFCBBIPCOPAICOOAMDMBC.KFCKCHLELBKNNGDDMNEDOACOCDOCCCBJAMCP.CycVm4iFU();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+namespace Norviren.Typhon.NorneDor.Parsers
+{
+	public class DoubleParser : ValueParser<double>
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool TryParse(string value, out double convertedValue)
+		{
+			return double.TryParse(value, out convertedValue);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToString(double value)
+		{
+			return value.ToString();
+		}
+	}
+}

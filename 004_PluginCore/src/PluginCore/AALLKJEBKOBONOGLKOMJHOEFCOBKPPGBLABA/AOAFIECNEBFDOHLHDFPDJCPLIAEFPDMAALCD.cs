@@ -1,0 +1,17 @@
+namespace AALLKJEBKOBONOGLKOMJHOEFCOBKPPGBLABA
+{
+	public interface IFilterOptions
+	{
+		bool Exclude
+		{
+			get;
+			set;
+		}
+		
+		bool IsGrouped
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace AALLKJEBKOBONOGLKOMJHOEFCOBKPPGBLABA
+{
+	public interface ITextMatcher
+	{
+		string ToSqlParameter(string text, string query);
+		
+		bool HasMatch(string text, string query);
+	}
+}

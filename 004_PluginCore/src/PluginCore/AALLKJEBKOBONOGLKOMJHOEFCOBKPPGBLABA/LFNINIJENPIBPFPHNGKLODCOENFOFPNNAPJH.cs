@@ -1,0 +1,9 @@
+namespace AALLKJEBKOBONOGLKOMJHOEFCOBKPPGBLABA
+{
+	public enum SearchOperator
+	{
+		And,
+		Or,
+		Near
+	}
+}

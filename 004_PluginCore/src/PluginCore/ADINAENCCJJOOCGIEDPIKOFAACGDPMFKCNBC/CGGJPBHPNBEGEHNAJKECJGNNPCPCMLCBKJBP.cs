@@ -1,0 +1,10 @@
+using System;
+
+namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+{
+	public interface IExpiryPolicy<in TValue>
+	{
+		// Methods
+		DateTime GetExpiry(TValue value);
+	}
+}

@@ -1,0 +1,9 @@
+namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+{
+	public interface IReadOnlyCache<TKey, TValue>
+	{
+		// Methods
+		bool Contains(TKey key);
+		TValue Get(TKey key);
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+{
+	public interface ICacheItem
+	{
+		DateTime CacheItemGenerationDate
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace APLAHOHJCOOLLCMKHOIEJIOGBIJAKJNLNFIH
+{
+	public interface IHashProvider
+	{
+		string ComputeHash(string text);
+		
+		string ComputeHash(byte[] data);
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Linq;
+
+namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+{
+	public interface IReadRepository : IDisposable
+	{
+		IQueryable<T> AsQueryable<T>() where T : class;
+		IQueryable<T> AsQueryable<T>(System.Collections.Generic.IEnumerable<string> include) where T : class;
+	}
+}

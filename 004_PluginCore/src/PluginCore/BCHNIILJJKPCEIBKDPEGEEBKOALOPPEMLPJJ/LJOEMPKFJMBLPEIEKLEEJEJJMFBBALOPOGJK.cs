@@ -1,0 +1,10 @@
+using System;
+
+namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+{
+	public interface ITransaction : IDisposable
+	{
+		void Commit();
+		void Rollback();
+	}
+}

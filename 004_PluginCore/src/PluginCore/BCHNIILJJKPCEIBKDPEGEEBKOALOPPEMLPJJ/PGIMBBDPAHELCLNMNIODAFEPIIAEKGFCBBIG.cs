@@ -1,0 +1,11 @@
+using System;
+
+namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+{
+	public interface IRepository : IReadRepository, IDisposable
+	{
+		void Delete<T>(T entity) where T : class;
+		void Add<T>(T entity) where T : class;
+		void SaveChanges();
+	}
+}

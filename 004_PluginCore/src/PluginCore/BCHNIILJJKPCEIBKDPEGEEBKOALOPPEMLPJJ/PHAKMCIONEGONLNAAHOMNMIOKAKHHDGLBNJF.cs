@@ -1,0 +1,10 @@
+namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+{
+	public interface IConnectionStringProvider
+	{
+		string ConnectionString
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace BCJAOCIEINIDLICCEKIKGMPOJOKNKOIKLIKF
+{
+	public enum CompressionMethod
+	{
+		None
+	}
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
+{
+	public interface IFrameworkElementHandler
+	{
+		void Handle(FrameworkElement frameworkElement);
+	}
+}

@@ -1,0 +1,11 @@
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IRandom
+	{
+		// Methods
+		int Next(int maxValue);
+		int Next(int minValue, int maxValue);
+		int Next();
+		double NextDouble();
+	}
+}

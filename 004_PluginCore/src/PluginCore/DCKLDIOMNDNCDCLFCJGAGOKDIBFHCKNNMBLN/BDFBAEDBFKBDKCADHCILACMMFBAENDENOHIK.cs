@@ -1,0 +1,10 @@
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IHostNameProvider
+	{
+		string HostName
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IRefreshable
+	{
+		void Refresh();
+	}
+}

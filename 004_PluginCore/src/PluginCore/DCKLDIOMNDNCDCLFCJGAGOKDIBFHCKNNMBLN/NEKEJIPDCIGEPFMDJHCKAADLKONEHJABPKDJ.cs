@@ -1,0 +1,13 @@
+using System;
+
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IClock
+	{
+		// Accessors
+		DateTime UtcNow
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IHasException
+	{
+		Exception Exception
+		{
+			get;
+			set;
+		}
+	}
+}

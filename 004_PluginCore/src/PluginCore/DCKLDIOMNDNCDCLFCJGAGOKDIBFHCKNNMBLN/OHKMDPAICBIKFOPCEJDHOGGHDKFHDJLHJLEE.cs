@@ -1,0 +1,14 @@
+using System;
+
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface ITimer : IDisposable
+	{
+		TimeSpan Delay { get; set; }
+		TimeSpan Period { get; set; }
+		Action TimerCallback { get; set; }
+
+		void Start();
+		void Stop();
+	}
+}

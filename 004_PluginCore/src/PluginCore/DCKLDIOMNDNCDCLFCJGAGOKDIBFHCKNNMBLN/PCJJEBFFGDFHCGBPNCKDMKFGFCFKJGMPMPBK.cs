@@ -1,0 +1,7 @@
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IInitializable
+	{
+		void Initialize();
+	}
+}

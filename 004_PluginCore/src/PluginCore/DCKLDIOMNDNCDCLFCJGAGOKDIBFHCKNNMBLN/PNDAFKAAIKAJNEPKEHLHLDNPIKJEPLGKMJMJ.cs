@@ -1,0 +1,10 @@
+namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+{
+	public interface IRemoteAddressProvider
+	{
+		string RemoteAddress
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace DCMPMIFDNNKFAHMFGLEEHAMENGHPFFFDAAKO
+{
+	public interface IApplicationTask
+	{
+		void Run(CancellationToken cancellationToken);
+	}
+}

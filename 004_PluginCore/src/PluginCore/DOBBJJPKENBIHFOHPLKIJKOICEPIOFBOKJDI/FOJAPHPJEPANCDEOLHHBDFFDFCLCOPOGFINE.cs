@@ -1,0 +1,13 @@
+using System;
+
+namespace DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI
+{
+	public interface IServiceRegistration
+	{
+		// Accessors
+		Type ServiceType
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI
+{
+	public interface IInstanceInitializer
+	{
+		// Methods
+		bool CanHandleType(Type serviceType);
+		void InitializeInstance(object instance);
+	}
+}

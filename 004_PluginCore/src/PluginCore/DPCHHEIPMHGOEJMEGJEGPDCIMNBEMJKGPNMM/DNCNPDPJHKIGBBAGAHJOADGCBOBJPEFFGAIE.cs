@@ -1,0 +1,27 @@
+using HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL;
+
+namespace DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM
+{
+	public interface IServerEndpoint
+	{
+		string Host
+		{
+			get;
+		}
+		
+		int Port
+		{
+			get;
+		}
+		
+		bool UseSsl
+		{
+			get;
+		}
+		
+		SslOptions SslFlags
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM
+{
+	public interface IServerCredentialsGenerator
+	{
+		// Methods
+		IServerCredentials Generate();
+	}
+}

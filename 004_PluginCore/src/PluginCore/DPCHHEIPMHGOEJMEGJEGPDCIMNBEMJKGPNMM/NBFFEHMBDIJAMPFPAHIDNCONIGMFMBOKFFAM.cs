@@ -1,0 +1,15 @@
+namespace DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM
+{
+	public interface IServerCredentials : IServerEndpoint
+	{
+		string Username
+		{
+			get;
+		}
+		
+		string Password
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace EFIKFGCBMJLGFHGJPJJPOMEFBGEALBNPHBAH
+{
+	public interface IFactory<out TResult, in TArgument>
+	{
+		// Methods
+		TResult Generate(TArgument arguments);
+	}
+}

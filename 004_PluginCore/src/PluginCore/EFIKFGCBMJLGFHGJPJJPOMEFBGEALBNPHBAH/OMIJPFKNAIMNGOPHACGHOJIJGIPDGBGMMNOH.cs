@@ -1,0 +1,8 @@
+namespace EFIKFGCBMJLGFHGJPJJPOMEFBGEALBNPHBAH
+{
+	public interface IFactory<out TResult, in TArgumentOne, in TArgumentTwo>
+	{
+		// Methods
+		TResult Generate(TArgumentOne argumentOne, TArgumentTwo argumentTwo);
+	}
+}

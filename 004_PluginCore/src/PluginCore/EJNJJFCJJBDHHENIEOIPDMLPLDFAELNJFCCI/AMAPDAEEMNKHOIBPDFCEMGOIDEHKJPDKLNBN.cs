@@ -1,0 +1,8 @@
+namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
+{
+	public interface ITextShortener
+	{
+		string Shorten(string text, int level);
+		int GetMaxLevel(string text);
+	}
+}

@@ -1,0 +1,9 @@
+namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
+{
+	public interface IStringValueConverter<T> : IStringValueConverter
+	{
+		// Methods
+		bool TryParse(string value, out T convertedValue);
+		string ToString(T value);
+	}
+}

@@ -1,0 +1,9 @@
+namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
+{
+	public interface IStringValueConverter
+	{
+		// Methods
+		bool TryParse(string value, out object convertedValue);
+		string ToString(object value);
+	}
+}

@@ -1,0 +1,10 @@
+using System.IO;
+
+namespace EMIALOGJFDCDFFMDLCDHMGOMGPCCODCGFMHM
+{
+	public interface ICodec
+	{
+		// Methods
+		ICodec GetCodec(MemoryStream fromStream);
+	}
+}

@@ -1,0 +1,11 @@
+using System.IO;
+using System.Security.Cryptography;
+
+namespace EMIALOGJFDCDFFMDLCDHMGOMGPCCODCGFMHM
+{
+	public interface ICryptoTransformGenerator
+	{
+		// Methods
+		ICryptoTransform Generate(MemoryStream fromStream);
+	}
+}

@@ -1,0 +1,12 @@
+using System.Net.Sockets;
+using System.Net.Security;
+using HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL;
+
+namespace FOKFJKMPJOFKCAEAHEHAJMLOAMLFKGDLKAIC
+{
+	public interface INetworkConnectionFactory
+	{
+		// Methods
+		INetworkConnection Create(string host, int port, bool useSsl, SslOptions sslFlags = SslOptions.None);
+	}
+}

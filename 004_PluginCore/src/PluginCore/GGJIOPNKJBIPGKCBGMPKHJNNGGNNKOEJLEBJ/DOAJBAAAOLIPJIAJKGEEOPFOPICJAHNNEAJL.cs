@@ -1,0 +1,9 @@
+namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+{
+	public interface IDataStore<T>
+	{
+		void Save(T data);
+		
+		T Load();
+	}
+}

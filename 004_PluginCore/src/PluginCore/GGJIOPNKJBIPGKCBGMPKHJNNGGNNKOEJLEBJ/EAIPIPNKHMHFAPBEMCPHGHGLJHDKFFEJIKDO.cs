@@ -1,0 +1,11 @@
+namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+{
+	public interface IStorageLocation
+	{
+	// Accessors
+		string DataStoragePath
+		{
+			get;
+		}
+	}
+}

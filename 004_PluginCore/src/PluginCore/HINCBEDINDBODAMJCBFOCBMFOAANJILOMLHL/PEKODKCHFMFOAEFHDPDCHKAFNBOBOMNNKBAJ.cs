@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Security.Authentication;
+
+namespace HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL
+{
+	[Flags]
+	public enum SslOptions
+	{
+		[Description("None")]
+		None
+	}
+}

@@ -1,0 +1,11 @@
+namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
+{
+	public interface IAccountService
+	{
+		// Methods
+		KCGMLOMNKBJBDJPFAMAJDAJNFIPCHEKOGBIB GetAccountStatus(out long bytesLeft, out bool canRename);
+		string GetServerVersion();
+
+		void SetAccount(string username, string password);
+	}
+}

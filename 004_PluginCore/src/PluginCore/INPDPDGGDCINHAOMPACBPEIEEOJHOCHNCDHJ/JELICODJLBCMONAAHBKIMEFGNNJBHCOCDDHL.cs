@@ -1,0 +1,7 @@
+namespace INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ
+{
+	public interface IDispatcherResolver
+	{
+		IDispatcher Resolve(object invocationTargetObject);
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ
+{
+	public interface IDispatcher
+	{
+		// Methods
+		bool CheckAccess();
+		void BeginInvoke(Action callback);
+		void Invoke(Action callback);
+		TResult Invoke<TResult>(Func<TResult> callback);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Norviren.Typhon.NorneDor.Startup
+{
+    public interface IAppConfigurator
+    {
+        void Configure(AppBuilder appBuilder);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Typhon.NorneDor
+{
+    public class ConfigurationHandler : ConfigurationHandlerBase
+    {
+    }
+}

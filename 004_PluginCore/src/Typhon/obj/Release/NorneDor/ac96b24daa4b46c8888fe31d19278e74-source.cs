@@ -1,0 +1,119 @@
+using System;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using Norviren.Typhon.PluginHost;
+
+namespace NorneDor.Net
+{
+	/// <summary>
+	/// Helpers for connecting to Usenet News servers.
+	/// </summary>
+	public class UsenetConnector
+	{
+		public UsenetConnector(string hostname, int port, int timeout_milliseconds)
+		{
+			_hostname = hostname;
+			_port = port;
+			_timeoutMilliseconds = timeout_milliseconds;
+		}
+		/// <summary>
+		/// Connect to Usenet Nexts servers
+		/// </summary>
+		/// <returns>An instance of a TcpClient class that has made the connection.</returns>
+		public System.Net.Sockets.TcpClient Connect()
+		{
+			System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient();
+
+			// Start the TCP connection to the Usenet Server
+			IAsyncResult result = client.BeginConnect(_hostname as string, _port, null, null);
+
+			// Wait for up to specified milliseconds then timeout
+			if (result.AsyncWaitHandle.WaitOne(_timeoutMilliseconds) == false)
+			{
+				client.Close();
+				throw new System.Net.Sockets.SocketException((int)System.Net.Sockets.SocketError.TimedOut); // timeout.
+			}
+			else
+			{
+				client.EndConnect(result);
+
+				if (client.Connected == false)
+				{
+					client.Close();
+					throw new System.Net.Sockets.SocketException((int)System.Net.Sockets.SocketError.ConnectionRefused); // Connection refused.
+				}
+			}
+
+			return client;
+		}
+		protected object _hostname;
+		protected int _port;
+		protected int _timeoutMilliseconds;
+		protected object _asyncResult;
+		protected bool _connected;
+		protected object _connectException;
+
+		protected void BeginConnect()
+		{
+		}
+	}
+	/// <summary>
+	/// Sometimes we want a TCP connection that's a little more!
+	/// </summary>
+	public class ExtendedTcpConnection : TcpConnection
+	{
+		public ExtendedTcpConnection(System.Net.Sockets.TcpClient client, System.IO.Stream stream)
+		{
+			_client = client;
+			BaseStream = stream;
+		}
+		public System.TimeSpan Timeout;
+		public object BaseStream;
+		public override System.IO.Stream GetStream()
+		{
+			return BaseStream as System.IO.Stream;
+		}
+		public override void Close()
+		{
+			(BaseStream as System.IO.Stream)?.Close();
+			(_client as TcpClient)?.Close();
+		}
+		public override void SetSendTimeout(int timeout)
+		{
+			TcpClient client = _client as TcpClient;
+			if (client != null)
+			{
+				client.SendTimeout = timeout;
+			}
+		}
+		public override void SetReceiveTimeout(int timeout)
+		{
+			TcpClient client = _client as TcpClient;
+			if (client != null)
+			{
+				client.ReceiveTimeout = timeout;
+			}
+		}
+		private object _client;
+	}
+}
+
+namespace NorneDor
+{
+	/// <summary>
+	/// Extensions to get Usenet Nextplugin running
+	/// </summary>
+	public static class AppBuilderExtensions
+	{
+		/// <summary>
+		/// Use the Windows Presentation Foundation framework. You're choice for Windows-based graphical experiences.
+		/// </summary>
+		/// <param name="appBuilder">This fluent interface.</param>
+		/// <returns>An IAppBuilder</returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static IAppBuilder UseWpf(this IAppBuilder appBuilder)
+		{
+			return appBuilder;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Usenet.Nzb
+{
+    public interface INzbSegment
+    {
+        int SegmentNumber { get; set; }
+        long ByteSize { get; set; }
+        string MessageId { get; set; }
+        bool IsValid { get; }
+    }
+}
