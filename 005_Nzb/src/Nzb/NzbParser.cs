@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -58,7 +59,7 @@ namespace Usenet.Nzb
             if (def.Attributes["date"] != null)
             {
                 var t = new DateTime(1970, 1, 1);
-                nzbFile.Date = t.AddSeconds(double.Parse(def.Attributes["date"].InnerText));
+                nzbFile.Date = t.AddSeconds(double.Parse(def.Attributes["date"].InnerText, CultureInfo.InvariantCulture));
             }
         }
 
@@ -66,6 +67,11 @@ namespace Usenet.Nzb
         {
             foreach (XmlNode node in fileChild.ChildNodes)
             {
+                if (node.Name != "segment")
+                {
+                    continue;
+                }
+
                 var newSeg = new NzbSegment();
                 long bytes;
 
