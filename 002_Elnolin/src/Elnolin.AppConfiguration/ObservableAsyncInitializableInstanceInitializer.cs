@@ -62,12 +62,19 @@ namespace Elnolin.AppConfiguration
             var manualResetEvent = new ManualResetEvent(false);
             Task.Factory.StartNew(async () =>
             {
-                var tasks = observables.Select(x => x.Wait(CancellationToken.None));
-                await Task.WhenAll(tasks);
+                try
+                {
+                    var tasks = observables.Select(x => x.Wait(CancellationToken.None));
+                    await Task.WhenAll(tasks).ConfigureAwait(false);
+                }
+                catch
+                {
+                    // ignored
+                }
 
                 manualResetEvent.Set();
             });
-            manualResetEvent.Set();
+            manualResetEvent.WaitOne();
         }
     }
 }

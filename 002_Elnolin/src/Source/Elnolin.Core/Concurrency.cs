@@ -15,9 +15,9 @@ namespace Elnolin
             m_releaser = new Releaser(this);
         }
 
-        public async Task<IDisposable> LockAsync(CancellationToken cancellationToken)
+        public async Task<IDisposable> LockAsync(CancellationToken cancellationToken = default(CancellationToken))
         {
-            await m_semaphore.WaitAsync(cancellationToken);
+            await m_semaphore.WaitAsync(cancellationToken).ConfigureAwait(false);
 
             return m_releaser;
         }

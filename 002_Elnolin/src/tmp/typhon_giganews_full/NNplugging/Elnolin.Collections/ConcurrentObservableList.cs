@@ -13,7 +13,7 @@ namespace Elnolin.Collections
     /// <see cref="IDispatcherResolver"/>.
     /// </summary>
     /// <typeparam name="T">Type of the collection's items.</typeparam>
-    public class ConcurrentObservableList<T> : IList<T>, INotifyCollectionChanged, INotifyPropertyChanged
+    public class ConcurrentObservableList<T> : IConcurrentObservableList<T>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ConcurrentObservableList{T}"/> class with a

@@ -24,7 +24,7 @@ namespace Elnolin.Converters
             convertedValue = null;
 
             var list = new List<TEnum>();
-            var items = value.Split(',');
+            var items = string.IsNullOrEmpty(value) ? new string[0] : value.Split(',');
 
             foreach (var stringValue in items)
             {

@@ -1,6 +1,0 @@
-namespace Elnolin.WorkingQueue
-{
-    public partial class NullWorkingQueueDataContext : IWorkingQueueDataContext
-    {
-    }
-}
