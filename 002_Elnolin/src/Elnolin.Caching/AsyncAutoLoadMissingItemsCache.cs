@@ -65,7 +65,7 @@ namespace Elnolin.Caching
             CacheItem<TValue> item = await _baseCache.GetAsync(key);
             if (item == null)
             {
-                TValue value = await _itemLoader.LoadAsync(key);
+                TValue value = (await _itemLoader.LoadItemsAsync(new List<TKey> { key }))[key];
                 await _baseCache.SetAsync(key, new CacheItem<TValue> { Value = value });
                 return value;
             }
@@ -94,7 +94,7 @@ namespace Elnolin.Caching
             for (int i = 0; i < missingKeys.Count; i += AutoLoadChunkSize)
             {
                 List<TKey> chunk = missingKeys.GetRange(i, Math.Min(AutoLoadChunkSize, missingKeys.Count - i));
-                Dictionary<TKey, TValue> loadedValues = await _itemLoader.LoadAsync(chunk);
+                Dictionary<TKey, TValue> loadedValues = await _itemLoader.LoadItemsAsync(chunk);
                 foreach (KeyValuePair<TKey, TValue> pair in loadedValues)
                 {
                     dict[pair.Key] = pair.Value;

@@ -9,7 +9,7 @@ namespace Elnolin.Caching
     /// <summary>
     ///     Provides an asynchronous cache implementation that performs time based expiry of items.
     /// </summary>
-    public class AsyncExpiryCache<TKey, TValue> : IAsyncCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>
+    public partial class AsyncExpiryCache<TKey, TValue> : IAsyncCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>
     {
         private readonly IAsyncCache<TKey, ExpiryCacheItem<TValue>> _baseCache;
         private readonly ICacheItemExpiration<TValue> _cacheItemExpiration;

@@ -1,11 +1,15 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Elnolin.Cleanup;
 
 namespace Elnolin.Caching
 {
     public class MemoryAndKeyValueStorageMultiPathCache<TKey, TValue> : AsyncMultiPathCache<TKey, TValue>
     {
+        public MemoryAndKeyValueStorageMultiPathCache(IKeyValueStorageClient keyValueStorageClient, IKeyValueStorageHashIdProvider keyValueStorageHashIdProvider)
+            : base(GetCaches(keyValueStorageClient, keyValueStorageHashIdProvider))
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<IAsyncCache<TKey, CacheItem<TValue>>> GetCaches(IKeyValueStorageClient keyValueStorageClient, IKeyValueStorageHashIdProvider keyValueStorageHashIdProvider)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace Elnolin.Collections
 {
@@ -8,7 +9,7 @@ namespace Elnolin.Collections
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void BeginInvoke(Action callback)
         {
-            callback.BeginInvoke(OnBeginInvokeCompleted, null);
+            Task.Run(callback).ContinueWith(OnBeginInvokeCompleted);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Elnolin.KeyValue;
 
 namespace Elnolin.Caching
 {
@@ -11,7 +10,7 @@ namespace Elnolin.Caching
         public async Task<IDictionary<TKey, TValue>> GetManyAsync(List<TKey> keys)
         {
             var keysAsString = keys.Select(key => key.ToString()).ToArray();
-            var values = await storage.GetAsync<TValue>(HashId, keysAsString);
+            var values = await client.GetAsync<TValue>(HashId, keysAsString);
 
             var dictionary = new Dictionary<TKey, TValue>();
             for (var i = 0; i < keys.Count; i++)

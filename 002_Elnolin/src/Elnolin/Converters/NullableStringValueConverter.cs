@@ -38,7 +38,7 @@ namespace Elnolin.Converters
             if (value == null) return true;
             T result;
             if (_baseTypeStringValueConverter.TryParse(value, out result)) convertedValue = result;
-            return true;
+            return convertedValue.HasValue || value == string.Empty;
         }
     }
 }

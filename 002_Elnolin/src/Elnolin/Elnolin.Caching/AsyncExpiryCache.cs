@@ -13,46 +13,12 @@ namespace Elnolin.Caching
     public partial class AsyncExpiryCache<TKey, TValue>
         : IAsyncCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>
     {
-        public async Task<bool> ContainsAsync(TKey key)
-        {
-            ExpiryCacheItem<TValue> item = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this.Cache).GetAsync(key);
-
-            if (item == null)
-                return false;
-
-            if (item.Expiry < this.DateTimeProvider.UtcNow)
-            {
-                // Latest won't return items which were expired since last update, so if we have an expired or old item we still need to remove it.
-                await this.RemoveAsync(key);
-                return false;
-            }
-
-            return true;
-        }
-
-        public async Task<TValue> GetAsync(TKey key)
-        {
-            ExpiryCacheItem<TValue> item = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this.Cache).GetAsync(key);
-
-            if (item == null)
-                return default(TValue);
-
-            if (item.Expiry < this.DateTimeProvider.UtcNow)
-            {
-                // Latest won't return items which were expired since last update, so if we have an expired or old item we still need to remove it.
-				await this.RemoveAsync(key);
-                return default(TValue);
-            }
-
-            return item.Value;
-        }
-
         public async Task<Dictionary<TKey, TValue>> GetAsync(IEnumerable<TKey> keys)
         {
             Dictionary<TKey, TValue> result = keys.ToDictionary(k => k, v => default(TValue));
-			DateTime localNow = this.DateTimeProvider.UtcNow;
+			DateTime localNow = this._dateTime.UtcNow;
 
-			Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this.Cache).GetAsync(keys);
+			Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this._baseCache).GetAsync(keys.ToList());
 
             List<TKey> expired = new List<TKey>();
             foreach (var kv in dictionary)
@@ -72,13 +38,13 @@ namespace Elnolin.Caching
 
         public async Task RemoveExpiredAsync()
         {
-            List<TKey> keyList = new List<TKey>(this.Keys);
-			DateTime localNow = this.DateTimeProvider.UtcNow;
+            List<TKey> keyList = new List<TKey>(this._keysInCacheItems);
+			DateTime localNow = this._dateTime.UtcNow;
 
             for (int i = 0; i < keyList.Count; i += this.NumberOfOldItemsToCheckForAgeAtOnce)
             {
                 List<TKey> akeys = keyList.Skip(i).Take(this.NumberOfOldItemsToCheckForAgeAtOnce).ToList();
-                Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this.Cache).GetAsync(akeys);
+                Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this._baseCache).GetAsync(akeys);
                 List<TKey> oldAKeys = new List<TKey>();
                 foreach (var kv in dictionary)
                 {
@@ -86,7 +52,7 @@ namespace Elnolin.Caching
                         oldAKeys.Add(kv.Key);
                 }
                 if (oldAKeys.Count == 0)
-                    return;
+                    continue;
                 await RemoveAsync(oldAKeys);
             }
         }

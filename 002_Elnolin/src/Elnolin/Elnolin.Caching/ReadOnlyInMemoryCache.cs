@@ -18,15 +18,6 @@ namespace Elnolin.Caching
         IAsyncRefreshable,
         IAllCacheItems<TValue>
     {
-        public ReadOnlyInMemoryCache()
-        {
-            if (this.CacheInitializer != null)
-            {
-                this.Data = this.CacheInitializer.LoadAllItems();
-                this.OnAfterDataLoad(this.Data);
-            }
-        }
-
         public async Task InitializeAsync()
         {
             await this.RefreshAsync(CancellationToken.None);
@@ -34,14 +25,14 @@ namespace Elnolin.Caching
 
         public async Task RefreshAsync(CancellationToken cancellationToken)
         {
-            if (AsyncCacheInitializer != null)
+            if (asyncItemLoader != null)
             {
-                Data = await AsyncCacheInitializer.LoadAllItemsAsync(cancellationToken).ConfigureAwait(false);
+                Data = await asyncItemLoader.LoadAllItemsAsync(cancellationToken).ConfigureAwait(false);
                 OnAfterDataLoad(Data);
             }
-            else if (CacheInitializer != null)
+            else if (itemLoader != null)
             {
-                Data = CacheInitializer.LoadAllItems();
+                Data = itemLoader.LoadAllItems();
                 OnAfterDataLoad(Data);
             }
         }
@@ -62,7 +53,7 @@ namespace Elnolin.Caching
             {
                 try
                 {
-                    this.Data = await this.AsyncCacheInitializer.LoadAllItemsAsync(CancellationToken.None).ConfigureAwait(false);
+                    this.Data = await this.asyncItemLoader.LoadAllItemsAsync(CancellationToken.None).ConfigureAwait(false);
                     this.OnAfterDataLoad(this.Data);
                 }
                 catch (Exception caught)

@@ -31,7 +31,7 @@ namespace Elnolin.Extension
                     }
                 else
                     messages.Add($"Exception type: {exception.GetType().FullName} Message: {exception.Message}");
-                exception = exception.InnerException;
+                exception = aggregateException != null ? null : exception.InnerException;
             }
             return string.Join("\n", messages);
         }

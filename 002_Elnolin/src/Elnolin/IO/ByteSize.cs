@@ -110,7 +110,7 @@ namespace Elnolin.IO
         {
             convertedValue = (ByteSize)0L;
             if (string.IsNullOrEmpty(value)) return false;
-            var match = Regex.Match(value, @"^(\d*\.?\d*)\s*(KB|MB|GB|TB)?$");
+            var match = Regex.Match(value, @"^(\d*\.?\d*)\s*(B|KB|MB|GB|TB)?$");
             if (!match.Success || match.Groups.Count <= 1) return false;
             double size;
             long factor = 1;
@@ -162,7 +162,7 @@ namespace Elnolin.IO
             double factorValue = Size;
             if (factorValue < KiloByteFactor)
             {
-                units = "KB";
+                units = "B";
             }
             else if (factorValue < MegaByteFactor)
             {
@@ -184,7 +184,7 @@ namespace Elnolin.IO
                 factorValue /= TeraByteFactor;
                 units = "TB";
             }
-            string format = precision <= 0 ? "N0" : "N".PadRight(2 + precision, showTrailingZeroDecimalPlaces ? '0' : '#');
+            string format = precision <= 0 ? "N0" : "0.".PadRight(2 + precision, showTrailingZeroDecimalPlaces ? '0' : '#');
             return string.Format("{0} {1}", factorValue.ToString(format, CultureInfo.InvariantCulture), units);
         }
 

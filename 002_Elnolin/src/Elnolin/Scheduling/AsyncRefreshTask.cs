@@ -10,7 +10,7 @@ namespace Elnolin.Scheduling
 	/// Task for async refreshing of a refreshable provider.
 	/// </summary>
 	/// <typeparam name="T"></typeparam>
-	public class AsyncRefreshTask<T> : IAsyncRecurringTask, IDisposable where T : class, IAsyncRefreshable
+	public partial class AsyncRefreshTask<T> : IAsyncRecurringTask, IDisposable where T : class, IAsyncRefreshable
 	{
 		private readonly IAsyncRefreshable _refreshable;
 

@@ -146,6 +146,8 @@ namespace Elnolin.Caching
 	{
 		private bool pullItemsUpInCacheList;
 
+		public List<ICache<TKey,CacheItem<TValue>>> Caches { get; private set; }
+
 		public MultiPathCache(List<ICache<TKey,CacheItem<TValue>>> caches)
 		{
 			if(caches == null)

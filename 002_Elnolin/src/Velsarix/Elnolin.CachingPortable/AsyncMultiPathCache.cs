@@ -16,6 +16,8 @@ namespace Elnolin.Caching
     public partial class AsyncMultiPathCache<TKey, TValue> : IAsyncCache<TKey, TValue>,
         IAsyncReadOnlyCache<TKey, TValue>
     {
+        private readonly List<IAsyncCache<TKey, CacheItem<TValue>>> caches;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AsyncMultiPathCache{TKey, TValue}"/> class.
         /// </summary>
@@ -157,13 +159,6 @@ namespace Elnolin.Caching
                     if (hits.Count > 0)
                     {
                         await this.HandleMissingItems(hits.ToDictionary(x => x.Key, x => x.Value), i);
-                    }
-
-                    var notHits = result.Where(x => x.Value == null).ToList();
-
-                    if (notHits.Count > 0)
-                    {
-                        await this.HandleMissingItems(notHits.ToDictionary(x => x.Key, x => x.Value), i);
                     }
                 }
 

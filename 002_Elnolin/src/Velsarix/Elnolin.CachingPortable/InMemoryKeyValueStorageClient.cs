@@ -11,6 +11,8 @@ namespace Elnolin.Caching
     /// </summary>
     public partial class InMemoryKeyValueStorageClient : IKeyValueStorageClient
     {
+        private readonly Dictionary<string, Dictionary<string, object>> hashStore;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InMemoryKeyValueStorageClient()
         {

@@ -13,7 +13,7 @@ namespace Elnolin.Caching
     /// </summary>
     /// <typeparam name="TKey">The cache key type.</typeparam>
     /// <typeparam name="TValue">The cache value type.</typeparam>
-    public class KeyValueStorageCache<TKey, TValue> : IAsyncCache<TKey, TValue>,
+    public partial class KeyValueStorageCache<TKey, TValue> : IAsyncCache<TKey, TValue>,
         IAsyncReadOnlyCache<TKey, TValue>
     {
         #region Private fields

@@ -30,7 +30,7 @@ namespace Elnolin.Extension
                 throw new InvalidOperationException("\"values\" cannot be empty");
             }
 
-            IList<TValue> valueList = values as IList<TValue> ?? values.ToList();
+            IList<TValue> valueList = values.ToList();
             if (valueList.Count == 0)
             {
                 throw new InvalidOperationException("\"values\" cannot be empty");

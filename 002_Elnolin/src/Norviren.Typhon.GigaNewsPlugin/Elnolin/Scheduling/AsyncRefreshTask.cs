@@ -11,7 +11,7 @@ namespace Elnolin.Scheduling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task RunAsync(CancellationToken cancellationToken)
         {
-            await RefreshObject.RefreshAsync(cancellationToken).ConfigureAwait(false);
+            await ExecuteAsync(cancellationToken).ConfigureAwait(false);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Elnolin.Caching
     using System.Threading;
     using System.Threading.Tasks;
 
-    public class ReadOnlyInMemoryCache<TKey, TValue> : IReadOnlyCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>, IInitializable, IRefreshable, IAsyncRefreshable, IAllCacheItems<TValue>
+    public partial class ReadOnlyInMemoryCache<TKey, TValue> : IReadOnlyCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>, IInitializable, IRefreshable, IAsyncRefreshable, IAllCacheItems<TValue>
     {
         readonly IAllItemLoader<TKey, TValue> itemLoader;
         readonly IAsyncAllItemLoader<TKey, TValue> asyncItemLoader;
@@ -102,11 +102,6 @@ namespace Elnolin.Caching
         public virtual void Refresh()
         {
             Initialize();
-        }
-
-        public async Task RefreshAsync(CancellationToken cancellationToken)
-        {
-            await Task.Factory.StartNew(Initialize, cancellationToken);
         }
 
         protected virtual void OnAfterDataLoad(Dictionary<TKey, TValue> data)

@@ -7,6 +7,7 @@ namespace Elnolin.TextSearch
 {
     public partial class TextToWordsSplitter
     {
+        private static Dictionary<char, string> _substituteCharacters;
         private static HashSet<Char> _ignoredCharacters;
         private static char[] _trimChars;
 

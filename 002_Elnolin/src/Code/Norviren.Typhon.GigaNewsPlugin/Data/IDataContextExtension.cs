@@ -1,8 +1,0 @@
-using System.Runtime.CompilerServices;
-
-namespace Elnolin.Data
-{
-    public static class IDataContextExtension
-    {
-    }
-}
