@@ -120,7 +120,7 @@ namespace Elnolin
 
         public void Dispose()
         {
-            this.Stop();
+            if (this._cancellationTokenSource != null) this.Stop();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
 
 namespace Elnolin.Extension
 {
@@ -34,6 +35,23 @@ namespace Elnolin.Extension
                 exception = aggregateException != null ? null : exception.InnerException;
             }
             return string.Join("\n", messages);
+        }
+
+        /// <summary>
+        /// Rethrows the exception and keeps its stack trace.
+        /// </summary>
+        public static void Throw(this Exception exception)
+        {
+            ExceptionDispatchInfo.Capture(exception).Throw();
+        }
+
+        /// <summary>
+        /// Rethrows the exception and keeps its stack trace; typed for use in expressions.
+        /// </summary>
+        public static T Throw<T>(this Exception exception)
+        {
+            exception.Throw();
+            return default(T);
         }
     }
 }

@@ -13,6 +13,10 @@ namespace Elnolin
     {
         private readonly string _separator;
 
+        public PropertyNameSelector() : this(".")
+        {
+        }
+
         public PropertyNameSelector(string separator)
         {
             _separator = separator;

@@ -9,5 +9,7 @@ namespace Elnolin.Validation
 		{
 			return Validate(data as TType);
 		}
+
+		public abstract List<ValidationResult> Validate(TType data);
 	}
 }

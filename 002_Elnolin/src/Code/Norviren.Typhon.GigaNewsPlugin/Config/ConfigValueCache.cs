@@ -10,12 +10,18 @@ namespace Elnolin.Config
     public class ConfigValueCache : InMemoryCache<string, string>, IConfigValueCache
     {
         private readonly IConfigValueCacheSaver _configValueCacheSaver;
-        private ConfigValueCacheSaveMode _configValueCacheSaveMode = ConfigValueCacheSaveMode.Direct;
+        private ConfigValueCacheSaveMode _configValueCacheSaveMode = ConfigValueCacheSaveMode.Auto;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ConfigValueCache(IConfigValueAllItemLoader configValueAllItemLoader, IConfigValueCacheSaver configValueCacheSaver)
+            : base(new ConfigValueAllItemLoader(configValueAllItemLoader))
+        {
+            _configValueCacheSaver = configValueCacheSaver;
+        }
 
         /// <summary>
         /// Defines how the cache should save its values, that are stored in its cache. This setting only has an effect if a <see cref="IConfigValueCacheSaver"/> was injected.
-        /// Default is <see cref="ConfigValueCacheSaveMode.Direct"/>
+        /// Default is <see cref="ConfigValueCacheSaveMode.Auto"/>
         /// </summary>
         public ConfigValueCacheSaveMode ConfigValueCacheSaveMode
         {
@@ -124,7 +130,7 @@ namespace Elnolin.Config
             if (_configValueCacheSaver == null)
                 return;
 
-            if (this.ConfigValueCacheSaveMode != ConfigValueCacheSaveMode.Direct)
+            if (this.ConfigValueCacheSaveMode != ConfigValueCacheSaveMode.Auto)
                 return;
 
             _configValueCacheSaver.Save(this.Data);

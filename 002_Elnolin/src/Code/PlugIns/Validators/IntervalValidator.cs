@@ -25,7 +25,7 @@ namespace Elnolin.Validators
 
 		public override IEnumerable<ErrorDescription> Validate(T data)
 		{
-			if (data == null || interval.StartEndpoint.Value.CompareTo(data) > 0 || interval.EndEndpoint.Value.CompareTo(data) < 0)
+			if (data == null || interval.StartEndpoint.Value.CompareTo(data) > (interval.StartEndpoint.IsInclusive ? 0 : -1) || interval.EndEndpoint.Value.CompareTo(data) < (interval.EndEndpoint.IsInclusive ? 0 : 1))
 			{
 				yield return OutOfIntervalErrorDescriptionProvider.CreateErrorDescription(PropertyName, new OutOfIntervalUserMessageArgs<T>(interval, data), GetCombinedErrorDescriptionId(null), ErrorResolvingScope, UserMessage, UserMessageFunction);
 			}

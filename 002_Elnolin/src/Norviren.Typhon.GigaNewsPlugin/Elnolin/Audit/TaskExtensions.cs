@@ -2,10 +2,11 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using Elnolin.Extension;
 
 namespace Elnolin.Audit
 {
-    public static class TaskExtensions
+    public static partial class TaskExtensions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetSynchronousResult<T>(this Task<T> task)

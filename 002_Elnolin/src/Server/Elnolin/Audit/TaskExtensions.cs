@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace Elnolin.Audit
 {
-    public static class TaskExtensions
+    public static partial class TaskExtensions
     {
         /// <summary>
         /// THIS IS A TEMPORARY SOLUTION TO RUN ASYNC TAKS IN A SYNC MANNER.

@@ -5,6 +5,11 @@ namespace Elnolin.Validation.DataAnnotations
 	[Obsolete]
     public class RequiredAttribute : ErrorCodeValidationAttribute
     {
+        public RequiredAttribute(int errorCodeId, string tag = null)
+            : base(new RequiredValidator(), errorCodeId, tag)
+        {
+        }
+
         protected RequiredValidator RequiredValidator => (RequiredValidator)Validator;
 
         public bool AllowEmptyStrings

@@ -80,7 +80,7 @@ namespace Elnolin
 
         public static implicit operator string(UpperCaseString value)
         {
-            return value.Value;
+            return value?.Value;
         }
 
         public static implicit operator UpperCaseString(string value)

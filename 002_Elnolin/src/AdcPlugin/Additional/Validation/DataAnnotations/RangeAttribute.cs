@@ -10,6 +10,11 @@ namespace Elnolin.Validation.DataAnnotations
 		{
 		}
 
+		public RangeAttribute(Int32 errorCodeId, String tag = null)
+			: this(new RangeValidator(), errorCodeId, tag)
+		{
+		}
+
 		protected RangeValidator RangeValidator
 		{
 			get
