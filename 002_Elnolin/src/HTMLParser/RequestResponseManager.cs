@@ -54,7 +54,7 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
             {
                 foreach (var header in response.Headers)
                 {
-                    if (header.Key.ToLower().Contains("cookies"))
+                    if (header.Key.ToLower().Contains("set-cookie"))
                     {
                         foreach (var value in header.Value)
                         {

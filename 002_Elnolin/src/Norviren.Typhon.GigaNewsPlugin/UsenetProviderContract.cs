@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -13,8 +14,8 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Norviren.Typhon.GigaNewsPlugin.HtmlParser;
 using Norviren.Typhon.GigaNewsPlugin.Validation;
-using Norviren.Typhon.GigaNewsPlugin.Views;
 using Norviren.Typhon.PluginHost;
+using Norviren.Typhon.PluginHost.Services;
 using Elnolin;
 using Elnolin.InversionOfControl;
 using Elnolin.Logging;
@@ -28,6 +29,13 @@ namespace Norviren.Typhon.GigaNewsPlugin
         private bool _isActive;
         private VeryVerySimpleIoC _ioc;
         private ILogger _logger;
+        private CookieContainer _cookies;
+
+        /// <summary>
+        /// Setting (in the host's <see cref="IPluginConfig"/>) that holds the address of the account site.
+        /// </summary>
+        public const string AccountSiteSetting = "AccountSite";
+        private string _accountSite = "https://ssl.gigahost.dk";
 
         public string PluginName => Properties.Resources.PluginName;
         public string Description => Properties.Resources.Description;
@@ -91,6 +99,10 @@ namespace Norviren.Typhon.GigaNewsPlugin
             new IoCModule().Initialize(_ioc);
             _ioc.Register(serviceProvider);
 
+            var pluginConfig = serviceProvider?.GetService(typeof(IPluginConfig)) as IPluginConfig;
+            if (pluginConfig != null && pluginConfig.Contains(AccountSiteSetting))
+                _accountSite = pluginConfig.Get(AccountSiteSetting);
+
             _logger = _ioc.Get<ILogger>();
         }
 
@@ -98,7 +110,7 @@ namespace Norviren.Typhon.GigaNewsPlugin
         {
             return new List<IDiagnosticsStep>
             {
-                new GigaNewsRadiusDiagnosticsStep(_logger, _cookies)
+                new GigaNewsRadiusDiagnosticsStep(_logger, _cookies, _accountSite)
             };
         }
 
@@ -108,17 +120,17 @@ namespace Norviren.Typhon.GigaNewsPlugin
 
             string html = Task.Factory.StartNew(() => GetHtmlFromAccount(username, password)).Result.Result;
 
-            if (html == null)
+            if (string.IsNullOrEmpty(html))
                 return bytesWithCost;
 
             var parser = new HtmlParser.HtmlParser();
             string sectionHtml = parser.GetSearchedElementHtmlFromFullHtml(
                 html,
-                "<div class=\"page-content\">",
-                @"tablesorter """,
-                "tr",
-                "td");
-            var elements = parser.GetElements(sectionHtml, "td");
+                "//div[@class='page-content']/table",
+                "class",
+                "tablesorter",
+                "tr");
+            var elements = parser.GetElements(sectionHtml, "tr");
             var remainingTb = parser.GetRadius(elements);
             bytesWithCost = (long) (remainingTb*1024*1024*1024);
 
@@ -129,8 +141,8 @@ namespace Norviren.Typhon.GigaNewsPlugin
         {
             var manager = new RequestResponseManager();
 
-            string loginUrl = "https://ssl.gigahost.dk/folder/anvendelsen";
-            string targetUrl = "https://ssl.gigahost.dk/folder/main";
+            string loginUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.LoginPath;
+            string targetUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.AccountPath;
 
             if (_cookies == null)
             {
@@ -145,8 +157,8 @@ namespace Norviren.Typhon.GigaNewsPlugin
 
             string sourceCode = await manager.GetHtml(response);
 
-            string serverNumber = "ssl_303";
-            manager.CloseAccount(serverNumber);
+            string logoutUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.LogoutPath;
+            manager.CloseAccount(logoutUrl);
 
             return sourceCode;
         }
@@ -167,7 +179,7 @@ namespace Norviren.Typhon.GigaNewsPlugin
             }
             catch (Exception exception)
             {
-                _log.Error(exception.ToString());
+                _logger.Error(exception.ToString());
             }
 
             return new Image().Source;
