@@ -2,7 +2,7 @@ namespace Norviren.Typhon.NorneDor.Models
 {
     using System.ComponentModel;
     using INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ;
-    using Norviren.Typhon.PluginHost.Services;
+    using EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA;
     using System.Runtime.Serialization;
 
     [DataContract]
@@ -12,7 +12,7 @@ namespace Norviren.Typhon.NorneDor.Models
         public string ArticleGroupName { get; set; }
 
         [DataMember]
-        public HMECODHGFBBBCHLOGJNPOPNCNPMKLLKFAKKC<AHLHKCJPEEKDEGIHKBBFHHHJPIKGIDHMNFNK> ArticleHeaders { get; set; }
+        public Elnolin.Collections.ObservableCollection<ArticleHeaderEntry> ArticleHeaders { get; set; }
 
         [DataMember]
         public bool Status { get; set; }

@@ -1,15 +1,16 @@
 namespace Norviren.Typhon.NorneDor.Infrastructure
 {
-    using DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI;
+    using Elnolin.InversionOfControl;
     using SimpleInjector;
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Scope = Elnolin.InversionOfControl.Scope;
 
-    public class SimpleInjectorServiceLocator : IServiceProvider
+    public class SimpleInjectorServiceLocator : IIoC
     {
-        private readonly Dictionary<OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP, Func<Lifestyle>> _scopeLifestyles =
-            new Dictionary<OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP, Func<Lifestyle>>();
+        private readonly Dictionary<Scope, Func<Lifestyle>> _scopeLifestyles =
+            new Dictionary<Scope, Func<Lifestyle>>();
 
         public SimpleInjectorServiceLocator()
         {
@@ -23,7 +24,7 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
 
         public object GetService(Type serviceType)
         {
-            return Container.GetService(serviceType);
+            return ((IServiceProvider)Container).GetService(serviceType);
         }
 
         public bool IsRegistered(Type type)
@@ -38,7 +39,7 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
 
         public object Get(Type type)
         {
-            return Container.GetService(type);
+            return ((IServiceProvider)Container).GetService(type);
         }
 
         public TService Get<TService>()
@@ -47,60 +48,60 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
             return Container.GetInstance<TService>();
         }
 
-        public void Register<TService>(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register<TService>(Scope scope = Scope.Transient)
             where TService : class
         {
             Container.Register<TService>(GetLifeStyle(scope));
         }
 
-        public void Register<TService, TImplementation>(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register<TService, TImplementation>(Scope scope = Scope.Transient)
             where TService : class
             where TImplementation : class, TService
         {
             Container.Register<TService, TImplementation>(GetLifeStyle(scope));
         }
 
-        public void Register(Type serviceType, Type implementationType, OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register(Type serviceType, Type implementationType, Scope scope = Scope.Transient)
         {
             Container.Register(serviceType, implementationType, GetLifeStyle(scope));
         }
 
         public void Register(Type serviceType, object constant)
         {
-            Container.RegisterSingleton(serviceType, constant);
+            Container.RegisterInstance(serviceType, constant);
         }
 
         public void Register<TService>(TService constant)
             where TService : class
         {
-            Container.RegisterSingleton(constant);
+            Container.RegisterInstance(constant);
         }
 
-        public void Register(Type serviceType, Func<object> creationFunction, OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register(Type serviceType, Func<object> creationFunction, Scope scope = Scope.Transient)
         {
             Container.Register(serviceType, creationFunction, GetLifeStyle(scope));
         }
 
-        public void Register<TService>(Func<TService> creationFunction, OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register<TService>(Func<TService> creationFunction, Scope scope = Scope.Transient)
             where TService : class
         {
             Container.Register(creationFunction, GetLifeStyle(scope));
         }
 
-        public void Register<TService>(Func<FOJAPHPJEPANCDEOLHHBDFFDFCLCOPOGFINE, TService> creationFunction, OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope = OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient)
+        public void Register<TService>(Func<IBindingContext, TService> creationFunction, Scope scope = Scope.Transient)
             where TService : class
         {
-            Container.Register(typeof(TService), () => creationFunction(Container.GetInstance<FOJAPHPJEPANCDEOLHHBDFFDFCLCOPOGFINE>()), GetLifeStyle(scope));
+            Container.Register(typeof(TService), () => creationFunction(new BindingContext { ServiceType = typeof(TService) }), GetLifeStyle(scope));
         }
 
-        public void RegisterInitializer(IBMBBEHNDOMKFCGPCNEAJKMFCLOFDPNNKJAG instanceInitializer)
+        public void RegisterInitializer(IInstanceInitializer instanceInitializer)
         {
             Container.RegisterInitializer(
                 iid =>
                 {
-                    instanceInitializer.Inject(iid.Instance, this);
+                    instanceInitializer.InitializeInstance(iid.Instance);
                 },
-                ic => true);
+                ic => instanceInitializer.CanHandleType(ic.Registration.ImplementationType));
         }
 
         public List<Type> GetRegisteredServiceTypes()
@@ -108,7 +109,7 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
             return Container.GetCurrentRegistrations().Select(x => x.Registration.ImplementationType).ToList();
         }
 
-        public void RegisterScopeToLifestyle(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope, Func<Lifestyle> liveStyle)
+        public void RegisterScopeToLifestyle(Scope scope, Func<Lifestyle> liveStyle)
         {
             _scopeLifestyles[scope] = liveStyle;
         }
@@ -116,7 +117,7 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
         #endregion
         #region ---------------- Helper functions ----------------
 
-        private Lifestyle GetLifeStyle(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP scope)
+        private Lifestyle GetLifeStyle(Scope scope)
         {
             Func<Lifestyle> lifestyle;
             if (_scopeLifestyles.TryGetValue(scope, out lifestyle))
@@ -129,8 +130,8 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
 
         private void RegisterDefaultScopeToLifestyles()
         {
-            RegisterScopeToLifestyle(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Transient, () => Lifestyle.Transient);
-            RegisterScopeToLifestyle(OGKCJBCKLBHNHAABCNADPIBFBCJPHDPKAGNP.Singleton, () => Lifestyle.Singleton);
+            RegisterScopeToLifestyle(Scope.Transient, () => Lifestyle.Transient);
+            RegisterScopeToLifestyle(Scope.Singleton, () => Lifestyle.Singleton);
         }
 
         #endregion

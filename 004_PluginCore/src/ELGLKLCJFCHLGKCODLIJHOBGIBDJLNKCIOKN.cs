@@ -1,6 +1,6 @@
 namespace Norviren.Typhon.NorneDor.ViewModels
 {
-    using Norviren.Typhon.PluginHost.Services;
+    using Usenet;
     using System;
     using System.ComponentModel;
 
@@ -82,7 +82,7 @@ namespace Norviren.Typhon.NorneDor.ViewModels
                 return true;
             }
 
-            if (newsgroup.GroupName.IndexOf(SearchText, StringComparison.CurrentCultureIgnoreCase) >= 0 || 
+            if (newsgroup.NewsgroupName.IndexOf(SearchText, StringComparison.CurrentCultureIgnoreCase) >= 0 || 
                 newsgroup.Description.IndexOf(SearchText, StringComparison.CurrentCultureIgnoreCase) >= 0 )
             {
                 return true;

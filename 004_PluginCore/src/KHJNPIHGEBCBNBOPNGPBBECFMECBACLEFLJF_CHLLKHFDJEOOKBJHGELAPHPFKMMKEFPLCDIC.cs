@@ -1,10 +1,11 @@
-using Norviren.Typhon.NorneDor.Hosting;
-using Norviren.Typhon.NorneDor.Queueing;
+using Elnolin.AppConfiguration;
+using Elnolin.InversionOfControl;
+using Elnolin.WorkingQueue;
 
 namespace Norviren.Typhon.NorneDor.Extensions
 {
     /// <summary>
-    /// Extension methods for <see cref="IApplicationBuilder"/>.
+    /// Extension methods for <see cref="IAppBuilder"/>.
     /// </summary>
     public static class ApplicationBuilderExtensions
     {
@@ -12,7 +13,7 @@ namespace Norviren.Typhon.NorneDor.Extensions
         /// Uses the working queue.
         /// </summary>
         /// <param name="appBuilder">The application builder.</param>
-        public static IApplicationBuilder UseWorkingQueue(this IApplicationBuilder appBuilder)
+        public static IAppBuilder UseWorkingQueue(this IAppBuilder appBuilder)
         {
             return appBuilder.UseWorkingQueue<WorkingQueue>();
         }
@@ -21,28 +22,30 @@ namespace Norviren.Typhon.NorneDor.Extensions
         /// Uses the working queue.
         /// </summary>
         /// <param name="appBuilder">The application builder.</param>
-        public static IApplicationBuilder UseWorkingQueue<T>(this IApplicationBuilder appBuilder)
+        public static IAppBuilder UseWorkingQueue<T>(this IAppBuilder appBuilder)
             where T : class, IWorkingQueue
         {
-            RegisterWorkingQueue<T>(ApplicationCore.Services);
-            ConfigureWorkingQueue<T>(ApplicationCore.Services);
+            RegisterWorkingQueue<T>(IoC.Current);
+            ConfigureWorkingQueue<T>(IoC.Current);
             return appBuilder;
         }
 
         /// <summary>
         /// Registers the IWorkingQueue implementation.
         /// </summary>
-        private static void RegisterWorkingQueue<T>(SimpleInjector.Container ioc)
+        private static void RegisterWorkingQueue<T>(IIoC ioc)
             where T : class, IWorkingQueue
         {
+            ioc.Register<IWorkingQueue, T>(Scope.Singleton);
         }
 
         /// <summary>
         /// Configures the IWorkingQueue implementation.
         /// </summary>
-        private static void ConfigureWorkingQueue<T>(SimpleInjector.Container ioc)
+        private static void ConfigureWorkingQueue<T>(IIoC ioc)
             where T : class, IWorkingQueue
         {
+            ioc.Get<IWorkingQueue>().Start();
         }
     }
 }

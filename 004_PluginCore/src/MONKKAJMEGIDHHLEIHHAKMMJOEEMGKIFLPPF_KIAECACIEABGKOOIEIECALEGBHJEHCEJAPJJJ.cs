@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Elnolin;
+using Elnolin.InversionOfControl;
 
 namespace Norviren.Typhon.NorneDor.Plugins
 {
@@ -9,19 +11,23 @@ namespace Norviren.Typhon.NorneDor.Plugins
     /// </summary>
     public class PluginLoader
     {
+        private readonly AppLoader _appLoader;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="PluginLoader"/> class.
         /// </summary>
         public PluginLoader()
         {
+            _appLoader = new AppLoader();
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="PluginLoader"/> class.
         /// </summary>
         /// <param name="ioC">The IoC container.</param>
-        public PluginLoader(SimpleInjector.Container ioC)
+        public PluginLoader(IIoC ioC)
         {
+            _appLoader = new AppLoader(ioC);
         }
 
         /// <summary>
@@ -30,6 +36,7 @@ namespace Norviren.Typhon.NorneDor.Plugins
         /// <param name="orderedAssemblies">The assemblies that are checked for plugins.</param>
         public void Load(IEnumerable<Assembly> orderedAssemblies)
         {
+            _appLoader.Load(orderedAssemblies);
         }
 
         /// <summary>

@@ -8,9 +8,11 @@ namespace Usenet
         public Newsgroup()
         {
             Properties = new Dictionary<string, object>();
+            Description = string.Empty;
         }
 
         public string NewsgroupName { get; set; }
+        public string Description { get; set; }
         public Dictionary<string, object> Properties { get; set; }
 
         /// <summary>

@@ -16,12 +16,18 @@ namespace Articles
 
         public int Compare(T x, T y)
         {
-            return 0;
+            var result = CompareNull(Get(x), Get(y));
+            return result != 0 ? result : CompareNull(Get2(x), Get2(y));
         }
 
         private static int CompareNull(IComparable a, IComparable b)
         {
-            return 0;
+            if (a == null)
+            {
+                return b == null ? 0 : -1;
+            }
+
+            return b == null ? 1 : a.CompareTo(b);
         }
     }
 }

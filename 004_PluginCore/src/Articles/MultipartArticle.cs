@@ -1,19 +1,18 @@
 namespace Articles
 {
-    using Norviren.Typhon.PluginHost.MKAFLIBBKDKNAKLPEMELJADMCEICBKPPEEKC;
-
+    using System;
 
     using System.Collections.Generic;
+
+    using System.Linq;
 
     using System.IO;
 
 
-    using Humanizer;
-
     /// <inheritdoc />
-    public class MultipartArticle : KDEABBAEJCBDNKALJNAIGNAFLCABKEGBCMKO
+    public class MultipartArticle : Article
     {
-        private readonly Dictionary<int, KDEABBAEJCBDNKALJNAIGNAFLCABKEGBCMKO> partsByNumber;
+        private readonly Dictionary<int, Article> partsByNumber = new Dictionary<int, Article>();
 
         private object primaryInfo;
 
@@ -24,7 +23,7 @@ namespace Articles
         /// <inheritdoc />
         public override bool IsComplete()
         {
-            return true;
+            return maxPartNumber > 0 && partsByNumber.Count == maxPartNumber;
         }
 
         /// <inheritdoc />
@@ -36,37 +35,57 @@ namespace Articles
         /// <inheritdoc />
         public override int CountParts()
         {
-            return 0;
+            return partsByNumber.Count;
         }
 
         /// <inheritdoc />
-        public override KDEABBAEJCBDNKALJNAIGNAFLCABKEGBCMKO GetPart(int number)
+        public override Article GetPart(int number)
         {
-            return null;
+            partsByNumber.TryGetValue(number, out var part);
+            return part;
         }
 
-        public KDEABBAEJCBDNKALJNAIGNAFLCABKEGBCMKO GetFirstPart()
+        public Article GetFirstPart()
         {
-            return null;
+            return partsByNumber.Count == 0 ? null : partsByNumber[partsByNumber.Keys.Min()];
         }
 
-        public void Add(KDEABBAEJCBDNKALJNAIGNAFLCABKEGBCMKO article, int number)
+        public void Add(Article article, int number)
         {
+            partsByNumber[number] = article;
+            maxPartNumber = Math.Max(maxPartNumber, number);
         }
 
         /// <inheritdoc />
         public override void Serialize(BinaryWriter w)
         {
+            w.Write(partsByNumber.Count);
+            foreach (var part in partsByNumber.OrderBy(x => x.Key))
+            {
+                w.Write(part.Key);
+                w.Write(part.Value.GetType().AssemblyQualifiedName);
+                part.Value.Serialize(w);
+            }
         }
 
         /// <inheritdoc />
         public override void Deserialize(BinaryReader r, int version)
         {
+            SerializeClear();
+            for (var count = r.ReadInt32(); count > 0; count--)
+            {
+                var number = r.ReadInt32();
+                var part = (Article)Activator.CreateInstance(Type.GetType(r.ReadString(), true));
+                part.Deserialize(r, version);
+                Add(part, number);
+            }
         }
 
         /// <inheritdoc />
         public override void SerializeClear()
         {
+            partsByNumber.Clear();
+            maxPartNumber = 0;
         }
     }
 }

@@ -26,4 +26,9 @@ namespace Norviren.Typhon.NorneDor.Auditing
     {
         IAudition TryCreateAudition(object value);
     }
+
+    public interface IAuditRepository
+    {
+        void SaveAuditItems(AuditInfo auditInfo, List<AuditItem> auditItems);
+    }
 }

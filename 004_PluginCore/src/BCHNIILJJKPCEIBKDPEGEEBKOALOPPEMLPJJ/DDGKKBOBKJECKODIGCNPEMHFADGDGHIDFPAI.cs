@@ -5,26 +5,32 @@ namespace Infrastructure
 {
     public class ApplicationErrorException : Exception
 	{
-		public ErrorCodes.ErrorCode ErrorCode { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+		public global::Typhon.NorneDor.CustomAttributes.ErrorCode ErrorCode { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ApplicationErrorException(int errorCodeId, object tag = null)
 		{
+			ErrorCode = new global::Typhon.NorneDor.CustomAttributes.ErrorCode(errorCodeId, tag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ApplicationErrorException(ErrorCodes.ErrorCode errorCode)
+		public ApplicationErrorException(global::Typhon.NorneDor.CustomAttributes.ErrorCode errorCode)
 		{
+			ErrorCode = errorCode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ApplicationErrorException(ErrorCodes.ErrorCode errorCode, string message)
+		public ApplicationErrorException(global::Typhon.NorneDor.CustomAttributes.ErrorCode errorCode, string message)
+			: base(message)
 		{
+			ErrorCode = errorCode;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ApplicationErrorException(ErrorCodes.ErrorCode errorCode, string message, Exception innerException)
+		public ApplicationErrorException(global::Typhon.NorneDor.CustomAttributes.ErrorCode errorCode, string message, Exception innerException)
+			: base(message, innerException)
 		{
+			ErrorCode = errorCode;
 		}
 	}
 }

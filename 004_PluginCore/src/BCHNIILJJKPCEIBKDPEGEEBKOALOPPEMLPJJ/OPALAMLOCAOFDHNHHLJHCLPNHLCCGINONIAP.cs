@@ -9,9 +9,12 @@ namespace DataAccess
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		public static Task<TResult> ExecuteWithIsolationLevelAsync<TDataContext, TResult>(this TDataContext dataContext, Func<Task<TResult>> func, DataIsolationLevel isolationLevel = DataIsolationLevel.ReadUncommitted) where TDataContext : IDataContext
+		public static async Task<TResult> ExecuteWithIsolationLevelAsync<TDataContext, TResult>(this TDataContext dataContext, Func<Task<TResult>> func, Elnolin.Data.DbIsolationLevel isolationLevel = Elnolin.Data.DbIsolationLevel.ReadUncommitted) where TDataContext : IDataContext
 		{
-			return null;
+			using (dataContext.BeginTransaction(isolationLevel))
+			{
+				return await func();
+			}
 		}
 	}
 }

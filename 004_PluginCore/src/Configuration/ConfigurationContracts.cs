@@ -1,12 +1,14 @@
+using Elnolin.Caching;
+using Elnolin.Config;
+using Norviren.Typhon.NorneDor.Infrastructure;
 using Norviren.Typhon.NorneDor.Services;
-using Norviren.Typhon.NorneDor.Storage;
 
 namespace Norviren.Typhon.NorneDor.Configuration
 {
-    public interface IConfigStore : IKeyValueReader<string, string>, IKeyValueWriter<string, string>, IService,
-                                    IInitializable, IShutdownable, IKeyContainer<string>
+    public interface IConfigStore : IReadOnlyCache<string, string>, ICache<string, string>, IService,
+                                    IInitializable, IShutdownable, IAllCacheItems<string>
     {
-        CacheSaveMode ConfigValueCacheSaveMode { get; set; }
+        ConfigValueCacheSaveMode ConfigValueCacheSaveMode { get; set; }
 
         void Save();
     }
@@ -16,7 +18,7 @@ namespace Norviren.Typhon.NorneDor.Configuration
         string Generate(string typeName, string propertyName);
     }
 
-    public interface IConfigValueProvider : IKeyValueSource<string, string>
+    public interface IConfigValueProvider : IAllItemLoader<string, string>
     {
         bool ThrowExceptionOnFailure { get; set; }
     }

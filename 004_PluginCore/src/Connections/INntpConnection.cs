@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
 using Norviren.Typhon.NorneDor.Groups;
 using Norviren.Typhon.NorneDor.Nntp;
 
@@ -31,5 +31,12 @@ namespace Norviren.Typhon.NorneDor.Connections
         ArticleStatistics RetrieveStatistics(string messageId);
 
         void Close();
+    }
+
+    public enum ConnectionPriority
+    {
+        Low,
+        Normal,
+        High
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using LogLevel = Elnolin.Logging.LogLevel;
 
 namespace Norviren.Typhon.NorneDor.Logging
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
 
 namespace Norviren.Typhon.NorneDor.Newsgroups
 {

@@ -1,7 +1,7 @@
 namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA {
     public class ArticleHeaderEntry {
         private long articleHeaderId;
-        private JEBPKNAANMHINFILDFAEBKCNEHHAPJBLOMDK.OLAKLAINIALNBEIIBDMDKFMKHDDLEGOLHGMC
+        private Norviren.Typhon.NorneDor.Nntp.ArticleHeader
             articleHeaderCollection;
 
         [System.Xml.Serialization.XmlElement("ArticleHeaderID")]
@@ -13,7 +13,7 @@ namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA {
         }
 
         [System.Xml.Serialization.XmlElement("ArticleHeaderCollection")]
-        public JEBPKNAANMHINFILDFAEBKCNEHHAPJBLOMDK.OLAKLAINIALNBEIIBDMDKFMKHDDLEGOLHGMC ArticleHeaderCollection {
+        public Norviren.Typhon.NorneDor.Nntp.ArticleHeader ArticleHeaderCollection {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return articleHeaderCollection; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -38,9 +38,5 @@ namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void Initialize(object state) { }
-
-        static ArticleHeaderEntry() {
-            HMFJCKBNIJKLMEKAFCBBIPCOPAICOOAMDMBC.KFCKCHLELBKNNGDDMNEDOACOCDOCCCBJAMCP.CycVm4iFU();
-        }
     }
 }

@@ -1,26 +1,37 @@
 using System;
 using System.Runtime.CompilerServices;
-using Norviren.Typhon.PluginHost;
+using System.Collections.Generic;
+using IStringValueConverterRegistry = EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI.IStringValueConverterRegistry;
+using Elnolin.Converters;
 using Norviren.Typhon.NorneDor.Parsers;
 
 namespace Norviren.Typhon.NorneDor
 {
-	public class StringValueConverterProvider : IStringValueConverterProvider, Infrastructure.IInitializable
+	public class StringValueConverterProvider : IStringValueConverterRegistry, Infrastructure.IInitializable
 	{
+		private readonly Dictionary<Type, IStringValueConverter> converters = new Dictionary<Type, IStringValueConverter>();
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IStringValueConverter Get(Type targetType)
 		{
-			return null;
+			converters.TryGetValue(targetType, out var converter);
+			return converter;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void RegisterStringValueConverter<TIn, TStringValueConverter>() where TStringValueConverter : StringValueConverter<TIn>
+		public void RegisterStringValueConverter<TIn, TStringValueConverter>() where TStringValueConverter : IStringValueConverter<TIn>
 		{
+			converters[typeof(TIn)] = Activator.CreateInstance<TStringValueConverter>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Initialize()
 		{
+			RegisterStringValueConverter<bool, BooleanParser>();
+			RegisterStringValueConverter<int, IntParser>();
+			RegisterStringValueConverter<long, LongParser>();
+			RegisterStringValueConverter<double, DoubleParser>();
+			RegisterStringValueConverter<string, StringParser>();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,22 +1,12 @@
-namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
+namespace Bindings
 {
-    using BBHJOHHINCBAFNEDLBOOHBKNGHEINNCLNFMB;
-    using DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN;
-    using DKGNDEIDOKHFNLLLIHKPJCCILEFKPAKLKMAJ;
-    using IECLKHADNBAMIPELADECCJJHMMIIDIGJKLJC;
-    using IOENPCIHJGFHCPMJLACGJAALDIDCLEENOMNP;
-    using JFEMMCONLGHOIAIEBKFNECFBMEGCLFKPOHHJ;
-    using LGMGGGCGNGLECLOGJFOGKIMKNCLHIIHNOMFB;
-    using LIFHDLFDIBBDFFFLDHLNLIJHCDGNNMGNPBGI;
-    using OFMJKGFECGBMCNHIPLLKPAMNNMHBGBEMAEMH;
+    using Norviren.Typhon.NorneDor.Infrastructure;
     using System;
     using System.Collections.Generic;
     using System.Linq.Expressions;
-    using System.Reactive.Disposables;
     using System.Windows;
-    using LGFAPIELCCMOLFLOJDMAHBGLBLCNPIAOBLBG;
 
-    public abstract class PKFKEDHBOIDCOOMBAMHFJOIBCCMOJDHGCMJE<TViewModel> : CJPGAOKJHPJJGJGGDOIELPHMFODICMLKAIFL
+    public abstract class FrameworkElementBinder<TViewModel> : IFrameworkElementHandler
         where TViewModel : class
     {
         private IDisposable _subscription;
@@ -66,14 +56,14 @@ namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
         public abstract IDisposable Subscribe(TViewModel viewModel, FrameworkElement frameworkElement);
     }
 
-    public class KIKMOINKPJHHBLNOPBPIJLHDKAGBIFMMKEOB : PKFKEDHBOIDCOOMBAMHFJOIBCCMOJDHGCMJE<MMNAOGIOJAICLGPELOHPMHFNONEEBFBNAALK>, BJKIJNNCFGPHELCNEGCBJOIBAPHDBFMBAABC
+    public class CommandBinder : FrameworkElementBinder<CommandViewModel>, ISubscriptionBinder
     {
         public override bool CanHandleFrameworkElement(FrameworkElement frameworkElement)
         {
             return true;
         }
 
-        public override IDisposable Subscribe(MMNAOGIOJAICLGPELOHPMHFNONEEBFBNAALK viewModel, FrameworkElement frameworkElement)
+        public override IDisposable Subscribe(CommandViewModel viewModel, FrameworkElement frameworkElement)
         {
             /*
              * bind Command property

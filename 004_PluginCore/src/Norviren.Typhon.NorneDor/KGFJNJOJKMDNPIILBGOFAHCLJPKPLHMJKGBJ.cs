@@ -1,10 +1,8 @@
 namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
 {
-    using HJKLNCHACLOHFGAIHIOGHCNDEIJLPBIKAABM;
     using System;
     using System.Dynamic;
     using System.Globalization;
-    using System.Reactive.Linq;
     using System.Windows.Data;
     using Humanizer;
     using Humanizer.Bytes;

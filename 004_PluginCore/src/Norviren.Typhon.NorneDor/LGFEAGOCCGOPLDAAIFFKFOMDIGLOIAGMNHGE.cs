@@ -1,26 +1,23 @@
-namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
+namespace Bindings
 {
-    using CNFDPPPINPNPBEICFGHBFKCJGIIIGFFMMBDK;
-    using DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN;
-    using DDCPAJJFEDCBKGLEMJBOEBCCCCELHNJGHCIE;
-    using DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI;
+    using Norviren.Typhon.NorneDor.Infrastructure;
+    using Elnolin.InversionOfControl;
     using EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL;
     using System;
     using System.Collections.Generic;
-    using System.Reactive.Disposables;
     using System.Windows;
 
-    public class OBHDEEMBDCKBPBNJBIOBEHJCCGEICJGOMFKE : BKGELCLJLLKNMLANBEGKLPHNJEBHFJICGBFH, PCJJEBFFGDFHCGBPNCKDMKFGFCFKJGMPMPBK
+    public class FrameworkElementHandlerRegistry : IFrameworkElementHandlerRegistry, IInitializable
     {
         private readonly List<Type> _bindingTypes = new List<Type>();
-        public OBHDEEMBDCKBPBNJBIOBEHJCCGEICJGOMFKE(GHLHMNCEGAMDIPBGIIJKHNFIBKKELICNLGGJ ioc) : base(ioc)
+        public FrameworkElementHandlerRegistry(IIoC ioc)
         {
         }
 
         private readonly object _syncRoot;
 
         public void Register<T>()
-            where T : CJPGAOKJHPJJGJGGDOIELPHMFODICMLKAIFL
+            where T : IFrameworkElementHandler
         {
             _bindingTypes.Add(typeof(T));
         }
@@ -46,7 +43,7 @@ namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
             {
                 foreach (Type dependency in _bindingTypes)
                 {
-                    var forview = Activator.CreateInstance(dependency) as CJPGAOKJHPJJGJGGDOIELPHMFODICMLKAIFL;
+                    var forview = Activator.CreateInstance(dependency) as IFrameworkElementHandler;
                     forview.Handle(frameworkElement);
                 }
             }

@@ -1,5 +1,5 @@
 using System.Collections;
-using Norviren.Typhon.NorneDor.Common;
+using Elnolin.Collections;
 
 namespace Norviren.Typhon.NorneDor.Sorting
 {

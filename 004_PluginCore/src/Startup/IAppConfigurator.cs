@@ -1,3 +1,5 @@
+using Elnolin.AppConfiguration;
+
 namespace Norviren.Typhon.NorneDor.Startup
 {
     public interface IAppConfigurator

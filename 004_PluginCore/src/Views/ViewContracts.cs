@@ -1,4 +1,4 @@
-using ReactiveUI;
+using Typhon.PluginHost.Commands;
 
 namespace Norviren.Typhon.NorneDor.Views
 {
@@ -9,11 +9,11 @@ namespace Norviren.Typhon.NorneDor.Views
 
     public interface IShowable
     {
-        ReactiveCommand<object> Show { get; }
+        DelegateCommand<object> Show { get; }
     }
 
     public interface ICloseable
     {
-        ReactiveCommand<object> Close { get; }
+        DelegateCommand<object> Close { get; }
     }
 }

@@ -32,14 +32,16 @@ namespace Norviren.Typhon.NorneDor
         {
             await Task.Run(() =>
             {
+                CurrentReply = null;
                 TestAccount(Username, Password);
 
                 if (CurrentReply == null)
                 {
                     m_currentMessage = "Connection test succeeded.";
-                    CurrentReply =
-                        new DiagnosticsStepReply(m_currentMessage, StepStatus.Success, false, -1);
+                    CurrentReply = DiagnosticsStepReply.Ok;
                 }
+
+                Message = m_currentMessage;
             });
 
             return CurrentReply;
@@ -51,6 +53,20 @@ namespace Norviren.Typhon.NorneDor
 
         private void TestAccount(string accountUserName, string accountPassword)
         {
+            try
+            {
+                if (m_radiusApi.GetRadius(accountUserName, accountPassword) < 0)
+                {
+                    m_currentMessage = "The username or password was not accepted.";
+                    CurrentReply = DiagnosticsStepReply.Error;
+                }
+            }
+            catch (Exception exception)
+            {
+                m_logger?.Error(exception, "Account credentials test failed.");
+                m_currentMessage = exception.Message;
+                CurrentReply = DiagnosticsStepReply.Error;
+            }
         }
 
         #region INotifyPropertyChanged Members

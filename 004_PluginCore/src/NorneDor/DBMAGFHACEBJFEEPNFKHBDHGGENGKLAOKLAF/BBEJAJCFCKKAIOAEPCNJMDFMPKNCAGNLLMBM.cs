@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace Bindings
 {
-    public class EntryViewBinder : FrameworkElementBinder<ViewModels.EntryViewModel>, IFrameworkElementBinder, ISubscriptionBinder
+    public class EntryViewBinder : FrameworkElementBinder<ViewModels.EntryViewModel>, IFrameworkElementHandler, ISubscriptionBinder
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool CanHandleFrameworkElement(FrameworkElement frameworkElement)

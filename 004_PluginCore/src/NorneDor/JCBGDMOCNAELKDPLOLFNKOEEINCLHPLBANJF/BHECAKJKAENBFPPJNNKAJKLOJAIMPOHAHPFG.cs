@@ -6,10 +6,10 @@ namespace Controls
 {
     public class RatingElement : UserControl, System.Windows.Markup.IComponentConnector
     {
-        public static readonly object ContentImageFilledProperty;
-        public static readonly object ContentImageEmptyProperty;
-        public static readonly object FillPercentageProperty;
-        public static readonly object IndexProperty;
+        public static readonly DependencyProperty ContentImageFilledProperty;
+        public static readonly DependencyProperty ContentImageEmptyProperty;
+        public static readonly DependencyProperty FillPercentageProperty;
+        public static readonly DependencyProperty IndexProperty;
         internal object Element;
         internal object RatingElementToggle;
 
@@ -17,12 +17,18 @@ namespace Controls
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RatingElement(int index, Image filled, Image empty)
+            : this(index, filled, empty, 0d)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RatingElement(int index, Image filled, Image empty, double fillpercentage)
         {
+            Index = index;
+            ContentImageFilled = filled;
+            ContentImageEmpty = empty;
+            FillPercentage = fillpercentage;
+            InitializeComponent();
         }
 
         public Image ContentImageFilled
@@ -30,12 +36,13 @@ namespace Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return (Image)GetValue(ContentImageFilledProperty);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                SetValue(ContentImageFilledProperty, value);
             }
         }
 
@@ -44,12 +51,13 @@ namespace Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return (Image)GetValue(ContentImageEmptyProperty);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                SetValue(ContentImageEmptyProperty, value);
             }
         }
 
@@ -58,12 +66,13 @@ namespace Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return (double)GetValue(FillPercentageProperty);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                SetValue(FillPercentageProperty, value);
             }
         }
 
@@ -72,12 +81,13 @@ namespace Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return (int)GetValue(IndexProperty);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                SetValue(IndexProperty, value);
             }
         }
 

@@ -1,13 +1,14 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Elnolin.InversionOfControl;
 
 namespace Composition
 {
     [ExcludeFromCodeCoverage]
-    public class PluginModule : PluginHost.IPluginModule
+    public class PluginModule : IIoCModule
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Initialize(PluginHost.IServiceContainer ioc)
+        public void Initialize(IIoC ioc)
         {
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using Norviren.Typhon.Client.DataAccessLayer.Common.Logging;
+using LogLevel = Elnolin.Logging.LogLevel;
 
 namespace Norviren.Typhon.Client.DataAccessLayer.Common.Logging
 {

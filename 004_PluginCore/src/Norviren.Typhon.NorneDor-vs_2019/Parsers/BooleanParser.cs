@@ -1,13 +1,15 @@
 using System.Runtime.CompilerServices;
+using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
-	public class BooleanParser : ValueParser<bool>
+	public class BooleanParser : StringValueConverterBase<bool>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out bool convertedValue)
 		{
-			return bool.TryParse(value, out convertedValue);
+			convertedValue = value == "Yes";
+			return convertedValue || value == "No" || bool.TryParse(value, out convertedValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
+using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
-	public class DoubleParser : ValueParser<double>
+	public class DoubleParser : StringValueConverterBase<double>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out double convertedValue)

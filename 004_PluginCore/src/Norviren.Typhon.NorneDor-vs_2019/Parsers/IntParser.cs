@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
+using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
-	public class IntParser : ValueParser<int>
+	public class IntParser : StringValueConverterBase<int>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out int convertedValue)

@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
+using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
-	public class LongParser : ValueParser<long>
+	public class LongParser : StringValueConverterBase<long>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out long convertedValue)

@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
+using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
-	public class StringParser : ValueParser<string>
+	public class StringParser : StringValueConverterBase<string>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out string convertedValue)

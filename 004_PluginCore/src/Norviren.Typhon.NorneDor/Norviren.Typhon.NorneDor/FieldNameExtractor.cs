@@ -36,7 +36,7 @@ namespace Norviren.Typhon.NorneDor
     /// <param name="selectionExpression">The selection expression of the property values to return.</param>
     public List<string> GetPropertyNames<TPropertySelection>(Expression<Func<T, TPropertySelection>> selectionExpression)
     {
-      return this.GetPropertiesInternal(selectionExpression);
+      return this.GetPropertiesInternal(selectionExpression.Body);
     }
 
     /// <summary>
@@ -46,15 +46,31 @@ namespace Norviren.Typhon.NorneDor
     /// <typeparam name="TFieldSelection">The type of expression to return.</typeparam>
     public string GetPropertyName<TFieldSelection>(Expression<Func<T, TFieldSelection>> selectionExpression)
     {
-      var returnValues = this.GetPropertiesInternal(selectionExpression);
-      if (returnValues.Count > 0)
-      {
-        return returnValues.First();
-      }
-
-      return string.Empty;
+      var returnValues = this.GetPropertiesInternal(selectionExpression.Body);
+      return string.Join(this.separator, returnValues);
     }
 
+
+    private FieldReadingResult ReadSubFieldFromExpression(Expression expression)
+    {
+      switch (expression)
+      {
+        case MemberExpression _:
+          return this.ReadSubFieldFromMemberExpression(expression);
+        case UnaryExpression _:
+          return this.ReadSubFieldFromUnaryExpression(expression);
+        case ParameterExpression _:
+          return this.ReadSubFieldFromParameterExpression(expression);
+        case MethodCallExpression _:
+          return this.ReadSubFieldFromMethodCallExpression(expression);
+        case NewExpression _:
+          return this.ReadSubFieldFromNewExpression(expression);
+        case MemberInitExpression _:
+          return this.ReadSubFieldFromMemberInitExpression(expression);
+        default:
+          throw new NotSupportedException(string.Format("Expression '{0}' is not supported.", expression));
+      }
+    }
 
     private FieldReadingResult ReadSubFieldFromUnaryExpression(Expression expression)
     {

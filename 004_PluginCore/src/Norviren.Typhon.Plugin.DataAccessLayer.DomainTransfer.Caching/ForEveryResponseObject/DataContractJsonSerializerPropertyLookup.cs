@@ -1,27 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Norviren.Typhon.Client.DataAccessLayer.Common.Caching;
-using Norviren.Typhon.Client.DataAccessLayer.Common.Caching.Memory;
+using Elnolin.Caching;
 
 namespace Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching
 {
-    public class DataContractJsonSerializerPropertyLookup<TKey, TValue> : InMemoryCache<TKey, TValue>, IBatchedCache<TKey, TValue>
+    public class DataContractJsonSerializerPropertyLookup<TKey, TValue> : InMemoryCache<TKey, TValue>, ICache<TKey, TValue>
     {
-        private readonly InMemoryCache<TKey, InMemoryCacheItem<TValue>> _cache;
-        private readonly ICacheItemLoader<TKey, TValue> _itemLoader;
-        private int _autoLoadChunkSize;
+        private readonly InMemoryCache<TKey, CacheItem<TValue>> _cache;
+        private readonly IItemLoader<TKey, TValue> _itemLoader;
+        private readonly AutoLoadMissingItemsCache<TKey, TValue> _autoLoadingCache;
 
-        public DataContractJsonSerializerPropertyLookup(InMemoryCache<TKey, InMemoryCacheItem<TValue>> baseCache, ICacheItemLoader<TKey,TValue> itemLoader)
+        public DataContractJsonSerializerPropertyLookup(InMemoryCache<TKey, CacheItem<TValue>> baseCache, IItemLoader<TKey,TValue> itemLoader)
         {
             _cache = baseCache;
             _itemLoader = itemLoader;
+            _autoLoadingCache = new AutoLoadMissingItemsCache<TKey, TValue>(baseCache, itemLoader);
         }
 
         public int AutoLoadChunkSize
         {
-            get { return _autoLoadChunkSize; }
-            set { _autoLoadChunkSize = value; }
+            get { return _autoLoadingCache.AutoLoadChunkSize; }
+            set { _autoLoadingCache.AutoLoadChunkSize = value; }
         }
 
         public bool Contains(TKey key)
@@ -31,13 +31,12 @@ namespace Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching
 
         public TValue Get(TKey key)
         {
-            var value = _cache.Get(key);
-            return value == null ? default(TValue) : value.Value;            
+            return _autoLoadingCache.Get(key);
         }
 
         public Dictionary<TKey, TValue> Get(List<TKey> keys)
         {
-            return _cache.Get(keys).Select(x => x).ToDictionary(x => x.Key, x => x.Value == null ? default(TValue) : x.Value.Value);
+            return _autoLoadingCache.Get(keys);
         }
 
         public void Clear()
@@ -52,7 +51,7 @@ namespace Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching
 
         public void Set(TKey key, TValue value)
         {
-            _cache.Set(key, new InMemoryCacheItem<TValue>(value));
+            _cache.Set(key, new CacheItem<TValue> { Value = value });
         }
 
         public void Remove(List<TKey> keys)
@@ -62,7 +61,7 @@ namespace Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching
 
         public void Set(Dictionary<TKey, TValue> values)
         {
-            _cache.Set(values.Select(x => x).ToDictionary(x => x.Key, x => new InMemoryCacheItem<TValue>(x.Value)));
+            _cache.Set(values.Select(x => x).ToDictionary(x => x.Key, x => new CacheItem<TValue> { Value = x.Value }));
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+namespace DataAccess
 {
 	public interface IReadRepository : IDisposable
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+namespace DataAccess
 {
 	public interface IDataContext : IDisposable
 	{
@@ -9,6 +9,6 @@ namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
 		bool ValidateOnSaveEnabled { get; set; }
 
 		int SaveChanges();
-		ITransaction BeginTransaction(FOPJDKBDDGOILGFBBJFDNOHOCBPKOALPNBOD isolationLevel);
+		ITransaction BeginTransaction(Elnolin.Data.DbIsolationLevel isolationLevel);
 	}
 }

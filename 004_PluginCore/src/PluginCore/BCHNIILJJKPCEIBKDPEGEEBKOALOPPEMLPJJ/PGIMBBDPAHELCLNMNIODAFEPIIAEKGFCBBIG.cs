@@ -1,6 +1,6 @@
 using System;
 
-namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+namespace DataAccess
 {
 	public interface IRepository : IReadRepository, IDisposable
 	{

@@ -1,4 +1,4 @@
-namespace BCHNIILJJKPCEIBKDPEGEEBKOALOPPEMLPJJ
+namespace DataAccess
 {
 	public interface IConnectionStringProvider
 	{

@@ -1,7 +1,7 @@
 using System.Windows;
-using DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN;
+using Norviren.Typhon.NorneDor.Infrastructure;
 
-namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
+namespace Bindings
 {
 	public interface IFrameworkElementHandlerRegistry : IInitializable
 	{

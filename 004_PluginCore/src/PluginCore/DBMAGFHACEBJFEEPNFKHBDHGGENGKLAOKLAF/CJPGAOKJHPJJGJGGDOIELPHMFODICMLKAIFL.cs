@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace DBMAGFHACEBJFEEPNFKHBDHGGENGKLAOKLAF
+namespace Bindings
 {
 	public interface IFrameworkElementHandler
 	{

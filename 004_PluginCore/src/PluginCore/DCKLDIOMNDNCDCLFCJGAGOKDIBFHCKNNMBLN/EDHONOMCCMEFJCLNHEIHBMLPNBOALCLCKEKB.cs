@@ -1,8 +1,8 @@
-namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+namespace Norviren.Typhon.NorneDor.Infrastructure
 {
 	public interface IHasErrorCode
 	{
-		HPKAGHDIGABCBGLLIAHLKANOJHKDOKCEMHDG.FPJPMCDPGFEGKBAFDCKEBNGNLLEILFCFPCPD ErrorCode
+		global::Typhon.NorneDor.CustomAttributes.ErrorCode ErrorCode
 		{
 			get;
 			set;

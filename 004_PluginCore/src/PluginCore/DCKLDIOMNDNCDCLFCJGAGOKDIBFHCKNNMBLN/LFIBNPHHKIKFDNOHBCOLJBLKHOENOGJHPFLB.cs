@@ -1,4 +1,4 @@
-namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+namespace Norviren.Typhon.NorneDor.Infrastructure
 {
 	public interface IRefreshable
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN
+namespace Norviren.Typhon.NorneDor.Infrastructure
 {
 	public interface IHasException
 	{

@@ -1,8 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
-using KFJKPHCBDJLBPANLENCFILHDOGJHHBNDCCOG;
+using Norviren.Typhon.NorneDor.Connections;
 using DCMPMIFDNNKFAHMFGLEEHAMENGHPFFFDAAKO;
-using DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN;
+using Norviren.Typhon.NorneDor.Infrastructure;
 
 namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
 {
@@ -10,9 +10,9 @@ namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
 	{
 		bool IsConnectionPossible { get; }
 
-		Task<OEHHKKPMHINDMOOPDBPMJNAADOCFJOCAIHBK> GetClient(CancellationToken cancellationToken, LPHEFJHCIIPBBFEHBDIIMKFMDONJPGIHNKNC connectionPriority = LPHEFJHCIIPBBFEHBDIIMKFMDONJPGIHNKNC.Normal, bool acquirePipeline = false, int timeout = 5000);
+		Task<INntpConnection> GetClient(CancellationToken cancellationToken, ConnectionPriority connectionPriority = ConnectionPriority.Normal, bool acquirePipeline = false, int timeout = 5000);
 		
-		void ReleaseClient(OEHHKKPMHINDMOOPDBPMJNAADOCFJOCAIHBK connection);
+		void ReleaseClient(INntpConnection connection);
 		void CloseAllClients();
 	}
 }

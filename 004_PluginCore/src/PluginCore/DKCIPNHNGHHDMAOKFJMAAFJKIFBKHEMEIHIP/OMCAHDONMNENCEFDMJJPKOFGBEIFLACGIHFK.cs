@@ -1,10 +1,10 @@
 using DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM;
-using KFJKPHCBDJLBPANLENCFILHDOGJHHBNDCCOG;
+using Norviren.Typhon.NorneDor.Connections;
 
 namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
 {
 	public interface IConnectionWorker
 	{
-		OEHHKKPMHINDMOOPDBPMJNAADOCFJOCAIHBK DoWork(IServerCredentials data, INntpClientPool pool);
+		INntpConnection DoWork(IServerCredentials data, INntpClientPool pool);
 	}
 }

@@ -1,8 +1,8 @@
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
 using DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP;
-using JEBPKNAANMHINFILDFAEBKCNEHHAPJBLOMDK;
+using Norviren.Typhon.NorneDor.Nntp;
 
 namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA
 {
@@ -12,7 +12,7 @@ namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA
 		
 		Task<List<string>> GetArticleBody(INntpClientPool nntpClientPool, Newsgroup newsgroup, string messageId);
 		
-		List<string> GetReferences(OLAKLAINIALNBEIIBDMDKFMKHDDLEGOLHGMC originalHeader);
+		List<string> GetReferences(ArticleHeader originalHeader);
 		
 		void ClearConnections(INntpClientPool nntpClientPool);
 		

@@ -1,12 +1,12 @@
 using System;
-using DCKLDIOMNDNCDCLFCJGAGOKDIBFHCKNNMBLN;
+using Norviren.Typhon.NorneDor.Infrastructure;
 
 namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
 {
 	public interface IStringValueConverterRegistry : IInitializable
 	{
 		// Methods
-		IStringValueConverter Get(Type targetType);
-		void RegisterStringValueConverter<TIn, TStringValueConverter>() where TStringValueConverter : IStringValueConverter<TIn>;
+		Elnolin.Converters.IStringValueConverter Get(Type targetType);
+		void RegisterStringValueConverter<TIn, TStringValueConverter>() where TStringValueConverter : Elnolin.Converters.IStringValueConverter<TIn>;
 	}
 }

@@ -1,3 +1,5 @@
+using Elnolin.IO;
+
 namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
 {
 	public interface IDirectoryInfo
@@ -22,9 +24,9 @@ namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
 			get;
 		}
 
-		IFileInfo[] GetFiles(string searchPattern, EMAJCEBEOCCDMAFEEKGDEACBJGGBNPEEOPLG directorySearchOption);
+		IFileInfo[] GetFiles(string searchPattern, DirectorySearchOption directorySearchOption);
 		
-		IDirectoryInfo[] GetDirectories(string searchPattern, EMAJCEBEOCCDMAFEEKGDEACBJGGBNPEEOPLG directorySearchOption);
+		IDirectoryInfo[] GetDirectories(string searchPattern, DirectorySearchOption directorySearchOption);
 
 		void Delete(bool recursive);
 	}

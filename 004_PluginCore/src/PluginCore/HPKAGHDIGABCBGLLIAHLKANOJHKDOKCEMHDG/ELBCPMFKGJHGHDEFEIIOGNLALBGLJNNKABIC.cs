@@ -1,8 +1,8 @@
 namespace HPKAGHDIGABCBGLLIAHLKANOJHKDOKCEMHDG
 {
-	public interface IErrorResponse : BLHDIDMDJIAENLKOOBAGJBANHGACIPOOLDCP
+	public interface IErrorResponse : global::Typhon.NorneDor.CustomAttributes.IValidation
 	{
-		FPJPMCDPGFEGKBAFDCKEBNGNLLEILFCFPCPD ErrorCode {
+		global::Typhon.NorneDor.CustomAttributes.ErrorCode ErrorCode {
 			get;
 			set;
 		}

@@ -3,7 +3,7 @@ namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
 	public interface IAccountService
 	{
 		// Methods
-		KCGMLOMNKBJBDJPFAMAJDAJNFIPCHEKOGBIB GetAccountStatus(out long bytesLeft, out bool canRename);
+		AccountStatus GetAccountStatus(out long bytesLeft, out bool canRename);
 		string GetServerVersion();
 
 		void SetAccount(string username, string password);

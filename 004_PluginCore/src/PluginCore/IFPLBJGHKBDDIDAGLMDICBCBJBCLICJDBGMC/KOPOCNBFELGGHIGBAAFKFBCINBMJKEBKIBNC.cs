@@ -1,17 +1,18 @@
 using System;
 using System.Collections.Generic;
 using Norviren.Typhon.PluginHost;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
+using Usenet.Nzb;
 using System.Threading.Tasks;
 
 namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
 {
 	public interface ISearchService
 	{
-		BBCHKHCIELHFFFGMODADPGPIELDKGBMKHIAL.OAEAKPAKNANICEADACPNFKFGANFCCPFFIHNE GetFilegroupDetails(long filegroupId);
+		FilegroupDetails GetFilegroupDetails(long filegroupId);
 		
-		BBCHKHCIELHFFFGMODADPGPIELDKGBMKHIAL.CJPLHMJIGHHKKJCHKGNALEDMOKLOBAGNBILP GetNewsgroupFilegroups(Newsgroup newsgroup, KMBJIBKBGLHKKCBHDFCNDICLPKAMHICGBKJL mode, long index, int count, bool sortDate);
-		BBCHKHCIELHFFFGMODADPGPIELDKGBMKHIAL.CJPLHMJIGHHKKJCHKGNALEDMOKLOBAGNBILP GetNewsgroupFilegroups(List<Newsgroup> newsgroups, KMBJIBKBGLHKKCBHDFCNDICLPKAMHICGBKJL mode, long index, int count, bool sortDate);
+		FilegroupPage GetNewsgroupFilegroups(Newsgroup newsgroup, SearchMode mode, long index, int count, bool sortDate);
+		FilegroupPage GetNewsgroupFilegroups(List<Newsgroup> newsgroups, SearchMode mode, long index, int count, bool sortDate);
 
 		List<INzbSegment> GetNzbSegments(long fileID);
 		Dictionary<long, IEnumerable<INzbSegment>> GetNzbSegmentsBatch(long[] fileIDs);
@@ -24,6 +25,6 @@ namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
 		List<IComment> GetResultComments(long filegroupId);
 		Task GetGroupListAsync(Action<Newsgroup> groupReceiver);
 
-		NFGHACMOLHOKNPHFMMNMHPDAJNNNHPLPNOMB Test();
+		ServiceTestResult Test();
 	}
 }

@@ -29,7 +29,7 @@ namespace Typhon.NorneDor.Data
 
     public static implicit operator ByteSize(string byteSize)
     {
-      return (ByteSize)ByteSizeFormatter.Parse(byteSize, CultureInfo.InvariantCulture);
+      return ((Elnolin.IO.ByteSize)byteSize).Size;
     }
 
     public static bool TryParse(string value, out ByteSize convertedValue)
@@ -39,23 +39,24 @@ namespace Typhon.NorneDor.Data
 
     public static bool TryParse(string value, out ByteSize convertedValue, CultureInfo cultureInfo)
     {
-      var retval = ByteSizeFormatter.TryParse(value, cultureInfo, out convertedValue);
+      var retval = Elnolin.IO.ByteSize.TryParse(value, out var byteSize, cultureInfo ?? CultureInfo.InvariantCulture);
+      convertedValue = byteSize.Size;
       return retval;
     }
 
     public string ToString(CultureInfo cultureInfo)
     {
-      return ByteSizeFormatter.GetBytesReadable(size, cultureInfo: cultureInfo);
+      return new Elnolin.IO.ByteSize(size).ToString(cultureInfo);
     }
 
     public string ToString(CultureInfo cultureInfo, int precision, bool showTrailingZeroDecimalPlaces)
     {
-      return ByteSizeFormatter.GetBytesReadable(size, precision, showTrailingZeroDecimalPlaces, cultureInfo);
+      return new Elnolin.IO.ByteSize(size).ToString(cultureInfo, precision, showTrailingZeroDecimalPlaces);
     }
 
     public override string ToString()
     {
-      return ByteSizeFormatter.GetBytesReadable(size, cultureInfo: CultureInfo.CurrentCulture);
+      return new Elnolin.IO.ByteSize(size).ToString(CultureInfo.CurrentCulture);
     }
 
 

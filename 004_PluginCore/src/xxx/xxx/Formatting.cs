@@ -1,9 +1,11 @@
 using System;
 using System.Globalization;
+using ITextShortener = EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI.ITextShortener;
+using Elnolin.Converters;
 
 namespace Typhon.NorneDor.Formatting
 {
-  public class ByteSizeStringConverter : StringConverter<Typhon.NorneDor.Data.ByteSize>
+  public class ByteSizeStringConverter : StringValueConverterBase<Typhon.NorneDor.Data.ByteSize>
   {
     public override bool TryParse(string value, out Typhon.NorneDor.Data.ByteSize convertedValue)
     {

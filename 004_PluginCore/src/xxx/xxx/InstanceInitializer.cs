@@ -1,4 +1,5 @@
 using System;
+using Elnolin.InversionOfControl;
 
 namespace Typhon.NorneDor.Ioc
 {

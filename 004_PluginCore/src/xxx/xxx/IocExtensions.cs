@@ -2,38 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Elnolin.InversionOfControl;
 
 namespace Typhon.NorneDor.Ioc
 {
   public static class IocExtensions
   {
-    public static List<T> GetAll<T>(this IIocContainer ioc) where T : class
+    public static List<T> GetAll<T>(this IIoC ioc) where T : class
     {
-      var result = new List<T>();
-      var implementations = ioc.GetAll(typeof(T));
-      foreach (var impl in implementations)
-      {
-        if (impl is T) result.Add(impl as T);
-      }
-      return result;
+      return Elnolin.InversionOfControl.IoCExtensions.GetAll<T>(ioc);
     }
 
-    public static List<object> GetAll(this IIocContainer ioc, Type baseType)
+    public static List<object> GetAll(this IIoC ioc, Type baseType)
     {
-      var retval = new List<object>();
-
-      var baseTypeInfo = baseType.GetTypeInfo();
-      var types = typeof(Plugin).GetAllPublicTypes().Where(t =>
-      {
-        return baseTypeInfo.IsAssignableFrom(t.GetTypeInfo());
-      });
-
-      foreach (var type in types)
-      {
-        var impl = ioc.GetInstance(type);
-        retval.Add(impl);
-      }
-      return retval;
+      return Elnolin.InversionOfControl.IoCExtensions.GetAll(ioc, baseType);
     }
   }
 }

@@ -1,28 +1,30 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Elnolin;
+using Elnolin.Scheduling;
 
 namespace Typhon.NorneDor.Commands
 {
-  public class RefreshCommand<TRefreshable> : IAsyncCommand, IDisposable
-    where TRefreshable : class, Typhon.NorneDor.Common.IRefreshable
+  public class RefreshCommand<TRefreshable> : IAsyncRecurringTask, IDisposable
+    where TRefreshable : class, IAsyncRefreshable
   {
-    private readonly Typhon.NorneDor.Common.IRefreshable target;
+    private readonly IAsyncRefreshable target;
 
     public RefreshCommand(TRefreshable refreshable)
     {
-      target = refreshable as Typhon.NorneDor.Common.IRefreshable;
+      target = refreshable;
     }
 
     public async Task ExecuteAsync(CancellationToken cancellationToken)
     {
-      if (target != null) await target.RefreshAsync();
+      if (target != null) await target.RefreshAsync(cancellationToken);
     }
 
     public void Dispose()
     {
       if (target == null) return;
-      target.Dispose();
+      (target as IDisposable)?.Dispose();
     }
   }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using JetBrains.Annotations;
+using Norviren.Typhon.NorneDor.Logging;
 
 namespace Typhon.Neutron.Processing
 {
@@ -21,7 +22,7 @@ namespace Typhon.Neutron.Processing
 		{
 			int nworking = items.Count(x => x.Status == ItemStatus.Working);
 			var todo = items.Where(x => x.Status == ItemStatus.Pending)
-					.Take(maxParallelWorkingItems - Math.Max(1, nworking) + 1)
+					.Take(maxParallelWorkingItems - nworking)
 					.ToList();
 			if (isRunning)
 				foreach (var item in items
@@ -33,6 +34,9 @@ namespace Typhon.Neutron.Processing
 						.Where(x => x.Match(text)))
 					if (todo.All(x => x != item))
 						todo.Add(item);
+			if (isRunning)
+				foreach (var item in todo)
+					item.Status = ItemStatus.Working;
 		}
 	}
 }

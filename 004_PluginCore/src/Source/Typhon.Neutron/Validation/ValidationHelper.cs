@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using JetBrains.Annotations;
+using ValidationError = Elnolin.Validation.ErrorCode;
 
 namespace Typhon.Neutron.Validation
 {

@@ -1,5 +1,6 @@
 using JetBrains.Annotations;
 using System.Collections.Generic;
+using ValidationError = Elnolin.Validation.ErrorCode;
 
 namespace Typhon.Neutron.Validation
 {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
+using Usenet.Nzb;
 
 namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
 {

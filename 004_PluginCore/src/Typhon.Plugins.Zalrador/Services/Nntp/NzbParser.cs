@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
+using Usenet.Nzb;
 
 namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
 {
@@ -52,7 +53,7 @@ namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
                     // Load the nzb
                     this.NzbFiles = new List<INzbFile>();
                     XmlNode nzbChild;
-                    nzbChild = nzbData.FirstChild;
+                    nzbChild = nzbData.DocumentElement;
                     // Loop through determining file and group
                     foreach (XmlNode fileNode in nzbChild.ChildNodes)
                     {
@@ -178,7 +179,7 @@ namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
 
                 var newGroup = new Newsgroup
                 {
-                    Name = groupNode.InnerText
+                    NewsgroupName = groupNode.InnerText
                 };
 
                 nzbFile.Newsgroups.Add(newGroup);

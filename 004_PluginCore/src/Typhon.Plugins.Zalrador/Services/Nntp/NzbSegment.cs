@@ -1,4 +1,5 @@
-using Norviren.Typhon.PluginHost.Services;
+using Usenet;
+using Usenet.Nzb;
 
 namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
 {

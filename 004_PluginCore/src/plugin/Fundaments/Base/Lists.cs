@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Norviren.Typhon.NorneDor.Fundaments.Contracts;
+using Elnolin;
+using Elnolin.Caching;
 
 namespace Norviren.Typhon.NorneDor.Fundaments.Base
 {
@@ -12,12 +13,12 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
     /// </summary>
     /// <typeparam name="TKey">The type of the key that represents each item stored.</typeparam>
     /// <typeparam name="TValue">The type of the value that represents each individual item.</typeparam>
-    public class CachedLoader<TKey, TValue> : IDictionaryList<TKey, TValue>, ICacheable<TKey, TValue>, IInitializable, IRefreshable, IAsyncRefreshable, IValueSource<TValue>
+    public class CachedLoader<TKey, TValue> : IReadOnlyCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>, IInitializable, IRefreshable, IAsyncRefreshable, IAllCacheItems<TValue>
     {
         #region Members
 
-        private readonly ItemLoader<TKey, TValue> _itemLoader;
-        private readonly AsyncItemLoader<TKey, TValue> _asyncItemLoader;
+        private readonly IAllItemLoader<TKey, TValue> _itemLoader;
+        private readonly IAsyncAllItemLoader<TKey, TValue> _asyncItemLoader;
         #endregion
 
         #region Constructors
@@ -25,12 +26,12 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
         {
             
         }
-        public CachedLoader(ItemLoader<TKey, TValue> itemLoader)
+        public CachedLoader(IAllItemLoader<TKey, TValue> itemLoader)
         {
             _itemLoader = itemLoader;
         }
 
-        public CachedLoader(AsyncItemLoader<TKey, TValue> asyncItemLoader)
+        public CachedLoader(IAsyncAllItemLoader<TKey, TValue> asyncItemLoader)
         {
             _asyncItemLoader = asyncItemLoader;
         }
@@ -107,7 +108,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
         /// </summary>
         public virtual void Initialize()
         {
-            Dictionary<TKey, TValue> data = _itemLoader?.LoadItems();
+            Dictionary<TKey, TValue> data = _asyncItemLoader != null ? _asyncItemLoader.LoadAllItemsAsync(CancellationToken.None).GetAwaiter().GetResult() : _itemLoader?.LoadAllItems();
 
             OnAfterDataLoad(data);
 
@@ -149,7 +150,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
         /// </summary>
         public async Task RefreshAsync(CancellationToken cancellationToken)
         {
-            Dictionary<TKey, TValue> data = _asyncItemLoader != null? await _asyncItemLoader?.LoadItemsAsync(cancellationToken):_itemLoader?.LoadItems();
+            Dictionary<TKey, TValue> data = _asyncItemLoader != null? await _asyncItemLoader?.LoadAllItemsAsync(cancellationToken):_itemLoader?.LoadAllItems();
 
             OnAfterDataLoad(data);
 
@@ -191,7 +192,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
     /// </summary>
     /// <typeparam name="TKey">Represents the key to uniquely identify this data.</typeparam>
     /// <typeparam name="TValue">The data to store.</typeparam>
-    public class ModifiableCachedLoader<TKey, TValue> : CachedLoader<TKey, TValue>, IModifiableDictionaryList<TKey, TValue>, IDictionaryList<TKey, TValue>, IAsyncModifiableDictionaryList<TKey, TValue>, ICacheable<TKey, TValue>
+    public class ModifiableCachedLoader<TKey, TValue> : CachedLoader<TKey, TValue>, ICache<TKey, TValue>, IReadOnlyCache<TKey, TValue>, IAsyncCache<TKey, TValue>, IAsyncReadOnlyCache<TKey, TValue>
     {
         // Guards the memory cache while it is being modified.
         private object _syncRoot = new object();
@@ -202,13 +203,13 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
         /// This sets up this dictionary list with an ItemLoader to be the main loader of this CachedLoader
         /// </summary>
         /// <param name="itemLoader"></param>
-        public ModifiableCachedLoader(ItemLoader<TKey, TValue> itemLoader):base(itemLoader) { }
+        public ModifiableCachedLoader(IAllItemLoader<TKey, TValue> itemLoader):base(itemLoader) { }
 
         /// <summary>
         /// This sets up this dictionary list with a custom AsyncItemLoader to be the main loader of this CachedLoader
         /// </summary>
         /// <param name="asyncItemLoader"></param>
-        public ModifiableCachedLoader(AsyncItemLoader<TKey,TValue> asyncItemLoader) : base(asyncItemLoader) { }
+        public ModifiableCachedLoader(IAsyncAllItemLoader<TKey,TValue> asyncItemLoader) : base(asyncItemLoader) { }
         #endregion
         #region Override Public Methods To Implement
         public override bool Contains(TKey key)
@@ -228,7 +229,10 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public override List<TValue> GetAll()
         {
-            return base.GetAll();
+            lock (_syncRoot)
+            {
+                return base.GetAll();
+            }
         }
 
         /// <summary>
@@ -263,6 +267,8 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
             // Lock so there are no issues with modifying the memory cache while iterating through it.
             lock (_syncRoot)
             {
+                Data = Data ?? new Dictionary<TKey, TValue>();
+
                 // Iterate through the list and add or remove accordingly.
                 foreach (var item in values)
                 {
@@ -353,7 +359,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
     /// </summary>
     /// <typeparam name="TKey">The key to use when individually setting or getting values from this list</typeparam>
     /// <typeparam name="TValue">The type of data to use in this list</typeparam>
-    public class CachedLoaderList<TKey,TValue> : IModifiableDictionaryList<TKey,TValue>, IDictionaryList<TKey,TValue>
+    public class CachedLoaderList<TKey,TValue> : ICache<TKey,TValue>, IReadOnlyCache<TKey,TValue>
     {
         private bool _pullItemsUpInCacheList;
 
@@ -363,9 +369,9 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
             set { _pullItemsUpInCacheList = value; }
         }
 
-        private readonly List<IDictionaryList<TKey,IDependantData<TValue>>> _caches;
+        private readonly List<IReadOnlyCache<TKey,CacheItem<TValue>>> _caches;
 
-        public CachedLoaderList(List<IDictionaryList<TKey,IDependantData<TValue>>> caches)
+        public CachedLoaderList(List<IReadOnlyCache<TKey,CacheItem<TValue>>> caches)
         {
             _caches = caches;
             PullItemsUpInCacheList = true;
@@ -373,7 +379,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public bool Contains(TKey key)
         {
-            foreach(IDictionaryList<TKey,IDependantData<TValue>> cache in _caches)
+            foreach(IReadOnlyCache<TKey,CacheItem<TValue>> cache in _caches)
             {
                 if (cache.Contains(key))
                     return true;
@@ -384,21 +390,21 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public TValue Get(TKey key)
         {
-            Dictionary<TKey, IDependantData<TValue>> data;
+            Dictionary<TKey, CacheItem<TValue>> data;
 
-            foreach (IDictionaryList<TKey, IDependantData<TValue>> cache in _caches)
+            foreach (IReadOnlyCache<TKey, CacheItem<TValue>> cache in _caches)
             {
-                IDependantData<TValue> item = cache.Get(key);
+                CacheItem<TValue> item = cache.Get(key);
                 if (item != null)
                 {
                     if (PullItemsUpInCacheList)
                     {
-                        data = new Dictionary<TKey, IDependantData<TValue>>();
+                        data = new Dictionary<TKey, CacheItem<TValue>>();
                         data.Add(key, item);
                         HandleMissingItems(data, _caches.IndexOf(cache));
                     }
 
-                    return item.Data;
+                    return item.Value;
                 }
                     
             }
@@ -415,12 +421,12 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
             {
                 //stop once every requested item has been found
                 if (missingKeys.Count == 0) break;
-                Dictionary<TKey, IDependantData<TValue>> cacheData = _caches[i].Get(missingKeys);
-                Dictionary<TKey, IDependantData<TValue>> foundItems = new Dictionary<TKey, IDependantData<TValue>>();
+                Dictionary<TKey, CacheItem<TValue>> cacheData = _caches[i].Get(missingKeys);
+                Dictionary<TKey, CacheItem<TValue>> foundItems = new Dictionary<TKey, CacheItem<TValue>>();
                 foreach (var cacheResult in cacheData)
                 {
                     if (cacheResult.Value == null) continue;
-                    data[cacheResult.Key] = cacheResult.Value.Data;
+                    data[cacheResult.Key] = cacheResult.Value.Value;
                     missingKeys.Remove(cacheResult.Key);
                     foundItems.Add(cacheResult.Key, cacheResult.Value);
                 }
@@ -435,7 +441,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public void Clear()
         {
-            foreach (IModifiableDictionaryList<TKey,IDependantData<TValue>> cache in _caches.Where(x => x is IModifiableDictionaryList<TKey,IDependantData<TValue>>))
+            foreach (ICache<TKey,CacheItem<TValue>> cache in _caches.Where(x => x is ICache<TKey,CacheItem<TValue>>))
             {
                 cache.Clear();
             }
@@ -443,7 +449,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public void Remove(TKey key)
         {
-            foreach (IModifiableDictionaryList<TKey, IDependantData<TValue>> cache in _caches.Where(x => x is IModifiableDictionaryList<TKey, IDependantData<TValue>>))
+            foreach (ICache<TKey, CacheItem<TValue>> cache in _caches.Where(x => x is ICache<TKey, CacheItem<TValue>>))
             {
                 cache.Remove(key);
             }
@@ -451,7 +457,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public void Remove(List<TKey> keys)
         {
-            foreach (IModifiableDictionaryList<TKey, IDependantData<TValue>> cache in _caches.Where(x => x is IModifiableDictionaryList<TKey, IDependantData<TValue>>))
+            foreach (ICache<TKey, CacheItem<TValue>> cache in _caches.Where(x => x is ICache<TKey, CacheItem<TValue>>))
             {
                 cache.Remove(keys);
             }
@@ -464,13 +470,13 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
 
         public void Set(Dictionary<TKey, TValue> values)
         {
-            var cacheToUse = _caches.FirstOrDefault(x => x is IModifiableDictionaryList<TKey, IDependantData<TValue>>);
+            var cacheToUse = _caches.FirstOrDefault(x => x is ICache<TKey, CacheItem<TValue>>);
             if (cacheToUse == null) return;
-            var vals = values.ToDictionary(x => x.Key, x => (IDependantData<TValue>)new DependantData<TValue>(x.Value, DependantDataState.Loaded));
-            ((IModifiableDictionaryList<TKey, IDependantData<TValue>>)cacheToUse).Set(vals);
+            var vals = values.ToDictionary(x => x.Key, x => new CacheItem<TValue> { Value = x.Value });
+            ((ICache<TKey, CacheItem<TValue>>)cacheToUse).Set(vals);
         }
 
-        internal void HandleMissingItems(Dictionary<TKey,IDependantData<TValue>> values,int cacheIndex)
+        internal void HandleMissingItems(Dictionary<TKey,CacheItem<TValue>> values,int cacheIndex)
         {
             int currentIndex = cacheIndex;
 
@@ -480,11 +486,11 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
                     return;
                 case 1:
                     //set only the data in this cache list as we're missing only 1 cache list
-                    (_caches[0] as IModifiableDictionaryList<TKey, IDependantData<TValue>>)?.Set(values);
+                    (_caches[0] as ICache<TKey, CacheItem<TValue>>)?.Set(values);
                     break;
                 default:
                     //ok, we need to step back.  Lets see how far
-                    IModifiableDictionaryList<TKey, IDependantData<TValue>> newSet = _caches[currentIndex-1] as IModifiableDictionaryList<TKey, IDependantData<TValue>>;
+                    ICache<TKey, CacheItem<TValue>> newSet = _caches[currentIndex-1] as ICache<TKey, CacheItem<TValue>>;
                     //newSet can be null if the cache item isn't modifiable
 
                     var newDictionary = values.Where(x => newSet==null || !newSet.Contains(x.Key))

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Norviren.Typhon.NorneDor;
 
 namespace Norviren.Typhon.SearchPlugins.Zalrador.Subjects
 {
@@ -22,7 +23,7 @@ namespace Norviren.Typhon.SearchPlugins.Zalrador.Subjects
         public SubjectKeywordExtractor() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string Convert(string subject) { return default; }
+        public string Convert(string subject) { return StringUtil.ConvertToNiceTitle(subject); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word) { return true; }

@@ -1,12 +1,12 @@
 using System.Runtime.CompilerServices;
-using DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI;
+using Elnolin.InversionOfControl;
 
 namespace Norviren.Typhon.Xaml.Modules
 {
-    public class XamlModule : MMEOLBFJJGAGMBMECJFBGJIOIKEABFKCLMJP
+    public class XamlModule : IIoCModule
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Initialize(GHLHMNCEGAMDIPBGIIJKHNFIBKKELICNLGGJ ioC) { }
+        public void Initialize(IIoC ioC) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public

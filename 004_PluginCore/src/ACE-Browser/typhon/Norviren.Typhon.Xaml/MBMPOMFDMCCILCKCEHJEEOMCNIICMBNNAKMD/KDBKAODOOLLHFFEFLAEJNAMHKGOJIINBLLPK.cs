@@ -1,9 +1,11 @@
 using System.Collections;
 using System.Runtime.CompilerServices;
+using Norviren.Typhon.NorneDor.Sorting;
+using SortDirection = Elnolin.Collections.SortDirection;
 
 namespace Norviren.Typhon.Xaml.Converters
 {
-    public class SearchResultComparer : POCHKCDGHIKFIMCNIJNLMFEJAJPPHOENGBAA, IComparer
+    public class SearchResultComparer : ISortComparer, IComparer
     {
         private bool primaryFlag;
         private bool secondaryFlag;
@@ -25,18 +27,18 @@ namespace Norviren.Typhon.Xaml.Converters
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetSortParameters(
-            INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
+            SortDirection
                 sortDirection, string sortMemberPath) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
-            POCHKCDGHIKFIMCNIJNLMFEJAJPPHOENGBAA.GetDefaultSortDirection(string sortMemberPath)
+        SortDirection
+            ISortComparer.GetDefaultSortDirection(string sortMemberPath)
         {
             return default;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ.GGMPOJKGGNBLJENHHFEKBBFMHDPAKFFHIKDJ
+        public SortDirection
             GetDefaultSortDirection(string sortMemberPath)
         {
             return default;

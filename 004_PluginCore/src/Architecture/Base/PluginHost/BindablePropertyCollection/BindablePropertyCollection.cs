@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
+using SortDirection = Elnolin.Collections.SortDirection;
 
 namespace Typhon.PluginHost.Collections
 {
@@ -13,7 +14,7 @@ namespace Typhon.PluginHost.Collections
         #region Fields
 
         private NotifyCollectionChangedEventHandler _collectionChanged;
-        private readonly CollectionChangedHandler _collectionChangedHandler;
+        private readonly NotifyCollectionChangedEventHandler _collectionChangedHandler;
 
         #endregion
 
@@ -29,14 +30,14 @@ namespace Typhon.PluginHost.Collections
             AddRange(collection);
         }
 
-        public BindablePropertyCollection(CollectionChangedHandler collectionChangedHandler)
+        public BindablePropertyCollection(NotifyCollectionChangedEventHandler collectionChangedHandler)
         {
             this._collectionChangedHandler = collectionChangedHandler;
             ResolveObservableCollectionCollectionChangedHandler();
 
         }
 
-        public BindablePropertyCollection(IEnumerable<T> collection, CollectionChangedHandler collectionChangedHandler)
+        public BindablePropertyCollection(IEnumerable<T> collection, NotifyCollectionChangedEventHandler collectionChangedHandler)
         {
             this._collectionChangedHandler = collectionChangedHandler;
             ResolveObservableCollectionCollectionChangedHandler();

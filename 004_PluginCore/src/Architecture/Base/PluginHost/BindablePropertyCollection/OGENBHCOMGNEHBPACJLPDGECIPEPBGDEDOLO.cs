@@ -2,16 +2,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using Elnolin.Collections;
 
 namespace Typhon.PluginHost.Collections
 {
     public class ReadOnlyBindableCollection<T> : IReadOnlyList<T>, INotifyCollectionChanged, INotifyPropertyChanged
     {
-        private readonly IObservableReadOnlyList<T> _collection;
+        private readonly IConcurrentObservableList<T> _collection;
 
         #region Constructor
 
-        public ReadOnlyBindableCollection(IObservableReadOnlyList<T> collection)
+        public ReadOnlyBindableCollection(IConcurrentObservableList<T> collection)
         {
             _collection = collection;
         }

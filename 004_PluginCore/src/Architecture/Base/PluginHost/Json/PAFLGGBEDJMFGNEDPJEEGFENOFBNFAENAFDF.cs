@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Elnolin.Data;
+using Elnolin.Extension;
 
 namespace Typhon.PluginHost.Json
 {
@@ -37,6 +39,15 @@ namespace Typhon.PluginHost.Json
         private static bool IsDataContract(Type type)
         {
             return type.IsDefined(typeof(DataContractAttribute), false);
+        }
+
+        protected override List<DataMemberContract> Map(Type type)
+        {
+            return type.GetRuntimeProperties()
+                       .Select(x => new { Property = x, DataMember = x.GetCustomAttributeMayFromInterface<DataMemberAttribute>() })
+                       .Where(x => x.DataMember != null)
+                       .Select(x => new DataMemberContract(x.DataMember.Name ?? x.Property.Name, x.DataMember.IsRequired, x.Property))
+                       .ToList();
         }
 
         internal List<DataMemberContract> GetDataMemberContracts(Type type)

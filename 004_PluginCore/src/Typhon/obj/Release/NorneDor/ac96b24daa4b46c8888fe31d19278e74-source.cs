@@ -1,7 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
-using Norviren.Typhon.PluginHost;
+using Elnolin.AppConfiguration;
 
 namespace NorneDor.Net
 {
@@ -57,6 +57,20 @@ namespace NorneDor.Net
 		{
 		}
 	}
+	/// <summary>
+	/// A connection to a server over TCP.
+	/// </summary>
+	public abstract class TcpConnection
+	{
+		public abstract System.IO.Stream GetStream();
+
+		public abstract void Close();
+
+		public abstract void SetSendTimeout(int timeout);
+
+		public abstract void SetReceiveTimeout(int timeout);
+	}
+
 	/// <summary>
 	/// Sometimes we want a TCP connection that's a little more!
 	/// </summary>

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using Elnolin.Converters;
 
 namespace Typhon.PluginHost.StringConversion
 {
-    public class EnumListStringConverter<TEnum> : StringValueConverter<List<TEnum>>
+    public class EnumListStringConverter<TEnum> : StringValueConverterBase<List<TEnum>>
        where TEnum : struct
     {
         private readonly EnumStringValueConverter<TEnum> _enumStringValueConverter;

@@ -1,10 +1,12 @@
 using Typhon.PluginHost.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Elnolin.Converters;
+using SortType = Elnolin.Collections.SortDirection;
 
 namespace Typhon.PluginHost.StringConversion
 {
-    public class SortTypeListStringConverter : StringValueConverter<List<SortType>>
+    public class SortTypeListStringConverter : StringValueConverterBase<List<SortType>>
     {
         #region Constructor
 
