@@ -2,8 +2,8 @@
 // run its diagnostics. Usage: dotnet run --project examples/ProviderHost -- user password [account site address]
 using System;
 using System.Collections.Generic;
-using Elnolin.InversionOfControl;
 using Norviren.Typhon.GigaNewsPlugin;
+using Norviren.Typhon.NorneDor.Infrastructure;
 using Norviren.Typhon.PluginHost.Services;
 
 namespace ProviderHost
@@ -14,7 +14,7 @@ namespace ProviderHost
         {
             var config = new HostPluginConfig();
             config.Set(UsenetProviderContract.AccountSiteSetting, args.Length > 2 ? args[2] : "http://127.0.0.1:8086");
-            var services = new VeryVerySimpleIoC();
+            var services = new SimpleInjectorServiceLocator();
             services.Register<IPluginConfig>(config);
 
             var plugin = new UsenetProviderContract();

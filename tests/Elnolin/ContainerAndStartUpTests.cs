@@ -51,12 +51,11 @@ namespace Typhon.Tests.Elnolin
         [Fact]
         public void AppLoaderInitializesTheModulesOfAnAssemblyOnTheCurrentContainer()
         {
-            // The Elnolin assembly holds WPF-derived types, which a scan cannot load on Linux: scan this one.
             var ioc = new VeryVerySimpleIoC();
-            new AppLoader(ioc).Load(new[] { typeof(ElnolinModule).Assembly });
+            new AppLoader(ioc).Load(new[] { typeof(TestModule).Assembly });
 
             Assert.Same(ioc, IoC.Current);
-            Assert.True(ioc.IsRegistered<IWorkingQueue>());
+            Assert.Equal("hello", ioc.Get<IGreeting>().Text);
         }
 
         [Fact]
@@ -80,11 +79,6 @@ namespace Typhon.Tests.Elnolin
             Assert.False(ioc.Get<IWorkingQueue>().IsRunning);
             Assert.True(ioc.Get<IAppLifecycle>().CancellationToken.IsCancellationRequested);
             Assert.True(service.IsInitialized);
-        }
-
-        public class ElnolinModule : IIoCModule
-        {
-            public void Initialize(IIoC ioc) => new IoCModule().Initialize(ioc);
         }
 
         private class HostServices : IServiceProvider
