@@ -9,7 +9,7 @@ namespace Typhon.NorneDor.CustomAttributes
         public override bool IsValid(object value)
         {
             if (value == null)
-                return AllowDefaultStructValues;
+                return false;
 
             return value is string ? AllowEmptyStrings || ((string)value).Length > 0 : AllowDefaultStructValues || !value.Equals(value.GetType().GetDefault());
         }

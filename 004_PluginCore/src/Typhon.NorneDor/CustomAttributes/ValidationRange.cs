@@ -10,10 +10,10 @@ namespace Typhon.NorneDor.CustomAttributes
 
         public override bool IsValid(object value)
         {
-            var flag1 = MinimumIsPartOfTheRange == false && (double)value <= Minimum;
-            var flag2 = MaxiumIsPartOfTheRange == false &&  (double)value >= Maximum;
+            var flag1 = MinimumIsPartOfTheRange == false && System.Convert.ToDouble(value) <= Minimum;
+            var flag2 = MaxiumIsPartOfTheRange == false &&  System.Convert.ToDouble(value) >= Maximum;
 
-            if (flag1 || flag2 || (double)value < Minimum || (double)value > Maximum)
+            if (flag1 || flag2 || System.Convert.ToDouble(value) < Minimum || System.Convert.ToDouble(value) > Maximum)
             {
                 return false;
             }
