@@ -9,7 +9,7 @@ namespace TitleNormalization
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertToNiceTitle(string subject)
         {
-            return default(string);
+            return Norviren.Typhon.NorneDor.StringUtil.ConvertToNiceTitle(subject);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word)

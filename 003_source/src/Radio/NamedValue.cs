@@ -23,11 +23,14 @@ namespace Radio
 
         private NamedValue(int value, string name)
         {
+            this.name = name;
+            this.value = value;
+            lookup[name] = this;
         }
 
-        public static explicit operator NamedValue(string str) => default;
+        public static explicit operator NamedValue(string str) => lookup[str];
 
-        public override string ToString() => default;
+        public override string ToString() => (string)name;
 
     }
 }

@@ -1,13 +1,14 @@
 using System.Runtime.CompilerServices;
+using Elnolin.InversionOfControl;
 
 namespace Bootstrap
 {
     
 
-    public class CacheModule : IModule
+    public class CacheModule : IIoCModule
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Initialize(IModuleContext ioC)
+        public void Initialize(IIoC ioC)
         {
         }
     }

@@ -1,10 +1,13 @@
 using System.Collections;
 
 using System.Runtime.CompilerServices;
+using Norviren.Typhon.NorneDor.Sorting;
+using Norviren.Typhon.Xaml.Converters;
+using SortDirection = Elnolin.Collections.SortDirection;
 
 namespace Converters
 {
-    public class SortComparer : ISortDirectionProvider, IComparer
+    public class SortComparer : ISortComparer, IComparer
     {
         private bool _captionIsDescending;
         private bool _captionIsSet;
@@ -12,28 +15,30 @@ namespace Converters
         private int _customSortOperation;
         private object _sortMemberPath;
         private object _currentDelegate;
+        private readonly SearchResultComparer _comparer = new SearchResultComparer();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Compare(object x, object y)
         {
-            return 0;
+            return _comparer.Compare(x, y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetSortParameters(SortDirection sortDirection, string sortMemberPath)
         {
+            _comparer.SetSortParameters(sortDirection, sortMemberPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        SortDirection ISortDirectionProvider.GetDefaultSortDirection(string sortMemberPath)
+        SortDirection ISortComparer.GetDefaultSortDirection(string sortMemberPath)
         {
-            return default(SortDirection);
+            return GetDefaultSortDirection(sortMemberPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SortDirection GetDefaultSortDirection(string sortMemberPath)
         {
-            return default(SortDirection);
+            return _comparer.GetDefaultSortDirection(sortMemberPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -45,10 +50,11 @@ namespace Converters
         public object CurrentDelegate {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return _comparer.CurrentDelegate;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
+                _comparer.CurrentDelegate = value;
             }
         }
     }

@@ -10,7 +10,7 @@ namespace TextProcessing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Convert(string subject)
         {
-            return null;
+            return Norviren.Typhon.NorneDor.StringUtil.ConvertToNiceTitle(subject);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using Norviren.Typhon.NorneDor.Sorting;
@@ -17,35 +18,64 @@ namespace Norviren.Typhon.Xaml.Converters
         public object CurrentDelegate
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default; }
+            get { return secondaryKey; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { secondaryKey = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int Compare(object x, object y) { return default; }
+        public int Compare(object x, object y)
+        {
+            var getValue = (Func<object, object>)CurrentDelegate;
+            var first = getValue(x);
+            var second = getValue(y);
+            var result = first is string || second is string
+                ? GetEqualsFactor(first as string, second as string)
+                : Comparer.Default.Compare(first, second);
+            return result * sortOrder;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetSortParameters(
             SortDirection
-                sortDirection, string sortMemberPath) { }
+                sortDirection, string sortMemberPath)
+        {
+            primaryFlag = sortDirection == SortDirection.Descending;
+            secondaryFlag = true;
+            sortOrder = primaryFlag ? -1 : 1;
+            primaryKey = sortMemberPath;
+            CurrentDelegate = new Func<object, object>(item => GetMemberValue(item, sortMemberPath));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         SortDirection
             ISortComparer.GetDefaultSortDirection(string sortMemberPath)
         {
-            return default;
+            return GetDefaultSortDirection(sortMemberPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SortDirection
             GetDefaultSortDirection(string sortMemberPath)
         {
-            return default;
+            return secondaryFlag && primaryFlag && Equals(primaryKey, sortMemberPath) ? SortDirection.Descending : SortDirection.Ascending;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int GetEqualsFactor(string x, string y) { return default; }
+        private static int GetEqualsFactor(string x, string y) { return string.Compare(x, y, StringComparison.CurrentCultureIgnoreCase); }
+
+        /// <summary>
+        /// The value of the member that a dotted path names, or null where a step is missing.
+        /// </summary>
+        private static object GetMemberValue(object item, string sortMemberPath)
+        {
+            foreach (var name in sortMemberPath.Split('.'))
+            {
+                item = item?.GetType().GetProperty(name)?.GetValue(item);
+            }
+
+            return item;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public
