@@ -41,7 +41,6 @@ namespace Norviren.Typhon.Xaml.Converters
                 sortDirection, string sortMemberPath)
         {
             primaryFlag = sortDirection == SortDirection.Descending;
-            secondaryFlag = true;
             sortOrder = primaryFlag ? -1 : 1;
             primaryKey = sortMemberPath;
             CurrentDelegate = new Func<object, object>(item => GetMemberValue(item, sortMemberPath));
@@ -58,7 +57,7 @@ namespace Norviren.Typhon.Xaml.Converters
         public SortDirection
             GetDefaultSortDirection(string sortMemberPath)
         {
-            return secondaryFlag && primaryFlag && Equals(primaryKey, sortMemberPath) ? SortDirection.Descending : SortDirection.Ascending;
+            return primaryFlag && Equals(primaryKey, sortMemberPath) ? SortDirection.Descending : SortDirection.Ascending;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
