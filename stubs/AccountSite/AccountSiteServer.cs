@@ -79,7 +79,7 @@ namespace AccountSite
                     {
                         var id = Guid.NewGuid().ToString("N");
                         sessions[id] = account;
-                        response.AddHeader("Set-Cookie", $"{SessionCookie}={id}; path=/; domain={request.Url.Host}");
+                        response.AddHeader("Set-Cookie", $"{SessionCookie}={id}; path=/; HttpOnly");
                         response.RedirectLocation = AccountPath;
                         Reply(response, HttpStatusCode.Found, string.Empty);
                     }

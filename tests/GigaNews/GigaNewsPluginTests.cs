@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using AccountSite;
 using Elnolin.InversionOfControl;
 using Norviren.Typhon.GigaNewsPlugin;
+using Norviren.Typhon.GigaNewsPlugin.HtmlParser;
 using Norviren.Typhon.PluginHost;
 using Norviren.Typhon.PluginHost.Services;
 using Xunit;
@@ -50,9 +52,9 @@ namespace Typhon.Tests.GigaNews
             return plugin;
         }
 
-        private IRadiusDiagnosticsStep Step(string user, string password)
+        private static IRadiusDiagnosticsStep Step(UsenetProviderContract plugin, string user, string password)
         {
-            var step = (IRadiusDiagnosticsStep)Assert.Single(StartPlugin().GetDiagnosticSteps());
+            var step = (IRadiusDiagnosticsStep)Assert.Single(plugin.GetDiagnosticSteps());
             step.Username = user;
             step.Password = password;
             return step;
@@ -71,15 +73,19 @@ namespace Typhon.Tests.GigaNews
         [Fact]
         public void RadiusIsEachAccountsRemainingVolumeInBytes()
         {
-            Assert.Equal((long)(750.25 * 1024 * 1024 * 1024), StartPlugin().GetRadius("alice", "wonderland"));
-            Assert.Equal(50L * 1024 * 1024 * 1024, StartPlugin().GetRadius("bob", "builder"));
-            Assert.Equal(-1, StartPlugin().GetRadius("alice", "builder"));
+            var plugin = StartPlugin();
+            Assert.Equal(-1, plugin.GetRadius("alice", "builder"));
+            Assert.Equal((long)(750.25 * 1024 * 1024 * 1024), plugin.GetRadius("alice", "wonderland"));
+            Assert.Equal(50L * 1024 * 1024 * 1024, plugin.GetRadius("bob", "builder"));
+            Assert.Equal(-1, plugin.GetRadius("bob", "wonderland"));
         }
 
         [Fact]
         public void DiagnosticsStepChecksTheAccount()
         {
-            var good = Step("bob", "builder");
+            var plugin = StartPlugin();
+            plugin.GetRadius("bob", "builder");
+            var good = Step(plugin, "bob", "builder");
             Assert.Equal(DiagnosticsStepReply.StateEnum.Waiting, good.CurrentReply.State);
             Assert.Equal("Validere tilkobling", good.StepName);
             var changed = new List<string>();
@@ -87,11 +93,11 @@ namespace Typhon.Tests.GigaNews
             Assert.Same(DiagnosticsStepReply.Ok, good.Execute().Result);
             Assert.Equal(new[] { "CurrentReply", "CurrentReply" }, changed);
 
-            var empty = Step("", "builder");
+            var empty = Step(plugin, "", "builder");
             Assert.Same(DiagnosticsStepReply.Error, empty.Execute().Result);
             Assert.Equal("Debes fylles", empty.Message);
 
-            var wrong = Step("bob", "wonderland");
+            var wrong = Step(plugin, "bob", "wonderland");
             Assert.Same(DiagnosticsStepReply.Error, wrong.Execute().Result);
             Assert.Equal("Error 400 (Bad Request)!!1", wrong.Message);
         }
@@ -127,6 +133,15 @@ namespace Typhon.Tests.GigaNews
             Assert.Equal(0, Radius(Page.Replace("Account", "ESITIKLER")));
             Assert.Equal(0, Radius(Page.Replace("Bitiş 250.25", "Bitiş")));
             Assert.Equal(0, Radius(string.Empty));
+        }
+
+        [Fact]
+        public void CookieIsItsFirstPairAndKeptForTheRespondingHost()
+        {
+            var response = new HttpResponseMessage { RequestMessage = new HttpRequestMessage(HttpMethod.Post, "http://news.example/folder/anvendelsen") };
+            response.Headers.Add("Set-Cookie", "sid=abc; path=/; SameSite=Lax");
+            var cookies = new RequestResponseManager().GetCookies(response).GetCookies(new Uri("http://news.example/folder/main"));
+            Assert.Equal("sid=abc", Assert.Single(cookies).ToString());
         }
     }
 }

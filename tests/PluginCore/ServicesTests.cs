@@ -99,21 +99,21 @@ namespace Typhon.Tests.PluginCore
         [Fact]
         public void AccountDiagnosticsStepAsksTheProviderPlugin()
         {
-            var good = Step("alice", "wonderland");
+            var plugin = new UsenetProviderContract();
+            plugin.Initialize(new HostServices(site));
+            var good = Step(plugin, "alice", "wonderland");
             Assert.Same(DiagnosticsStepReply.Ok, good.Execute().Result);
             Assert.Equal("Connection test succeeded.", good.Message);
 
-            var wrong = Step("alice", "builder");
+            var wrong = Step(plugin, "alice", "builder");
             Assert.Same(DiagnosticsStepReply.Error, wrong.Execute().Result);
             Assert.Equal("The username or password was not accepted.", wrong.Message);
-            Assert.Same(DiagnosticsStepReply.Error, Step("", "wonderland").Execute().Result);
+            Assert.Same(DiagnosticsStepReply.Error, Step(plugin, "", "wonderland").Execute().Result);
         }
 
-        /// <summary>The step over a GigaNews plug-in that the host started with its setting pointing at the stand-in.</summary>
-        private DiagnosticsStepAccountTest Step(string user, string password)
+        /// <summary>The step over the GigaNews plug-in that the host started with its setting pointing at the stand-in.</summary>
+        private static DiagnosticsStepAccountTest Step(UsenetProviderContract plugin, string user, string password)
         {
-            var plugin = new UsenetProviderContract();
-            plugin.Initialize(new HostServices(site));
             return new DiagnosticsStepAccountTest(null, new UsenetProviderRadiusApi(plugin)) { Username = user, Password = password };
         }
 

@@ -65,7 +65,12 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
                                 var sr = z.Split('=');
                                 if (sr.Length == 2)
                                 {
-                                    if (sr[0].Contains("path"))
+                                    if (cookie.Name.Length == 0)
+                                    {
+                                        cookie.Name = sr[0].Trim();
+                                        cookie.Value = sr[1].Trim();
+                                    }
+                                    else if (sr[0].Contains("path"))
                                     {
                                         cookie.Path = sr[1].Trim();
                                     }
@@ -73,13 +78,10 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
                                     {
                                         cookie.Domain = sr[1].Trim();
                                     }
-                                    else if (!sr[0].Contains("expires"))
-                                    {
-                                        cookie.Name = sr[0].Trim();
-                                        cookie.Value = sr[1].Trim();
-                                    }
                                 }
                             }
+                            if (cookie.Domain.Length == 0)
+                                cookie.Domain = response.RequestMessage.RequestUri.Host;
                             cookieContainer.Add(cookie);
                         }
                     }

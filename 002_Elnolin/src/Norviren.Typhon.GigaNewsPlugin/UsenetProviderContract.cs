@@ -144,13 +144,10 @@ namespace Norviren.Typhon.GigaNewsPlugin
             string loginUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.LoginPath;
             string targetUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.AccountPath;
 
-            if (_cookies == null)
-            {
-                HttpResponseMessage loginResponse =
-                    await manager.GetHttpResponseMessageWithCookies(loginUrl, null, username, password, 30);
+            HttpResponseMessage loginResponse =
+                await manager.GetHttpResponseMessageWithCookies(loginUrl, null, username, password, 30);
 
-                _cookies = manager.GetCookies(loginResponse);
-            }
+            _cookies = manager.GetCookies(loginResponse);
 
             HttpResponseMessage response =
                 await manager.GetHttpResponseMessageWithCookies(targetUrl, _cookies, username, password, 30);
