@@ -48,7 +48,7 @@ namespace Elnolin {
             #endregion
 
             #region Config
-            ioc.Register<IConfigValueCache, ConfigValueCache>(Scope.Singleton);
+            ioc.Register<IConfigValueCache>(() => new ConfigValueCache(ioc.GetService(typeof(IConfigValueAllItemLoader)) as IConfigValueAllItemLoader, ioc.Get<IConfigValueCacheSaver>()), Scope.Singleton);
             ioc.Register<IConfigValueCacheAdapter, ConfigValueCacheAdapter>(Scope.Transient);
             ioc.Register<IConfigValueCacheKeyGenerator, ConfigValueCacheKeyGenerator>(Scope.Singleton);
             ioc.Register<IConfigValueCacheSaver, DummyConfigValueCacheSaver>(Scope.Transient);

@@ -50,7 +50,7 @@ namespace Typhon.Tests.Elnolin
         [Fact]
         public void ByteSizeParsesAndFormats()
         {
-            Assert.True(ByteSize.TryParse("140 KB", out var kilo));
+            Assert.True(ByteSize.TryParse("140 kb", out var kilo));
             Assert.Equal(140 * 1024, kilo.Size);
             Assert.Equal(1572864, ((ByteSize)"1.5MB").Size);
             Assert.Equal(500, ((ByteSize)"500").Size);
@@ -78,6 +78,7 @@ namespace Typhon.Tests.Elnolin
 
             var splitter = new TextToWordsSplitter { MinWordLength = 2 };
             Assert.Equal(new[] { "hello", "world", "it's" }, splitter.SplitIntoWords("Hello, (World)! a hello - it's."));
+            Assert.Equal(new[] { "cafe", "senor" }, splitter.SplitIntoWords("Café cafe CAFÉ Señor SENOR"));
 
             var key = new LowerCaseString("Title");
             Assert.Equal("title", (string)key);

@@ -54,6 +54,16 @@ namespace Typhon.Tests.Elnolin
         }
 
         [Fact]
+        public void WithoutALoaderTheModulesConfigIsEmpty()
+        {
+            var ioc = ElnolinContainer.Create();
+            var storageConfig = ioc.Get<IKeyValueStorageConfig>();
+            Assert.False(storageConfig.IsEnabled);
+            Assert.Equal(string.Empty, storageConfig.ConnectionString);
+            Assert.Empty(ioc.Get<IConfigValueCache>().GetAll());
+        }
+
+        [Fact]
         public void ManualModeSavesOnlyOnRequestAndNeedsASaver()
         {
             var saver = new RecordingSaver();

@@ -77,7 +77,7 @@ namespace Typhon.Tests.Elnolin
 
             var audit = new AuditInfoValidator();
             Assert.Single(audit.Validate(null));
-            Assert.Equal(3, audit.Validate(new AuditInfo()).Count());
+            Assert.Equal(new[] { "VALIDATORS.AUDITINFO/PROCESS", "VALIDATORS.AUDITINFO/ORIGINATOR", "VALIDATORS.AUDITINFO/IPADDRESS" }, Ids(audit.Validate(new AuditInfo())));
             Assert.Empty(audit.Validate(new AuditInfo { Process = "p", Originator = "o", IpAddress = "" }));
         }
 

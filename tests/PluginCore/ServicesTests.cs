@@ -248,8 +248,11 @@ namespace Typhon.Tests.PluginCore
             Assert.Equal("1.5 MB", size.ToString(CultureInfo.InvariantCulture, 1, false));
             Assert.False(Typhon.NorneDor.Data.ByteSize.TryParse("big", out _));
             var converter = new ByteSizeStringConverter();
-            Assert.True(converter.TryParse(converter.ToString(2048), out Typhon.NorneDor.Data.ByteSize kilobytes));
-            Assert.Equal(2048, kilobytes.Size);
+            foreach (var bytes in new long[] { 2048, 1023, 1048576000 })
+            {
+                Assert.True(converter.TryParse(converter.ToString(bytes), out Typhon.NorneDor.Data.ByteSize read));
+                Assert.Equal(bytes, read.Size);
+            }
 
             var shortener = new TextShortener();
             Assert.Equal("one two", shortener.Shorten("one two three", 2));

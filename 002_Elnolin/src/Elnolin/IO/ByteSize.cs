@@ -110,7 +110,7 @@ namespace Elnolin.IO
         {
             convertedValue = (ByteSize)0L;
             if (string.IsNullOrEmpty(value)) return false;
-            var match = Regex.Match(value, @"^(\d*\.?\d*)\s*(B|KB|MB|GB|TB)?$");
+            var match = Regex.Match(value, @"^(\d*\.?\d*)\s*(B|KB|MB|GB|TB)?$", RegexOptions.IgnoreCase);
             if (!match.Success || match.Groups.Count <= 1) return false;
             double size;
             long factor = 1;
@@ -184,7 +184,7 @@ namespace Elnolin.IO
                 factorValue /= TeraByteFactor;
                 units = "TB";
             }
-            string format = precision <= 0 ? "N0" : "0.".PadRight(2 + precision, showTrailingZeroDecimalPlaces ? '0' : '#');
+            string format = precision <= 0 ? "0" : "0.".PadRight(2 + precision, showTrailingZeroDecimalPlaces ? '0' : '#');
             return string.Format("{0} {1}", factorValue.ToString(format, CultureInfo.InvariantCulture), units);
         }
 

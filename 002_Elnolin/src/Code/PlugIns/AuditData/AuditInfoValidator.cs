@@ -33,17 +33,17 @@ namespace Elnolin.Validators
 
 			if (string.IsNullOrEmpty(data.Process))
 			{
-				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(processPropertyName), GetCombinedErrorDescriptionId(processPropertyName)));
+				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(processPropertyName), GetCombinedErrorDescriptionId(null)));
 			}
 
 			if (string.IsNullOrEmpty(data.Originator))
 			{
-				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(originatorPropertyName), GetCombinedErrorDescriptionId(originatorPropertyName)));
+				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(originatorPropertyName), GetCombinedErrorDescriptionId(null)));
 			}
 
 			if (data.IpAddress == null)
 			{
-				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(ipAddressPropertyName), GetCombinedErrorDescriptionId(ipAddressPropertyName)));
+				result.Add(NullReferenceErrorDescriptionProvider.CreateErrorDescription(PropertyName.AppendSubPropertyName(ipAddressPropertyName), GetCombinedErrorDescriptionId(null)));
 			}
 
 			return result;

@@ -137,7 +137,7 @@ namespace Elnolin.TextSearch
             {
                 if (wordsArray[i] != string.Empty)
                 {
-                    string word = GetSubstituteWord(wordsArray[i].ToLower());
+                    string word = GetSubstituteWord(wordsArray[i]).ToLower();
                     word = word.Trim(_trimChars);
 
                     if (!string.IsNullOrWhiteSpace(word) && word.Length >= MinWordLength)
