@@ -15,6 +15,9 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
         public SimpleInjectorServiceLocator()
         {
             Container = new Container();
+            Container.Options.EnableAutoVerification = false;
+            Container.Options.SuppressLifestyleMismatchVerification = true;
+            Container.Options.AllowOverridingRegistrations = true;
             RegisterDefaultScopeToLifestyles();
         }
 
@@ -106,7 +109,7 @@ namespace Norviren.Typhon.NorneDor.Infrastructure
 
         public List<Type> GetRegisteredServiceTypes()
         {
-            return Container.GetCurrentRegistrations().Select(x => x.Registration.ImplementationType).ToList();
+            return Container.GetCurrentRegistrations().Select(x => x.ServiceType).ToList();
         }
 
         public void RegisterScopeToLifestyle(Scope scope, Func<Lifestyle> liveStyle)

@@ -25,8 +25,8 @@ namespace Norviren.Typhon.NorneDor.Extensions
         public static IAppBuilder UseWorkingQueue<T>(this IAppBuilder appBuilder)
             where T : class, IWorkingQueue
         {
-            RegisterWorkingQueue<T>(IoC.Current);
-            ConfigureWorkingQueue<T>(IoC.Current);
+            appBuilder.AddTypeRegistration(RegisterWorkingQueue<T>);
+            appBuilder.AddInitializeScript(ConfigureWorkingQueue<T>);
             return appBuilder;
         }
 

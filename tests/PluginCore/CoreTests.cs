@@ -62,25 +62,24 @@ namespace Typhon.Tests.PluginCore
         }
 
         [Fact]
-        public void PluginLoaderInitializesTheModulesOfAnAssembly()
+        public void LocatorTakesElnolinsModuleAndListsServiceTypes()
         {
             var locator = new SimpleInjectorServiceLocator();
-            new PluginLoader(locator).Load(new[] { typeof(TestModule).Assembly });
+            locator.Register<IGreeting, Greeting>();
+            new PluginLoader(locator).Load(new[] { typeof(global::Elnolin.IoCModule).Assembly });
 
-            Assert.Same(locator, IoC.Current);
-            Assert.Equal("hello", locator.Get<IGreeting>().Text);
+            Assert.IsType<global::Elnolin.Audit.Auditor>(locator.Get<global::Elnolin.Audit.IAuditor>());
+            Assert.IsType<global::Elnolin.WorkingQueue.WorkingQueue>(locator.Get<IWorkingQueue>());
+            Assert.IsType<global::Elnolin.Timer>(locator.Get<global::Elnolin.ITimer>());
+            Assert.IsType<global::Elnolin.Config.ConfigValueCache>(locator.Get<global::Elnolin.Config.IConfigValueCache>());
+            Assert.IsType<Greeting>(Assert.Single(locator.GetAll<IGreeting>()));
         }
 
         [Fact]
-        public void UseWorkingQueueRegistersAStartedQueue()
+        public void UseWorkingQueueRegistersAndStartsTheQueueWhenTheBuilderExecutes()
         {
             var locator = new SimpleInjectorServiceLocator();
-            IoC.Current = locator;
-            locator.Register<ILogger, NullLogger>(Scope.Singleton);
-            locator.Register<IWorkingQueueExecuter, FIFOWorkingQueueExecuter>(Scope.Singleton);
-            locator.Register<IWorkingQueueDataContext, NullWorkingQueueDataContext>(Scope.Singleton);
-
-            ApplicationBuilderExtensions.UseWorkingQueue(new AppBuilder(locator));
+            App.Configure(locator, b => ApplicationBuilderExtensions.UseWorkingQueue(AppBuilderExtensions.UseIoCModules(b, new global::Elnolin.IoCModule())));
             var item = new WorkItem();
             locator.Get<IWorkingQueue>().Add(item);
 

@@ -46,7 +46,10 @@ namespace Typhon.Tests.PluginCore
         [Fact]
         public void ZalradorParserReadsAStandardNzb()
         {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("da-DK");
             var parser = new ZalradorParser(NzbParserTests.ToStream(NzbParserTests.TwoFiles));
+            CultureInfo.CurrentCulture = culture;
 
             Assert.True(parser.NzbLoaded);
             Assert.Equal(2, parser.NzbFiles.Count);
@@ -74,7 +77,7 @@ namespace Typhon.Tests.PluginCore
 
             var invalid = new Settings { Count = 11, Ratio = 1.5, Name = "", Limit = -1, Servers = new List<Server> { new Server { Host = "a" }, new Server() } };
             var results = new PluginConfigurationValidation().Validate(invalid);
-            Assert.Equal(new[] { "Count", "Host", "Limit", "Name", "Ratio" }, results.Select(x => x.Property).OrderBy(x => x));
+            Assert.Equal(new[] { "Count", "Limit", "Name", "Ratio", "Servers[1].Host" }, results.Select(x => x.Property).OrderBy(x => x));
             Assert.Equal(11, results.Single(x => x.Property == "Count").Value);
 
             Assert.Single(new PluginConfigurationValidation().Validate(new Settings { Count = 5, Ratio = 0.5, Name = "n", Limit = 0, Servers = new List<Server>() }));
@@ -169,6 +172,29 @@ namespace Typhon.Tests.PluginCore
             {
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ArticleHeaderEntryKeepsItsHeadersInXml()
+        {
+            var headers = new Norviren.Typhon.NorneDor.Nntp.ArticleHeader();
+            headers.AddHeader("Subject: x");
+            headers.AddHeader("Newsgroups", "alt.a");
+            headers.AddHeader("Newsgroups", "alt.b");
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry));
+            var xml = new StringWriter();
+            serializer.Serialize(xml, new EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry { ArticleHeaderID = 7, ArticleHeaderCollection = headers });
+
+            var read = (EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry)serializer.Deserialize(new StringReader(xml.ToString()));
+            Assert.Equal(new[] { "x" }, read.ArticleHeaderCollection["subject"]);
+            Assert.Equal(new[] { "alt.a", "alt.b" }, read.ArticleHeaderCollection["Newsgroups"]);
+        }
+
+        [Fact]
+        public void DataMemberDeclaredOnAnInterfaceIsFound()
+        {
+            var attribute = ExtensionMethodsForMemberInfo.GetCustomAttributeMayFromInterface<System.Runtime.Serialization.DataMemberAttribute>(typeof(Member).GetProperty(nameof(Member.Name)));
+            Assert.Equal("name", attribute.Name);
         }
 
         [Fact]
@@ -308,6 +334,17 @@ namespace Typhon.Tests.PluginCore
 
             [ValidationListNotEmpty(ContextProperty = nameof(Servers), PropertyName = nameof(Servers))]
             public List<Server> Servers { get; set; }
+        }
+
+        private interface IMember
+        {
+            [System.Runtime.Serialization.DataMember(Name = "name")]
+            string Name { get; }
+        }
+
+        private class Member : IMember
+        {
+            public string Name { get; set; }
         }
 
         private class Server : PluginConfiguration

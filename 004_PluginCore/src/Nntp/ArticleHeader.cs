@@ -14,6 +14,16 @@ namespace Norviren.Typhon.NorneDor.Nntp
 
         public IList<string> this[string headerKey] => headers.TryGetValue(headerKey, out var values) ? values : new List<string>();
 
+        /// <summary>
+        /// The header lines ("Name: value"), as XmlSerializer writes and reads them.
+        /// </summary>
+        [System.Xml.Serialization.XmlElement("Header")]
+        public string[] Lines
+        {
+            get => headers.SelectMany(x => x.Value.Select(value => x.Key + ": " + value)).ToArray();
+            set { foreach (var line in value) AddHeader(line); }
+        }
+
         public void AddHeader(string headerAndValue)
         {
             var separator = headerAndValue.IndexOf(':');

@@ -7,11 +7,7 @@ namespace Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching
         public static T GetCustomAttributeMayFromInterface<T>(this MemberInfo memberInfo)
             where T : System.Attribute
         {
-            var attributes = memberInfo.GetCustomAttributes(typeof(T), true);
-            if (attributes == null || attributes.Length == 0)
-                return null;
-
-            return (T)attributes[0];
+            return Elnolin.Extension.MemberInfoExtensions.GetCustomAttributeMayFromInterface<T>(memberInfo);
         }
     }
 }

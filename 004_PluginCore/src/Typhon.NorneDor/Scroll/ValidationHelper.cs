@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Elnolin.Validators;
 
 namespace Typhon.NorneDor.CustomAttributes
 {
@@ -46,7 +47,7 @@ namespace Typhon.NorneDor.CustomAttributes
             {
                 var value = property.GetValue(data, null);
 
-                ValidateList(results, value, property.Name);
+                ValidateList(results, value, namePrefix.AppendSubPropertyName(property.Name));
 
                 //Custom validatiors
                 var validationCustomAttribute = property.GetCustomAttributes()
@@ -56,7 +57,7 @@ namespace Typhon.NorneDor.CustomAttributes
 
                 foreach (var attribute in validationCustomAttribute)
                 {
-                    results.AddRange(attribute.Validate(data));
+                    results.AddRange(attribute.Validate(data).Select(x => new ValidateResult(x.ErrorCode, x.Value, namePrefix.AppendSubPropertyName(x.Property))));
                 }
             }
         }

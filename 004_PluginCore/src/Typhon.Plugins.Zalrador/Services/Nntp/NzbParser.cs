@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Usenet;
@@ -126,7 +127,7 @@ namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
         private static void ParseNzbFileAttributes(XmlNode def, NzbFile nzbFile)
         {
             nzbFile.Poster = def.Attributes.GetNamedItem("poster").Value;
-            var temp = Convert.ToDouble(def.Attributes.GetNamedItem("date").Value);
+            var temp = Convert.ToDouble(def.Attributes.GetNamedItem("date").Value, CultureInfo.InvariantCulture);
             if (temp < 0)
                 temp = 0;
             var ts = new TimeSpan((long)(temp * 10000000));
