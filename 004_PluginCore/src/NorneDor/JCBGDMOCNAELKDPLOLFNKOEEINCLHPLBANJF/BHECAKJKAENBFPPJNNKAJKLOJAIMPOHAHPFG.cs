@@ -96,6 +96,17 @@ namespace Controls
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void InitializeComponent()
         {
+            if (initialized)
+                return;
+
+            initialized = true;
+            using (var stream = typeof(RatingElement).Assembly.GetManifestResourceStream("Controls.RatingElement.xaml"))
+            {
+                var element = (FrameworkElement)System.Windows.Markup.XamlReader.Load(stream);
+                Content = element;
+                ((System.Windows.Markup.IComponentConnector)this).Connect(1, element);
+                ((System.Windows.Markup.IComponentConnector)this).Connect(2, element.FindName("RatingElementToggle"));
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -104,6 +115,16 @@ namespace Controls
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
         {
+            switch (connectionId)
+            {
+                case 1:
+                    Element = target;
+                    return;
+                case 2:
+                    RatingElementToggle = target;
+                    return;
+            }
+            initialized = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
