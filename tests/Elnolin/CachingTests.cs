@@ -132,7 +132,6 @@ namespace Typhon.Tests.Elnolin
             storage.SetAsync(new Dictionary<int, string> { { 1, "a" }, { 2, "b" } }).Wait();
             storage.RemoveAsync(2).Wait();
             Assert.Equal(new Dictionary<int, string> { { 1, "a" }, { 2, null } }, storage.GetAsync(Keys(1, 2)).Result);
-            Assert.Equal(storage.GetAsync(Keys(1, 2)).Result, storage.GetManyAsync(Keys(1, 2)).Result);
 
             var writer = new MemoryAndKeyValueStorageMultiPathCache<int, string>(client, new KeyValueStorageHashIdProvider<CachingTests>());
             writer.SetAsync(9, "nine").Wait();

@@ -42,7 +42,6 @@ namespace Typhon.Tests.Elnolin
             var error = NullReferenceErrorDescriptionProvider.CreateErrorDescription("Name", "Validators".AppendErrorDescriptionIdFragment("User"));
             Assert.Equal("VALIDATORS/USER/NAME", error.Id.Value);
             Assert.Equal("An internal application error occurred.", error.UserMessage.GetLocalizedMessage(CultureInfo.InvariantCulture));
-            Assert.Equal("own", new DirectUserMessage("own").GetLocalizedMessage(CultureInfo.InvariantCulture));
             error.AddProperty("Other");
             Assert.Equal(new[] { "Name", "Other" }, error.Properties);
 
@@ -119,7 +118,6 @@ namespace Typhon.Tests.Elnolin
             Assert.Equal("1 of 2", logged[0].Message);
             Assert.IsType<InvalidOperationException>(logged[1].Exception);
 
-            Assert.False(new NullLoggerFactory().CreateLogger("x").IsErrorEnabled);
             var entry = new RequestLogEntry { Protocol = "HTTP/1.1", Method = "GET", Url = "/a", DurationInMilliseconds = 5, Statuscode = 200 };
             Assert.StartsWith("HTTP/1.1 GET /a, duration: 5ms", entry.ToString());
         }

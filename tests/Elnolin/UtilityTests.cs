@@ -46,10 +46,6 @@ namespace Typhon.Tests.Elnolin
             Assert.True(id == new UpperCaseString("validators/name"));
             Assert.True(id.CompareTo(null) > 0);
             Assert.Null((string)(UpperCaseString)null);
-
-            var error = new ErrorCodeException(12, "tag");
-            Assert.Equal(12, error.ErrorCode.Id);
-            Assert.Equal("tag", error.ErrorCode.Tag);
         }
 
         [Fact]

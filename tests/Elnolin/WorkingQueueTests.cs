@@ -67,7 +67,7 @@ namespace Typhon.Tests.Elnolin
         }
 
         [Fact]
-        public void RandomRunsExactlyTheLimitAndStopsNothingWhenStopped()
+        public void RandomRunsExactlyTheLimitAndPausesAllWhenPaused()
         {
             var queue = Queue<IRandomWorkingQueueExecuter>(2);
             var items = Items(0, 0, 0, 0);

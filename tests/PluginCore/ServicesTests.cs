@@ -20,7 +20,6 @@ using Norviren.Typhon.NorneDor.Radius;
 using Norviren.Typhon.Plugin.DataAccessLayer.DomainTransfer.Caching;
 using Norviren.Typhon.PluginHost;
 using Norviren.Typhon.PluginHost.Services;
-using Norviren.Typhon.SearchPlugins.Zalrador.Subjects;
 using Typhon.Neutron.Processing;
 using Typhon.Neutron.Validation;
 using Typhon.NorneDor;
@@ -66,7 +65,7 @@ namespace Typhon.Tests.PluginCore
         {
             const string subject = "[REQ] Some.Great.Movie.2004.DVDRip.XviD-GRP - \"sgm-xvid.part01.rar\" yEnc (1/50)";
             Assert.Equal("some great movie grp sgm", StringUtil.ConvertToNiceTitle(subject));
-            Assert.Equal("journey don't stop believin'", new SubjectKeywordExtractor().Convert("Journey - Don't Stop Believin' (1981) [mp3 320kbps] 01/12"));
+            Assert.Equal("journey don't stop believin'", StringUtil.ConvertToNiceTitle("Journey - Don't Stop Believin' (1981) [mp3 320kbps] 01/12"));
         }
 
         [Fact]

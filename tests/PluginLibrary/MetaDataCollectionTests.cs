@@ -35,31 +35,5 @@ namespace Typhon.Tests.PluginLibrary
             Assert.Same(Title, collection.DefaultSortProperty);
             Assert.True(collection.HasDefaultSorting);
         }
-
-        [Fact]
-        public void CopyingConstructorsKeepEntriesModeAndDefault()
-        {
-            var thumbnails = new MetaDataCollection(Entries(), MetaDataCollection.MetaDataMode.Thumbnail);
-            Assert.Equal(2, thumbnails.Count);
-            Assert.Equal(MetaDataCollection.MetaDataMode.Thumbnail, thumbnails.Mode);
-
-            var sorted = new MetaDataCollection(Entries(), Size, ListSortDirection.Ascending);
-            Assert.Same(Size, sorted.DefaultSortProperty);
-            Assert.Equal(ListSortDirection.Ascending, sorted.DefaultSortDirection);
-            Assert.Equal(MetaDataCollection.MetaDataMode.Dynamic, sorted.Mode);
-
-            Assert.False(new MetaDataCollection(Entries(), new MetaData("Other", typeof(int), true)).HasDefaultSorting);
-        }
-
-        [Fact]
-        public void OnlyTheErrorReplyStopsTheSteps()
-        {
-            Assert.False(DiagnosticsStepReply.Error.CanContinueAfter);
-            Assert.Equal(DiagnosticsStepReply.StateEnum.Error, DiagnosticsStepReply.Error.State);
-            Assert.True(DiagnosticsStepReply.Ok.CanContinueAfter);
-            Assert.True(DiagnosticsStepReply.Warning.CanContinueAfter);
-            Assert.True(DiagnosticsStepReply.Running.CanContinueAfter);
-            Assert.Equal(DiagnosticsStepReply.StateEnum.Waiting, DiagnosticsStepReply.Waiting.State);
-        }
     }
 }

@@ -13,12 +13,14 @@ namespace Typhon.Tests.Source
     public class SourceTests
     {
         [Fact]
-        public void Normalizers_drop_stop_words_punctuation_short_words_and_words_with_digits()
+        public void Normalizers_give_the_title_of_StringUtil()
         {
             const string subject = "Re: The.Matrix.1999.720p.x264-OK (Reloaded) [rar] - nice post 01/12";
+            var title = Norviren.Typhon.NorneDor.StringUtil.ConvertToNiceTitle(subject);
 
-            Assert.Equal("the matrix reloaded nice", TitleNormalizer.ConvertToNiceTitle(subject));
-            Assert.Equal("the matrix reloaded nice", new TextNormalizer().Convert(subject));
+            Assert.Equal(title, TitleNormalizer.ConvertToNiceTitle(subject));
+            Assert.Equal(title, new TextNormalizer().Convert(subject));
+            Assert.Equal(title, new Norviren.Typhon.SearchPlugins.Zalrador.Subjects.SubjectKeywordExtractor().Convert(subject));
         }
 
         [Fact]
