@@ -124,7 +124,6 @@ namespace Controls
                     RatingElementToggle = target;
                     return;
             }
-            initialized = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
