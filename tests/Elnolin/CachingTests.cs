@@ -82,6 +82,11 @@ namespace Typhon.Tests.Elnolin
             asyncCache.RemoveExpiredAsync().Wait();
             Assert.False(asyncBase.Contains("stale"));
             Assert.True(asyncBase.Contains("fresh"));
+
+            var timer = new ManualTimer();
+            var unreachable = new AsyncExpiryCache<string, int>(new FailingStore(), clock, expiration, timer);
+            unreachable.SetAsync("stale", 1).Wait();
+            timer.TimerCallback();
         }
 
         [Fact]
@@ -131,7 +136,7 @@ namespace Typhon.Tests.Elnolin
             var storage = new KeyValueStorageCache<int, string>(client, hashId);
             storage.SetAsync(new Dictionary<int, string> { { 1, "a" }, { 2, "b" } }).Wait();
             storage.RemoveAsync(2).Wait();
-            Assert.Equal(new Dictionary<int, string> { { 1, "a" }, { 2, null } }, storage.GetAsync(Keys(1, 2)).Result);
+            Assert.Equal(new Dictionary<int, string> { { 1, "a" } }, storage.GetAsync(Keys(1, 2)).Result);
 
             var writer = new MemoryAndKeyValueStorageMultiPathCache<int, string>(client, new KeyValueStorageHashIdProvider<CachingTests>());
             writer.SetAsync(9, "nine").Wait();
@@ -165,6 +170,32 @@ namespace Typhon.Tests.Elnolin
         private class FailingLoader : IAsyncAllItemLoader<int, string>
         {
             public Task<Dictionary<int, string>> LoadAllItemsAsync(CancellationToken cancellationToken) => throw new InvalidOperationException();
+        }
+
+        private class FailingStore : InMemoryCache<string, ExpiryCacheItem<int>>
+        {
+            public override Task<Dictionary<string, ExpiryCacheItem<int>>> GetAsync(List<string> keys) => throw new InvalidOperationException();
+        }
+
+        private class ManualTimer : global::Elnolin.ITimer
+        {
+            public TimeSpan Delay { get; set; }
+
+            public TimeSpan Period { get; set; }
+
+            public Action TimerCallback { get; set; }
+
+            public void Start()
+            {
+            }
+
+            public void Stop()
+            {
+            }
+
+            public void Dispose()
+            {
+            }
         }
 
         private class Clock : IDateTime

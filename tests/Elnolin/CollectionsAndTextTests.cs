@@ -75,10 +75,12 @@ namespace Typhon.Tests.Elnolin
             Assert.Equal("N.T.GigaNewsPlugin", points.Shorten("Norviren.Typhon.GigaNewsPlugin", 2));
             Assert.Equal("N.T.GigaNewsPl…", points.Shorten("Norviren.Typhon.GigaNewsPlugin", 5));
             Assert.Equal(15, points.GetMaxLevel("Norviren.Typhon.GigaNewsPlugin"));
+            Assert.Equal("a.d.e…", points.Shorten("abc.d.e", points.GetMaxLevel("abc.d.e")));
 
             var splitter = new TextToWordsSplitter { MinWordLength = 2 };
             Assert.Equal(new[] { "hello", "world", "it's" }, splitter.SplitIntoWords("Hello, (World)! a hello - it's."));
             Assert.Equal(new[] { "cafe", "senor" }, splitter.SplitIntoWords("Café cafe CAFÉ Señor SENOR"));
+            Assert.Equal(new[] { "one", "two", "three" }, splitter.SplitIntoWords("one\ttwo\nthree"));
 
             var key = new LowerCaseString("Title");
             Assert.Equal("title", (string)key);
@@ -93,6 +95,7 @@ namespace Typhon.Tests.Elnolin
             Assert.True(UnixEpocTime.TryParseTimeStamp("1000000000", out var parsed));
             Assert.Equal(date, parsed);
             Assert.False(UnixEpocTime.TryParseTimeStamp("soon", out _));
+            Assert.False(UnixEpocTime.TryParseTimeStamp("1000000000000000", out _));
         }
 
         [Fact]

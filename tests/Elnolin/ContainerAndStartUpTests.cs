@@ -79,6 +79,15 @@ namespace Typhon.Tests.Elnolin
             Assert.False(ioc.Get<IWorkingQueue>().IsRunning);
             Assert.True(ioc.Get<IAppLifecycle>().CancellationToken.IsCancellationRequested);
             Assert.True(service.IsInitialized);
+
+            var configured = new VeryVerySimpleIoC();
+            ((IDisposable)App.Configure<QueueApp>(configured)).Dispose();
+            Assert.False(configured.Get<IWorkingQueue>().IsRunning);
+        }
+
+        private class QueueApp : IAppBuilderConfiguration
+        {
+            public void Configure(IAppBuilder appBuilder) => appBuilder.UseIoCModules(new IoCModule()).UseWorkingQueue();
         }
 
         private class HostServices : IServiceProvider

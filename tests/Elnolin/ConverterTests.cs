@@ -30,8 +30,8 @@ namespace Typhon.Tests.Elnolin
             Assert.Equal(2.5, RoundTrip(ioc, 2.5, "2.5"));
             Assert.Equal("text", RoundTrip(ioc, "text", "text"));
             Assert.Equal(new List<int> { 1, 2 }, RoundTrip(ioc, new List<int> { 1, 2 }, "1,2"));
-            Assert.Equal(new List<string> { "a", "b c" }, RoundTrip(ioc, new List<string> { "a", " b c" }, "a; b c"));
-            Assert.Equal(new[] { "a,b", "c" }, RoundTrip(ioc, new System.Collections.ObjectModel.ObservableCollection<string> { "a,b", "c" }, "a||b,c"));
+            Assert.Equal(new List<string> { "a;b", " b c" }, RoundTrip(ioc, new List<string> { "a;b", " b c" }, "a,b; b c"));
+            Assert.Equal(new[] { "a,b", "c|d", " e " }, RoundTrip(ioc, new System.Collections.ObjectModel.ObservableCollection<string> { "a,b", "c|d", " e " }, "a||b,c|/d, e "));
             Assert.Equal(7, RoundTrip<int?>(ioc, 7, "7"));
             Assert.Null(RoundTrip<int?>(ioc, null, ""));
             Assert.Equal(1536, RoundTrip<ByteSize>(ioc, 1536, "1.5 KB").Size);

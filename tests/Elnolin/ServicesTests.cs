@@ -77,6 +77,8 @@ namespace Typhon.Tests.Elnolin
         {
             var hub = new MessageHub<int>();
             var received = new List<int>();
+            MessageHubSubscription<int> once = null;
+            once = hub.Subscribe((sender, message) => hub.Unsubscribe(once));
             var subscription = hub.Subscribe((sender, message) => received.Add(message));
             hub.Broadcast(this, 1);
             hub.Unsubscribe(subscription);

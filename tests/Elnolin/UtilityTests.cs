@@ -18,7 +18,7 @@ namespace Typhon.Tests.Elnolin
         public void TimerFiresPeriodicallyUntilStopped()
         {
             var ticks = 0;
-            var timer = new global::Elnolin.Timer(() => Interlocked.Increment(ref ticks), TimeSpan.FromMilliseconds(20), TimeSpan.Zero);
+            var timer = new global::Elnolin.Timer(() => { if (Interlocked.Increment(ref ticks) == 1) throw new InvalidOperationException(); }, TimeSpan.FromMilliseconds(20), TimeSpan.Zero);
             timer.Start();
             Assert.Throws<InvalidOperationException>(() => timer.Start());
             SpinWait.SpinUntil(() => ticks >= 3, TimeSpan.FromSeconds(5));

@@ -105,7 +105,7 @@ namespace Typhon.Tests.Elnolin
         [Fact]
         public void AttributeValidatorWalksPropertiesNestedObjectsAndListItems()
         {
-            var order = new Order
+            var order = new RushOrder
             {
                 Count = 20,
                 Lines = new List<Line> { new Line { Name = "ok" }, new Line(), null },
@@ -132,6 +132,10 @@ namespace Typhon.Tests.Elnolin
             public List<Line> Lines { get; set; }
 
             public Line Main { get; set; }
+        }
+
+        public class RushOrder : Order
+        {
         }
 
         public class Line : IValidateByValidationAttributes

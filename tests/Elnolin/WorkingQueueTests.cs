@@ -40,6 +40,11 @@ namespace Typhon.Tests.Elnolin
 
             Assert.True(queue.Remove(items[1]));
             Assert.Equal(2, queue.Count);
+
+            items[2].State = WorkingQueueState.Waiting;
+            Assert.Equal(WorkingQueueState.Running, items[2].State);
+            queue.Stop();
+            Assert.Equal(WorkingQueueState.Paused, items[2].State);
         }
 
         [Fact]

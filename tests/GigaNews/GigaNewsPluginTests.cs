@@ -75,8 +75,8 @@ namespace Typhon.Tests.GigaNews
         {
             var plugin = StartPlugin();
             Assert.Equal(-1, plugin.GetRadius("alice", "builder"));
-            Assert.Equal((long)(750.25 * 1024 * 1024 * 1024), plugin.GetRadius("alice", "wonderland"));
-            Assert.Equal(50L * 1024 * 1024 * 1024, plugin.GetRadius("bob", "builder"));
+            Assert.Equal((long)(750.25 * 1024 * 1024 * 1024 * 1024), plugin.GetRadius("alice", "wonderland"));
+            Assert.Equal(50L * 1024 * 1024 * 1024 * 1024, plugin.GetRadius("bob", "builder"));
             Assert.Equal(-1, plugin.GetRadius("bob", "wonderland"));
         }
 
@@ -142,6 +142,10 @@ namespace Typhon.Tests.GigaNews
             response.Headers.Add("Set-Cookie", "sid=abc; path=/; SameSite=Lax");
             var cookies = new RequestResponseManager().GetCookies(response).GetCookies(new Uri("http://news.example/folder/main"));
             Assert.Equal("sid=abc", Assert.Single(cookies).ToString());
+
+            response.Headers.Add("Set-Cookie", "token=YWI=; path=/");
+            cookies = new RequestResponseManager().GetCookies(response).GetCookies(new Uri("http://news.example/folder/main"));
+            Assert.Equal("YWI=", cookies["token"].Value);
         }
     }
 }

@@ -75,6 +75,7 @@ namespace Elnolin.AppConfiguration
                 manualResetEvent.Set();
             });
             manualResetEvent.WaitOne();
+            manualResetEvent.Dispose();
         }
     }
 }

@@ -154,7 +154,8 @@ namespace Elnolin.Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearAsync()
         {
-            _keysInCacheItems.Clear();
+            lock (_keysInCacheItems)
+                _keysInCacheItems.Clear();
             return _baseCache.ClearAsync();
         }
 
@@ -165,7 +166,8 @@ namespace Elnolin.Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(TKey key)
         {
-            _keysInCacheItems.Remove(key);
+            lock (_keysInCacheItems)
+                _keysInCacheItems.Remove(key);
             return _baseCache.RemoveAsync(key);
         }
 
@@ -176,9 +178,12 @@ namespace Elnolin.Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(List<TKey> keys)
         {
-            foreach (TKey key in keys)
+            lock (_keysInCacheItems)
             {
-                _keysInCacheItems.Remove(key);
+                foreach (TKey key in keys)
+                {
+                    _keysInCacheItems.Remove(key);
+                }
             }
             return _baseCache.RemoveAsync(keys);
         }
@@ -194,9 +199,12 @@ namespace Elnolin.Caching
             var item = new ExpiryCacheItem<TValue>();
             item.Expiry = _cacheItemExpiration.GetExpiry(value);
             item.Value = value;
-            if (!_keysInCacheItems.Contains(key))
+            lock (_keysInCacheItems)
             {
-                _keysInCacheItems.Add(key);
+                if (!_keysInCacheItems.Contains(key))
+                {
+                    _keysInCacheItems.Add(key);
+                }
             }
             return _baseCache.SetAsync(key, item);
         }
@@ -208,11 +216,14 @@ namespace Elnolin.Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(Dictionary<TKey, TValue> values)
         {
-            foreach (var pair in values)
+            lock (_keysInCacheItems)
             {
-                if (!_keysInCacheItems.Contains(pair.Key))
+                foreach (var pair in values)
                 {
-                    _keysInCacheItems.Add(pair.Key);
+                    if (!_keysInCacheItems.Contains(pair.Key))
+                    {
+                        _keysInCacheItems.Add(pair.Key);
+                    }
                 }
             }
             return _baseCache.SetAsync(values.ToDictionary(x => x.Key, x => new ExpiryCacheItem<TValue> { Expiry = _cacheItemExpiration.GetExpiry(x.Value), Value = x.Value }));
@@ -224,26 +235,35 @@ namespace Elnolin.Caching
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal async void DeleteExpiredItems()
         {
-            List<TKey> allKeys = _keysInCacheItems.ToList();
-            for (int i = 0; i < allKeys.Count; i += NumberOfOldItemsToCheckForAgeAtOnce)
+            try
             {
-                List<TKey> chunk = allKeys.GetRange(i, Math.Min(NumberOfOldItemsToCheckForAgeAtOnce, allKeys.Count - i));
-                Dictionary<TKey, ExpiryCacheItem<TValue>> items = await _baseCache.GetAsync(chunk);
-                if (items == null)
-                    continue;
-                DateTime now = _dateTime.UtcNow;
-                var expiredKeys = new List<TKey>();
-                foreach (KeyValuePair<TKey, ExpiryCacheItem<TValue>> pair in items)
+                List<TKey> allKeys;
+                lock (_keysInCacheItems)
+                    allKeys = _keysInCacheItems.ToList();
+                for (int i = 0; i < allKeys.Count; i += NumberOfOldItemsToCheckForAgeAtOnce)
                 {
-                    if (pair.Value == null || pair.Value.Expiry <= now)
+                    List<TKey> chunk = allKeys.GetRange(i, Math.Min(NumberOfOldItemsToCheckForAgeAtOnce, allKeys.Count - i));
+                    Dictionary<TKey, ExpiryCacheItem<TValue>> items = await _baseCache.GetAsync(chunk);
+                    if (items == null)
+                        continue;
+                    DateTime now = _dateTime.UtcNow;
+                    var expiredKeys = new List<TKey>();
+                    foreach (KeyValuePair<TKey, ExpiryCacheItem<TValue>> pair in items)
                     {
-                        expiredKeys.Add(pair.Key);
+                        if (pair.Value == null || pair.Value.Expiry <= now)
+                        {
+                            expiredKeys.Add(pair.Key);
+                        }
+                    }
+                    if (expiredKeys.Count > 0)
+                    {
+                        await RemoveAsync(expiredKeys);
                     }
                 }
-                if (expiredKeys.Count > 0)
-                {
-                    await RemoveAsync(expiredKeys);
-                }
+            }
+            catch (Exception)
+            {
+                // a failed sweep is tried again at the timer's next tick; it must not end the process
             }
         }
     }

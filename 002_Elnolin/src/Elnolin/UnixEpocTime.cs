@@ -33,6 +33,7 @@ namespace Elnolin
             dateTime = DateTime.MinValue;
             long dateTimeValue;
             if (!long.TryParse(timeStamp, out dateTimeValue)) return false;
+            if (dateTimeValue < (DateTime.MinValue - UnixBaseTime).TotalSeconds || dateTimeValue > (DateTime.MaxValue - UnixBaseTime).TotalSeconds) return false;
             dateTime = UnixBaseTime.AddSeconds(dateTimeValue);
             return true;
         }

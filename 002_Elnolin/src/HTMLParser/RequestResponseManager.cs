@@ -62,7 +62,7 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
                             Cookie cookie = new Cookie();
                             foreach (var z in y)
                             {
-                                var sr = z.Split('=');
+                                var sr = z.Split(new[] { '=' }, 2);
                                 if (sr.Length == 2)
                                 {
                                     if (cookie.Name.Length == 0)
@@ -110,8 +110,15 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
         {
             var baseAddress = new Uri(url);
             var request = (HttpWebRequest)WebRequest.Create(baseAddress);
-            var response = (HttpWebResponse)request.GetResponse();
-            return response.StatusCode == HttpStatusCode.OK;
+            try
+            {
+                using (var response = (HttpWebResponse)request.GetResponse())
+                    return response.StatusCode == HttpStatusCode.OK;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
         }
     }
 }

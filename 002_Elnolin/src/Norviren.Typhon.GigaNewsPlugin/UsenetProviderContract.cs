@@ -132,7 +132,7 @@ namespace Norviren.Typhon.GigaNewsPlugin
                 "tr");
             var elements = parser.GetElements(sectionHtml, "tr");
             var remainingTb = parser.GetRadius(elements);
-            bytesWithCost = (long) (remainingTb*1024*1024*1024);
+            bytesWithCost = (long) (remainingTb*1024*1024*1024*1024);
 
             return bytesWithCost;
         }

@@ -102,7 +102,14 @@ namespace Elnolin
             {
                 while (!cancellationToken.IsCancellationRequested)
                 {
-                    this.TimerCallback();
+                    try
+                    {
+                        this.TimerCallback();
+                    }
+                    catch (Exception)
+                    {
+                        // a failing tick does not stop the timer
+                    }
                     await Task.Delay(this.Period, cancellationToken);
                 }
             }, cancellationToken);

@@ -124,7 +124,7 @@ namespace Elnolin.Converters
                 if (tails[i].Length > 1)
                     return i;
             }
-            return 0;
+            return tails.Count - 1;
         }
     }
 }

@@ -38,7 +38,9 @@ namespace Elnolin.Caching
 
         public async Task RemoveExpiredAsync()
         {
-            List<TKey> keyList = new List<TKey>(this._keysInCacheItems);
+            List<TKey> keyList;
+            lock (this._keysInCacheItems)
+                keyList = new List<TKey>(this._keysInCacheItems);
 			DateTime localNow = this._dateTime.UtcNow;
 
             for (int i = 0; i < keyList.Count; i += this.NumberOfOldItemsToCheckForAgeAtOnce)

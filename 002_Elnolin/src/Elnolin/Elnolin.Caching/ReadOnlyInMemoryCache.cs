@@ -62,6 +62,10 @@ namespace Elnolin.Caching
                 }
                 manualResetEvent.Set();
             });
+            manualResetEvent.WaitOne();
+            manualResetEvent.Dispose();
+            if (exception != null)
+                throw new Exception("asyncItemLoader.LoadAllItemsAsync failed.", exception);
         }
     }
 }

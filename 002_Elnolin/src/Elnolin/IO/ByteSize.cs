@@ -110,11 +110,11 @@ namespace Elnolin.IO
         {
             convertedValue = (ByteSize)0L;
             if (string.IsNullOrEmpty(value)) return false;
-            var match = Regex.Match(value, @"^(\d*\.?\d*)\s*(B|KB|MB|GB|TB)?$", RegexOptions.IgnoreCase);
+            var match = Regex.Match(value, @"^(\d*" + Regex.Escape(cultureInfo.NumberFormat.NumberDecimalSeparator) + @"?\d*)\s*(B|KB|MB|GB|TB)?$", RegexOptions.IgnoreCase);
             if (!match.Success || match.Groups.Count <= 1) return false;
             double size;
             long factor = 1;
-            if (!double.TryParse(match.Groups[1].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out size)) return false;
+            if (!double.TryParse(match.Groups[1].Value, NumberStyles.Float, cultureInfo, out size)) return false;
             if (match.Groups.Count < 3)
             {
                 convertedValue = (long)size;
@@ -185,7 +185,7 @@ namespace Elnolin.IO
                 units = "TB";
             }
             string format = precision <= 0 ? "0" : "0.".PadRight(2 + precision, showTrailingZeroDecimalPlaces ? '0' : '#');
-            return string.Format("{0} {1}", factorValue.ToString(format, CultureInfo.InvariantCulture), units);
+            return string.Format("{0} {1}", factorValue.ToString(format, cultureInfo), units);
         }
 
         /// <inheritdoc />

@@ -45,7 +45,7 @@ namespace Elnolin {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Broadcast(object sender, TMessage message) {
-            EnumerableExtension.ForEach(Subscriptions, x => x.OnMessageReceive.Invoke(sender, message));
+            EnumerableExtension.ForEach(Subscriptions.ToArray(), x => x.OnMessageReceive.Invoke(sender, message));
         }
     }
 

@@ -93,7 +93,8 @@ namespace Elnolin.Caching
             var found = new Dictionary<TKey, TValue>();
             for (int i = 0; i < result.Count; i++)
             {
-                found[keys[i]] = result[i];
+                if (result[i] != null)
+                    found[keys[i]] = result[i];
             }
 
             return found;

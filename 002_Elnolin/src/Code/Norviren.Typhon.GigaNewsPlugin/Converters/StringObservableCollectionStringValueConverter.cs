@@ -12,8 +12,7 @@ namespace Elnolin.Converters
         {
             if (!string.IsNullOrEmpty(value))
             {
-                value = value.Replace("||", "|");
-                var items = value.Split(new[] { ',' }).Select(x => x.Replace("|", ",").Trim()).ToList();
+                var items = value.Split(new[] { ',' }).Select(x => x.Replace("||", ",").Replace("|/", "|")).ToList();
 
                 convertedValue = new ObservableCollection<string>(items);
             }
@@ -30,7 +29,7 @@ namespace Elnolin.Converters
         {
             if (value != null)
             {
-                return String.Join(",", value.Select(x => x == null ? String.Empty : x.Replace(",", "||")));
+                return String.Join(",", value.Select(x => x == null ? String.Empty : x.Replace("|", "|/").Replace(",", "||")));
             }
 
             return null;

@@ -12,7 +12,7 @@ namespace Elnolin.Converters
 
         public override bool TryParse(string value, out DateTime convertedValue)
         {
-            return DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out convertedValue);
+            return DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out convertedValue);
         }
     }
 }

@@ -27,13 +27,13 @@ namespace Elnolin.Audit
         /// <returns></returns>
         public static T WrapTaskToSynchronous<T>(this Task<T> task)
         {
-            var manualResetEvent = new ManualResetEvent(false);
             Exception ex = null;
             if (task.IsCompleted)
             {
                 return task.Result;
             }
 
+            var manualResetEvent = new ManualResetEvent(false);
             T result = default(T);
             Task.Factory.StartNew(async () =>
             {
@@ -51,6 +51,7 @@ namespace Elnolin.Audit
                 }
             });
             manualResetEvent.WaitOne();
+            manualResetEvent.Dispose();
             if (ex != null)
             {
                 throw new InvalidOperationException(ex.Message, ex);
@@ -87,6 +88,7 @@ namespace Elnolin.Audit
                 }
             });
             manualResetEvent.WaitOne();
+            manualResetEvent.Dispose();
             if (ex != null)
             {
                 throw new InvalidOperationException(ex.Message, ex);

@@ -22,11 +22,11 @@ namespace Elnolin.AppConfiguration
 
     public static class App
     {
-        public static void Configure<T>(IIoC ioc)
+        public static IAppBuilder Configure<T>(IIoC ioc)
             where T : IAppBuilderConfiguration, new()
         {
             var appBuilderConfiguration = new T();
-            Configure(ioc, appBuilderConfiguration.Configure);
+            return Configure(ioc, appBuilderConfiguration.Configure);
         }
 
         public static IAppBuilder Configure(IIoC ioc, Action<IAppBuilder> configurationScript)

@@ -24,7 +24,7 @@ namespace Elnolin.Validation
         private void Validate(IValidateByValidationAttributes data, List<ValidationResult> results, string namePrefix = null)
         {
             Type type = data.GetType();
-            List<PropertyInfo> properties = type.GetTypeInfo().DeclaredProperties.Where(x => x.CanRead && x.GetMethod != null && x.GetMethod.IsPublic && !x.GetMethod.IsStatic).ToList();
+            List<PropertyInfo> properties = type.GetProperties().Where(x => x.CanRead && x.GetMethod != null && x.GetMethod.IsPublic && !x.GetMethod.IsStatic).ToList();
             foreach (PropertyInfo propertyInfo in properties)
             {
                 List<Attribute> attributes = propertyInfo.GetCustomAttributes().ToList();

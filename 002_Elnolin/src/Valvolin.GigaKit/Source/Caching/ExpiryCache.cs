@@ -110,13 +110,15 @@ namespace Elnolin.Caching
         public void Clear()
         {
             baseCache.Clear();
-            allKeys.Clear();
+            lock (allKeys)
+                allKeys.Clear();
         }
 
         public void Remove(TKey key)
         {
             baseCache.Remove(key);
-            allKeys.Remove(key);
+            lock (allKeys)
+                allKeys.Remove(key);
         }
 
         public void Set(TKey key, TValue value)
@@ -126,16 +128,18 @@ namespace Elnolin.Caching
             item.Value = value;
             
             baseCache.Set(key, item);
-            if (!allKeys.Contains(key))
-                allKeys.Add(key);
+            lock (allKeys)
+                if (!allKeys.Contains(key))
+                    allKeys.Add(key);
         }
 
         public void Remove(List<TKey> keys)
         {
             baseCache.Remove(keys);
 
-            foreach (var key in keys)
-                allKeys.Remove(key);
+            lock (allKeys)
+                foreach (var key in keys)
+                    allKeys.Remove(key);
         }
 
         public void Set(Dictionary<TKey, TValue> values)
@@ -148,16 +152,21 @@ namespace Elnolin.Caching
 
             baseCache.Set(itemsToSet);
 
-            foreach (var value in values)
+            lock (allKeys)
             {
-                if (!allKeys.Contains(value.Key))
-                    allKeys.Add(value.Key);
+                foreach (var value in values)
+                {
+                    if (!allKeys.Contains(value.Key))
+                        allKeys.Add(value.Key);
+                }
             }
         }
 
         internal void DeleteExpiredItems()
         {
-            var allKeysCache = new List<TKey>(allKeys);
+            List<TKey> allKeysCache;
+            lock (allKeys)
+                allKeysCache = new List<TKey>(allKeys);
             DateTime now = dateTime.UtcNow;
             for (int i = 0; i < allKeysCache.Count; i+= NumberOfOldItemsToCheckForAgeAtOnce)
             {

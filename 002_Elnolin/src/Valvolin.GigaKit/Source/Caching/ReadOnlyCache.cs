@@ -53,7 +53,7 @@ namespace Elnolin.Caching
 
         public virtual Dictionary<TKey, TValue> Get(List<TKey> keys)
         {
-            var result = keys.ToDictionary(x => x, x => default(TValue));
+            var result = keys.Distinct().ToDictionary(x => x, x => default(TValue));
             foreach (var key in keys)
             {
                 if (Data.ContainsKey(key))
@@ -94,6 +94,7 @@ namespace Elnolin.Caching
                 });
 
                 manualResetEvent.WaitOne();
+                manualResetEvent.Dispose();
                 if (exception != null)
                     throw new Exception("asyncItemLoader.LoadAllItemsAsync failed.", exception);
             }

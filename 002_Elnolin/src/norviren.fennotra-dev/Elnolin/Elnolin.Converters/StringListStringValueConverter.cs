@@ -11,7 +11,7 @@ namespace Elnolin.Converters
         {
             List<string> result;
             if (!string.IsNullOrEmpty(value))
-                result = value.Replace(";", ",").Split(',').Select(x => x.Replace(",", ";").Trim()).ToList();
+                result = value.Split(';').Select(x => x.Replace(",", ";")).ToList();
             else
                 result = new List<string>();
             convertedValue = result;

@@ -130,7 +130,7 @@ namespace Elnolin.TextSearch
 
             text = GetTextWithoutIgnoredChar(text);
 
-            text = Regex.Replace(text.Trim(), "\\s{2,}", " ");
+            text = Regex.Replace(text.Trim(), "\\s+", " ");
 
             string[] wordsArray = text.Split(' ');
             for (int i = 0; i < wordsArray.Length; i++)
