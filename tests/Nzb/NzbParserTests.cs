@@ -53,6 +53,10 @@ namespace Typhon.Tests.Nzb
             Assert.True(first.IsValid);
             Assert.Equal("second.nfo (1/1)", parser.NzbFiles[1].Subject);
             Assert.Equal(300, parser.NzbFiles[1].TotalBytes);
+
+            var undated = new NzbParser(ToStream(TwoFiles.Replace("1071674890", "soon")));
+            Assert.True(undated.NzbLoaded);
+            Assert.Equal("second.nfo (1/1)", undated.NzbFiles[1].Subject);
         }
 
         [Fact]

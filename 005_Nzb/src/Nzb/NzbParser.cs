@@ -56,10 +56,11 @@ namespace Usenet.Nzb
             {
                 nzbFile.Poster = def.Attributes["poster"].InnerText;
             }
-            if (def.Attributes["date"] != null)
+            double seconds;
+            if (def.Attributes["date"] != null && double.TryParse(def.Attributes["date"].InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out seconds))
             {
                 var t = new DateTime(1970, 1, 1);
-                nzbFile.Date = t.AddSeconds(double.Parse(def.Attributes["date"].InnerText, CultureInfo.InvariantCulture));
+                nzbFile.Date = t.AddSeconds(seconds);
             }
         }
 
