@@ -67,6 +67,7 @@ namespace Typhon.Tests.Elnolin
             Assert.Equal(3, Task.Run(async () => { await Task.Delay(20); return 3; }).WrapTaskToSynchronous());
             Assert.Equal(4, Task.Run(async () => { await Task.Delay(20); return 4; }).GetSynchronousResult());
             Assert.Throws<InvalidOperationException>(() => Task.Run(() => throw new ArgumentException()).WrapTaskToSynchronous());
+            Assert.Throws<InvalidOperationException>(() => Task.FromCanceled(new CancellationToken(true)).WrapTaskToSynchronous());
             Assert.Throws<ArgumentException>(() => Task.Run(() => throw new ArgumentException()).GetSynchronousResult());
             Assert.Throws<ArgumentException>(() => Task.Run(new Func<int>(() => throw new ArgumentException())).GetSynchronousResult());
         }

@@ -220,6 +220,10 @@ namespace Typhon.Tests.PluginCore
             Assert.Equal(new[] { SortDirection.Descending, SortDirection.Ascending }, parsedSorts);
             Assert.False(sorts.TryParse("Sideways", out List<SortDirection> _));
 
+            var toType = new EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL.BNAFDKLHOHCDCDMJONBKHBDBFMLOKGIFCIKO { ConversionType = EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL.BNAFDKLHOHCDCDMJONBKHBDBFMLOKGIFCIKO.PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.ObjectToType };
+            Assert.Equal(typeof(int), toType.Convert(1, typeof(Type), null, null));
+            Assert.Null(toType.Convert(null, typeof(Type), null, null));
+
             var contracts = new DataContractCache().LoadItems(new List<Type> { typeof(Contract), typeof(CoreTests) });
             var members = contracts[typeof(Contract)];
             Assert.Equal(new[] { "id", "Name" }, members.Select(x => x.DataMemberName));
@@ -262,6 +266,7 @@ namespace Typhon.Tests.PluginCore
             Assert.Equal(5, Task.Run(async () => { await Task.Delay(10); return 5; }).WrapTaskToSynchronous());
             Assert.Throws<AggregateException>(() => Task.Run(new Func<int>(() => throw new InvalidOperationException())).WrapTaskToSynchronous());
             Assert.Throws<TaskCanceledException>(() => Task.FromCanceled<int>(new CancellationToken(true)).WrapTaskToSynchronous());
+            Assert.Throws<TaskCanceledException>(() => Task.FromCanceled(new CancellationToken(true)).WrapTaskToSynchronous());
 
             var asyncLock = new AsyncLock();
             var held = asyncLock.LockAsync(CancellationToken.None).Result;

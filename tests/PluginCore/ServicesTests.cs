@@ -251,7 +251,7 @@ namespace Typhon.Tests.PluginCore
             {
                 CoreBridge.Plugins.Clear();
             }
-            Assert.Equal(new[] { ItemStatus.Working, ItemStatus.Working, ItemStatus.Pending, ItemStatus.Working }, items.Select(x => x.Status));
+            Assert.Equal(new[] { ItemStatus.Working, ItemStatus.Working, ItemStatus.Pending, ItemStatus.Pending }, items.Select(x => x.Status));
         }
 
         [Fact]

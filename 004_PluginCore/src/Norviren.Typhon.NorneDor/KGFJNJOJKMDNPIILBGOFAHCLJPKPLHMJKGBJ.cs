@@ -88,7 +88,7 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
                 case PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.TimeSpanToHumanizedTimeSpan:
                     return ((TimeSpan)value).Humanize(5);
                 case PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.ObjectToType:
-                    return value.GetType();
+                    return value?.GetType();
             }
 
             return null;

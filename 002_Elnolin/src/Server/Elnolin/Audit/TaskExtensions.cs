@@ -65,7 +65,7 @@ namespace Elnolin.Audit
             {
                 throw new ArgumentNullException("task");
             }
-            if (task.IsCompleted)
+            if (task.IsCompletedSuccessfully)
             {
                 return;
             }

@@ -35,7 +35,7 @@ namespace Typhon.Neutron.Processing
 					if (todo.All(x => x != item))
 						todo.Add(item);
 			if (isRunning)
-				foreach (var item in todo)
+				foreach (var item in todo.Take(maxParallelWorkingItems - nworking))
 					item.Status = ItemStatus.Working;
 		}
 	}

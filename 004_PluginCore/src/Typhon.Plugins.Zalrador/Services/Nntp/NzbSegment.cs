@@ -55,6 +55,6 @@ namespace Norviren.Typhon.Plugins.Zalrador.Services.Nntp
         /// <value>
         ///     <c>true</c> if this instance is valid; otherwise, <c>false</c>.
         /// </value>
-        public bool IsValid => this.MessageId.Length > 0 && this.ByteSize > 0;
+        public bool IsValid => !string.IsNullOrEmpty(this.MessageId) && this.ByteSize > 0;
     }
 }

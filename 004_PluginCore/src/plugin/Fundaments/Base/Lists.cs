@@ -141,6 +141,7 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
             });
 
             manualResetEvent.WaitOne();
+            manualResetEvent.Dispose();
 
             if (exception != null) throw exception;
         }
@@ -214,17 +215,26 @@ namespace Norviren.Typhon.NorneDor.Fundaments.Base
         #region Override Public Methods To Implement
         public override bool Contains(TKey key)
         {
-            return base.Contains(key);
+            lock (_syncRoot)
+            {
+                return base.Contains(key);
+            }
         }
 
         public override TValue Get(TKey key)
         {
-            return base.Get(key);
+            lock (_syncRoot)
+            {
+                return base.Get(key);
+            }
         }
 
         public override Dictionary<TKey, TValue> Get(List<TKey> keys)
         {
-            return base.Get(keys);
+            lock (_syncRoot)
+            {
+                return base.Get(keys);
+            }
         }
 
         public override List<TValue> GetAll()

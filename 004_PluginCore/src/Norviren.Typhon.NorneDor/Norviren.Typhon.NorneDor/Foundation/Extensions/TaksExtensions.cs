@@ -42,6 +42,7 @@ namespace Norviren.Typhon.NorneDor
       );
 
       manualResetEvent.WaitOne();
+      manualResetEvent.Dispose();
       if (exception != null)
       {
         throw exception;
@@ -66,12 +67,17 @@ namespace Norviren.Typhon.NorneDor
           {
             exception = tmp.Exception;
           }
+          else if (tmp.IsCanceled)
+          {
+            exception = new TaskCanceledException(tmp);
+          }
 
           manualResetEvent.Set();
         }
       );
 
       manualResetEvent.WaitOne();
+      manualResetEvent.Dispose();
       if (exception != null)
       {
         throw exception;

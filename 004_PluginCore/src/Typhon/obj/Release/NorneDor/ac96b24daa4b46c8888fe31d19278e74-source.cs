@@ -35,7 +35,15 @@ namespace NorneDor.Net
 			}
 			else
 			{
-				client.EndConnect(result);
+				try
+				{
+					client.EndConnect(result);
+				}
+				catch (Exception)
+				{
+					client.Close();
+					throw;
+				}
 
 				if (client.Connected == false)
 				{

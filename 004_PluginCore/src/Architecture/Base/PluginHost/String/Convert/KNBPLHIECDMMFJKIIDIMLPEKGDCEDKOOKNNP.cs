@@ -43,7 +43,7 @@ namespace Typhon.PluginHost.StringConversion
             var allSortTypes = new List<SortType>();
 
            
-            foreach (string sortType in value.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            foreach (string sortType in (value ?? string.Empty).Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 SortType parsedValue;
                 bool valueConverted = SortType.TryParse(sortType, out parsedValue);
