@@ -78,6 +78,7 @@ namespace Typhon.Tests.GigaNews
             Assert.Equal((long)(750.25 * 1024 * 1024 * 1024 * 1024), plugin.GetRadius("alice", "wonderland"));
             Assert.Equal(50L * 1024 * 1024 * 1024 * 1024, plugin.GetRadius("bob", "builder"));
             Assert.Equal(-1, plugin.GetRadius("bob", "wonderland"));
+            Assert.Equal(-1, plugin.GetRadius(null, null));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
         public async Task<HttpResponseMessage> GetHttpResponseMessageWithCookies(string url,
             CookieContainer container, string username, string password, int timeOutInSec)
         {
-            if (username.Equals(string.Empty) || password.Equals(string.Empty))
+            if (string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password))
             {
                 return null;
             }
