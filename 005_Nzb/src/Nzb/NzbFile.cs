@@ -54,7 +54,7 @@ namespace Usenet.Nzb
                 return TotalSegments > 0 && TotalBytes > 0
                     && Segments != null && Segments.Count > 0
                     && Newsgroups != null && Newsgroups.Count > 0
-                    && Segments.Cast<NzbSegment>().All(segment => segment.IsValid);
+                    && Segments.All(segment => segment.IsValid);
             }
         }
     }

@@ -40,27 +40,26 @@ namespace Usenet.Nzb
         /// <summary>
         /// Parse the attributes of the file node in the NZB file for subject, date, and poster.
         /// </summary>
-        /// <param name="def">The file node being parsed.</param>
-        private static void ParseNzbFileAttributes(XmlNode def, NzbFile nzbFile)
+        /// <param name="fileNode">The file node being parsed.</param>
+        private static void ParseNzbFileAttributes(XmlNode fileNode, NzbFile nzbFile)
         {
-            if (def.Attributes == null || def.Attributes.Count == 0)
+            if (fileNode.Attributes == null || fileNode.Attributes.Count == 0)
             {
                 return;
             }
 
-            if (def.Attributes["subject"] != null)
+            if (fileNode.Attributes["subject"] != null)
             {
-                nzbFile.Subject = def.Attributes["subject"].InnerText;
+                nzbFile.Subject = fileNode.Attributes["subject"].InnerText;
             }
-            if (def.Attributes["poster"] != null)
+            if (fileNode.Attributes["poster"] != null)
             {
-                nzbFile.Poster = def.Attributes["poster"].InnerText;
+                nzbFile.Poster = fileNode.Attributes["poster"].InnerText;
             }
             double seconds;
-            if (def.Attributes["date"] != null && double.TryParse(def.Attributes["date"].InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out seconds))
+            if (fileNode.Attributes["date"] != null && double.TryParse(fileNode.Attributes["date"].InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out seconds))
             {
-                var t = new DateTime(1970, 1, 1);
-                nzbFile.Date = t.AddSeconds(seconds);
+                nzbFile.Date = new DateTime(1970, 1, 1).AddSeconds(seconds);
             }
         }
 
@@ -134,13 +133,12 @@ namespace Usenet.Nzb
                     continue;
                 }
 
-                XmlNode fileNode = node;
                 var nzbFile = new NzbFile { Segments = new List<INzbSegment>(), Newsgroups = new List<Newsgroup>() };
 
                 // Attributes of 'file' element.
-                ParseNzbFileAttributes(fileNode, nzbFile);
+                ParseNzbFileAttributes(node, nzbFile);
 
-                foreach (XmlNode fileChild in fileNode.ChildNodes)
+                foreach (XmlNode fileChild in node.ChildNodes)
                 {
                     switch (fileChild.Name)
                     {
