@@ -4,7 +4,7 @@ using System.Windows.Controls;
 
 namespace Norviren.Typhon.PluginHost
 {
-  public class MetaData : Object
+  public class MetaData
   {
     #region Enums
 
