@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin
 {
@@ -7,7 +6,6 @@ namespace Elnolin
     {
         public DateTime UtcNow
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return DateTime.UtcNow;

@@ -11,11 +11,9 @@ using Elnolin.Logging;
 using Elnolin.WorkingQueue;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin {
     public class IoCModule : IIoCModule {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialize(IIoC ioc) {
             #region RegisterSelf
             ioc.Register<IIoC>(ioc);

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin
 {
@@ -14,7 +13,6 @@ namespace Elnolin
         /// Creates a new instance of a lower case string. The value is converted to lower case invariant.
         /// </summary>
         /// <param name="value">Value is converted to lower case invariant.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public LowerCaseString(string value)
         {
             Value = value;
@@ -26,9 +24,7 @@ namespace Elnolin
         /// </summary>
         public string Value
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _value; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set { _value = value; }
         }
 
@@ -37,14 +33,12 @@ namespace Elnolin
         /// </summary>
         /// <param name="other"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int CompareTo(LowerCaseString other)
         {
             return string.Compare(this, other);
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Equals(LowerCaseString other)
         {
             if (ReferenceEquals(null, other)) return false;
@@ -58,7 +52,6 @@ namespace Elnolin
         /// <param name="left"></param>
         /// <param name="right"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(LowerCaseString left, LowerCaseString right)
         {
             return Equals(left, right);
@@ -70,7 +63,6 @@ namespace Elnolin
         /// <param name="left"></param>
         /// <param name="right"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(LowerCaseString left, LowerCaseString right)
         {
             return !Equals(left, right);
@@ -80,7 +72,6 @@ namespace Elnolin
         /// Converts the case insensitive string to a string.
         /// </summary>
         /// <param name="value"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator string(LowerCaseString value)
         {
             if (value != (LowerCaseString)null) return value.Value;
@@ -92,21 +83,18 @@ namespace Elnolin
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator LowerCaseString(string value)
         {
             return new LowerCaseString(value);
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             return Value;
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
             if (ReferenceEquals(null, obj)) return false;
@@ -116,7 +104,6 @@ namespace Elnolin
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
             if (Value == null) return 0;

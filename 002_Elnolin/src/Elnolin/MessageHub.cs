@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 using Elnolin.Extension;
 
@@ -9,17 +8,15 @@ namespace Elnolin {
     /// </summary>
     /// <typeparam name="TMessage">Type of the message to expect.</typeparam>
     public class MessageHub<TMessage> {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MessageHub() {
             Subscriptions = new List<MessageHubSubscription<TMessage>>();
         }
 
         //-------------------------------------------------------------
 
-        internal List<MessageHubSubscription<TMessage>> Subscriptions { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+        internal List<MessageHubSubscription<TMessage>> Subscriptions { get; private set; }
 
         public bool HasSubscriptions {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return Subscriptions.Count != 0;
             }
@@ -27,7 +24,6 @@ namespace Elnolin {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MessageHubSubscription<TMessage> Subscribe(System.Action<object, TMessage> onMessageReceive) {
             var subscription = new MessageHubSubscription<TMessage>() { OnMessageReceive = onMessageReceive };
             Subscriptions.Add(subscription);
@@ -36,14 +32,12 @@ namespace Elnolin {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Unsubscribe(MessageHubSubscription<TMessage> onMessageReceive) {
             Subscriptions.Remove(onMessageReceive);
         }
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Broadcast(object sender, TMessage message) {
             EnumerableExtension.ForEach(Subscriptions.ToArray(), x => x.OnMessageReceive.Invoke(sender, message));
         }
@@ -56,7 +50,6 @@ namespace Elnolin {
     /// A subscription object that is returned with a successful subscription.
     /// </summary>
     public class MessageHubSubscription<TMessage> {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MessageHubSubscription() {
         }
 
@@ -65,7 +58,7 @@ namespace Elnolin {
         /// <summary>
         /// Gets the delegate that is invoked whenever a message is received.
         /// </summary>
-        public System.Action<object, TMessage> OnMessageReceive { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public System.Action<object, TMessage> OnMessageReceive { get; set; }
     }
 
     #endregion

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin
 {
@@ -15,7 +14,6 @@ namespace Elnolin
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static long ToUnixTimeStamp(DateTime dateTime)
         {
             return (long)(dateTime.ToUniversalTime() - UnixBaseTime).TotalSeconds;
@@ -27,7 +25,6 @@ namespace Elnolin
         /// <param name="timeStamp"></param>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool TryParseTimeStamp(string timeStamp, out DateTime dateTime)
         {
             dateTime = DateTime.MinValue;
@@ -43,13 +40,11 @@ namespace Elnolin
         /// </summary>
         /// <param name="timeStamp"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime ToDateTime(long timeStamp)
         {
             return UnixBaseTime.AddSeconds(timeStamp);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static UnixEpocTime()
         {
             UnixBaseTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);

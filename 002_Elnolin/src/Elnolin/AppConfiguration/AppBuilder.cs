@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Elnolin.InversionOfControl;
 
 namespace Elnolin.AppConfiguration
@@ -12,7 +11,6 @@ namespace Elnolin.AppConfiguration
         private readonly List<Action<IIoC>> _initializeScripts;
         private readonly List<Action<IIoC>> _shutDownScripts;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AppBuilder(IIoC ioc)
         {
             if (ioc == null)
@@ -26,7 +24,6 @@ namespace Elnolin.AppConfiguration
             _shutDownScripts = new List<Action<IIoC>>();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddInitializeScript(Action<IIoC> initializeScript)
         {
             if (initializeScript == null)
@@ -36,7 +33,6 @@ namespace Elnolin.AppConfiguration
             _initializeScripts.Add(initializeScript);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTypeRegistration(Action<IIoC> typeRegistration)
         {
             if (typeRegistration == null)
@@ -46,7 +42,6 @@ namespace Elnolin.AppConfiguration
             _typeRegistrations.Add(typeRegistration);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddShutDownScript(Action<IIoC> shutDownScript)
         {
             if (shutDownScript == null)
@@ -56,7 +51,6 @@ namespace Elnolin.AppConfiguration
             _shutDownScripts.Add(shutDownScript);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Execute()
         {
             foreach (Action<IIoC> typeRegistration in _typeRegistrations)
@@ -70,7 +64,6 @@ namespace Elnolin.AppConfiguration
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             foreach (Action<IIoC> shutDownScript in _shutDownScripts)

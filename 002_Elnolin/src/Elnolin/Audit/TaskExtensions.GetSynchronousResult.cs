@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Elnolin.Extension;
@@ -8,7 +7,6 @@ namespace Elnolin.Audit
 {
     public static partial class TaskExtensions
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetSynchronousResult<T>(this Task<T> task)
         {
             T result = default(T);
@@ -37,7 +35,6 @@ namespace Elnolin.Audit
             return exception != null ? exception.Throw<T>() : result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void GetSynchronousResult(this Task task)
         {
             Exception exception = null;

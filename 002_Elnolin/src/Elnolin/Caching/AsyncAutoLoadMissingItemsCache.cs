@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace Elnolin.Caching
@@ -25,7 +24,6 @@ namespace Elnolin.Caching
         ///     or
         ///     itemLoader
         /// </exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AsyncAutoLoadMissingItemsCache(IAsyncCache<TKey, CacheItem<TValue>> baseCache, IAsyncItemLoader<TKey, TValue> itemLoader)
         {
             if (baseCache == null)
@@ -41,14 +39,13 @@ namespace Elnolin.Caching
         ///     Gets or sets the size of the chunk for auto loading missing items at
         /// once using the item loader.
         /// </summary>
-        public int AutoLoadChunkSize { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public int AutoLoadChunkSize { get; set; }
 
         /// <summary>
         ///     Returns whether this cache contains an item under <paramref name="key" />.
         /// </summary>
         /// <param name="key">The key.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<bool> ContainsAsync(TKey key)
         {
             return _baseCache.ContainsAsync(key);
@@ -59,7 +56,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The key.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<TValue> GetAsync(TKey key)
         {
             CacheItem<TValue> item = await _baseCache.GetAsync(key);
@@ -77,7 +73,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="keys">The keys.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<Dictionary<TKey, TValue>> GetAsync(List<TKey> keys)
         {
             Dictionary<TKey, TValue> dict = keys.ToDictionary(x => x, x => default(TValue));
@@ -107,7 +102,6 @@ namespace Elnolin.Caching
         /// <summary>
         ///     Clears this cache.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearAsync()
         {
             return _baseCache.ClearAsync();
@@ -117,7 +111,6 @@ namespace Elnolin.Caching
         ///     Removes the item specified by <paramref name="key" /> from this cache.
         /// </summary>
         /// <param name="key">The key.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(TKey key)
         {
             return _baseCache.RemoveAsync(key);
@@ -127,7 +120,6 @@ namespace Elnolin.Caching
         ///     Removes the items specified by <paramref name="keys" /> from this cache.
         /// </summary>
         /// <param name="keys">The keys.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(List<TKey> keys)
         {
             return _baseCache.RemoveAsync(keys);
@@ -138,7 +130,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The key.</param>
         /// <param name="value">The value.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(TKey key, TValue value)
         {
             return _baseCache.SetAsync(key, new CacheItem<TValue> { Value = value });
@@ -148,7 +139,6 @@ namespace Elnolin.Caching
         ///     Sets the specified items in this cache.
         /// </summary>
         /// <param name="values">The values.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(Dictionary<TKey, TValue> values)
         {
             return _baseCache.SetAsync(values.ToDictionary(x => x.Key, x => new CacheItem<TValue> { Value = x.Value }));

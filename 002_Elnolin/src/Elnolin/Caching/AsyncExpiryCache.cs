@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace Elnolin.Caching
@@ -35,7 +34,6 @@ namespace Elnolin.Caching
         ///     or
         ///     timer
         /// </exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AsyncExpiryCache(IAsyncCache<TKey, ExpiryCacheItem<TValue>> baseCache, IDateTime dateTime, ICacheItemExpiration<TValue> cacheItemExpiration, ITimer timer)
         {
             NumberOfOldItemsToCheckForAgeAtOnce = 1000;
@@ -64,9 +62,7 @@ namespace Elnolin.Caching
         /// </summary>
         public int NumberOfOldItemsToCheckForAgeAtOnce
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _numberOfOldItemsToCheckForAgeAtOnce; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _numberOfOldItemsToCheckForAgeAtOnce = value; }
         }
 
@@ -75,9 +71,7 @@ namespace Elnolin.Caching
         /// </summary>
         public TimeSpan IntervalOfDeletingOldItems
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _intervalOfDeletingOldItems; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _intervalOfDeletingOldItems = value;
@@ -91,7 +85,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The key.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<bool> ContainsAsync(TKey key)
         {
             ExpiryCacheItem<TValue> value = await _baseCache.GetAsync(key);
@@ -110,7 +103,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The key.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<TValue> GetAsync(TKey key)
         {
             ExpiryCacheItem<TValue> value = await _baseCache.GetAsync(key);
@@ -129,7 +121,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="keys">The keys.</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<Dictionary<TKey, TValue>> GetAsync(List<TKey> keys)
         {
             Dictionary<TKey, TValue> result = keys.ToDictionary(x => x, x => default(TValue));
@@ -151,7 +142,6 @@ namespace Elnolin.Caching
         /// <summary>
         ///     Clears this cache.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearAsync()
         {
             lock (_keysInCacheItems)
@@ -163,7 +153,6 @@ namespace Elnolin.Caching
         ///     Removes the item specified by <paramref name="key" /> from this cache.
         /// </summary>
         /// <param name="key">The key.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(TKey key)
         {
             lock (_keysInCacheItems)
@@ -175,7 +164,6 @@ namespace Elnolin.Caching
         ///     Removes the items specified by <paramref name="keys" /> from this cache.
         /// </summary>
         /// <param name="keys">The keys.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(List<TKey> keys)
         {
             lock (_keysInCacheItems)
@@ -193,7 +181,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The key.</param>
         /// <param name="value">The value.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(TKey key, TValue value)
         {
             var item = new ExpiryCacheItem<TValue>();
@@ -213,7 +200,6 @@ namespace Elnolin.Caching
         ///     Sets the specified items in this cache.
         /// </summary>
         /// <param name="values">The values.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(Dictionary<TKey, TValue> values)
         {
             lock (_keysInCacheItems)
@@ -232,7 +218,6 @@ namespace Elnolin.Caching
         /// <summary>
         ///     Deletes expired items.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal async void DeleteExpiredItems()
         {
             try

@@ -3,7 +3,6 @@ namespace Elnolin.Caching
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
     /// <summary>
@@ -24,7 +23,6 @@ namespace Elnolin.Caching
         /// <param name="caches">The caches to use.</param>
         /// <exception cref="System.ArgumentNullException">Throws an <see cref="ArgumentNullException"/> if <paramref name="caches"/> is null.</exception>
         /// <exception cref="System.ArgumentException">Throws an <see cref="ArgumentException"/> if <paramref name="caches"/> is empty or any of its caches are null.</exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AsyncMultiPathCache(List<IAsyncCache<TKey, CacheItem<TValue>>> caches)
         {
             if (caches == null)
@@ -70,7 +68,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// True if the cache contains the entry, otherwise false.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<bool> ContainsAsync(TKey key)
         {
             for (var i = 0; i < this.caches.Count; i++)
@@ -99,7 +96,6 @@ namespace Elnolin.Caching
         /// A task representing the asynchronous operation. The value under the task contains
         /// the cached object.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<TValue> GetAsync(TKey key)
         {
             for (var i = 0; i < this.caches.Count; i++)
@@ -129,7 +125,6 @@ namespace Elnolin.Caching
         /// the cached objects if found. Entries that couldn't be found won't be included into
         /// the result.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<Dictionary<TKey, TValue>> GetAsync(List<TKey> keys)
         {
             var found = new Dictionary<TKey, TValue>();
@@ -177,7 +172,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task ClearAsync()
         {
             foreach (var cache in this.caches)
@@ -193,7 +187,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task RemoveAsync(TKey key)
         {
             foreach (var cache in this.caches)
@@ -209,7 +202,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task RemoveAsync(List<TKey> keys)
         {
             foreach (var cache in this.caches)
@@ -226,7 +218,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task SetAsync(TKey key, TValue value)
         {
             foreach (var cache in this.caches)
@@ -242,7 +233,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task SetAsync(Dictionary<TKey, TValue> values)
         {
             var cacheItems = values.ToDictionary(x => x.Key, x => new CacheItem<TValue> { Value = x.Value });
@@ -261,7 +251,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal async Task HandleMissingItems(Dictionary<TKey, CacheItem<TValue>> values, int cacheIndex)
         {
             if (!this.PullItemsUpInCacheList)

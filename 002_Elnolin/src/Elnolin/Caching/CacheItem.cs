@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Caching
 {
@@ -11,8 +10,6 @@ namespace Elnolin.Caching
         ///     Gets or sets the value.
         /// </summary>
 
-        public TValue Value { [MethodImpl(MethodImplOptions.NoInlining)]
-        get; [MethodImpl(MethodImplOptions.NoInlining)]
-        set; }
+        public TValue Value { get; set; }
     }
 }

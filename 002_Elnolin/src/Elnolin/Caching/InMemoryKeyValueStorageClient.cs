@@ -2,7 +2,6 @@ namespace Elnolin.Caching
 {
     using System.Collections.Generic;
     using System.Linq;
-    using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
     /// <summary>
@@ -13,7 +12,6 @@ namespace Elnolin.Caching
     {
         private readonly Dictionary<string, Dictionary<string, object>> hashStore;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public InMemoryKeyValueStorageClient()
         {
             this.hashStore = new Dictionary<string, Dictionary<string, object>>();
@@ -30,7 +28,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<T> GetAsync<T>(string key, string hashField)
         {
             T item = default(T);
@@ -57,7 +54,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<List<T>> GetAsync<T>(string key, string[] hashFields)
         {
             lock (this.hashStore)
@@ -82,7 +78,6 @@ namespace Elnolin.Caching
         /// <param name="key">The cache entry key</param>
         /// <param name="hashField">The cache hash field</param>
         /// <returns>A task representing the asynchornous task. True if the cache contains the entry, otherwise false.</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<bool> ContainsAsync(string key, string hashField)
         {
             var containsKey = false;
@@ -105,7 +100,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearAsync(string key)
         {
             lock (this.hashStore)
@@ -124,7 +118,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<bool> RemoveAsync(string key, string hashField)
         {
             lock (this.hashStore)
@@ -155,7 +148,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(string key, string[] hashFields)
         {
             lock (this.hashStore)
@@ -182,7 +174,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<bool> SetAsync(string key, string hashField, object item)
         {
             Dictionary<string, object> storedKeys;
@@ -206,7 +197,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(string key, Dictionary<string, object> items)
         {
             Dictionary<string, object> storedKeys;

@@ -3,7 +3,6 @@ namespace Elnolin.Caching
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
     /// <summary>
@@ -30,7 +29,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="keyValueStorageClient">The storage client.</param>
         /// <param name="keyValueStorageHashIdProvider">The hash id provider.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public KeyValueStorageCache(
             IKeyValueStorageClient keyValueStorageClient,
             IKeyValueStorageHashIdProvider keyValueStorageHashIdProvider)
@@ -55,7 +53,6 @@ namespace Elnolin.Caching
         /// </summary>
         /// <param name="key">The entry key.</param>
         /// <returns>True if the cache contains the entry, otherwise false.</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<bool> ContainsAsync(TKey key)
         {
             return this.client.ContainsAsync(this.HashId, key.ToString());
@@ -69,7 +66,6 @@ namespace Elnolin.Caching
         /// A task representing the asynchronous operation. The value under the task contains
         /// the cached object.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<TValue> GetAsync(TKey key)
         {
             return this.client.GetAsync<TValue>(this.HashId, key.ToString());
@@ -84,7 +80,6 @@ namespace Elnolin.Caching
         /// the cached objects if found. Entries that couldn't be found won't be included into
         /// the result.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<Dictionary<TKey, TValue>> GetAsync(List<TKey> keys)
         {
             var result = await this.client.GetAsync<TValue>(
@@ -106,7 +101,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearAsync()
         {
             return this.client.ClearAsync(this.HashId);
@@ -119,7 +113,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(TKey key)
         {
             return this.client.RemoveAsync(this.HashId, key.ToString());
@@ -132,7 +125,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task RemoveAsync(List<TKey> keys)
         {
             return this.client.RemoveAsync(this.HashId, keys.Select(x => x.ToString()).ToArray());
@@ -146,7 +138,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(TKey key, TValue value)
         {
             return this.client.SetAsync(this.HashId, key.ToString(), value);
@@ -159,7 +150,6 @@ namespace Elnolin.Caching
         /// <returns>
         /// A task representing the asynchronous operation.
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task SetAsync(Dictionary<TKey, TValue> values)
         {
             return this.client.SetAsync(this.HashId, values.ToDictionary(x => x.Key.ToString(), x => (object)x.Value));

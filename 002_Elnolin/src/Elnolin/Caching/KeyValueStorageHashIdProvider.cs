@@ -2,7 +2,6 @@ namespace Elnolin.Caching
 {
     using System.Linq;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// A default IKeyValueStorageHashIdProvider which uses the namespace
@@ -16,7 +15,6 @@ namespace Elnolin.Caching
         /// </summary>
         public string HashId
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 var t = typeof(T);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Caching
 {
@@ -10,7 +9,6 @@ namespace Elnolin.Caching
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<IAsyncCache<TKey, CacheItem<TValue>>> GetCaches(IKeyValueStorageClient keyValueStorageClient, IKeyValueStorageHashIdProvider keyValueStorageHashIdProvider)
         {
             return new List<IAsyncCache<TKey, CacheItem<TValue>>>()

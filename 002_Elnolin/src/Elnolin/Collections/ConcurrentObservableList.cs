@@ -23,7 +23,6 @@ namespace Elnolin.Collections
         /// The <see cref="IDispatcherResolver"/> associated with the new instance. This resolver will be used
         /// to marashal CollectionChanged events back to subscribers on their own thread.
         /// </param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConcurrentObservableList(IDispatcherResolver dispatcherResolver)
         {
             Dispatcher = dispatcherResolver;
@@ -40,7 +39,6 @@ namespace Elnolin.Collections
         /// <param name="capacity">
         /// The initial capacity of the instance.
         /// </param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConcurrentObservableList(IDispatcherResolver dispatcherResolver, int capacity)
         {
             Dispatcher = dispatcherResolver;
@@ -57,7 +55,6 @@ namespace Elnolin.Collections
         /// <param name="collection">
         /// The collection from which to populate the instance.
         /// </param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ConcurrentObservableList(IDispatcherResolver dispatcherResolver, IEnumerable<T> collection)
         {
             Dispatcher = dispatcherResolver;
@@ -81,7 +78,7 @@ namespace Elnolin.Collections
         /// <summary>
         /// Gets the number of elements contained in the collection.
         /// </summary>
-        public int Count { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
+        public int Count { get {
                 lock (padLock)
                 {
                     return data.Count;
@@ -91,7 +88,7 @@ namespace Elnolin.Collections
         /// <summary>
         /// Gets a value indicating whether the <see cref="ICollection{T}"/> is read-only.
         /// </summary>
-        public bool IsReadOnly { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get {
+        public bool IsReadOnly { get {
                 lock (padLock)
                 {
                     return ((IList)data).IsReadOnly;
@@ -104,7 +101,6 @@ namespace Elnolin.Collections
         /// <param name="index">Index.</param>
         public T this[int index]
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 lock (padLock)
@@ -112,7 +108,6 @@ namespace Elnolin.Collections
                     return data[index];
                 }
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.EnterWriteLock();
@@ -143,7 +138,6 @@ namespace Elnolin.Collections
         /// Raises the <see cref="CollectionChanged"/> event with the provided arguments.
         /// </summary>
         /// <param name="e">Arguments of the event being raised.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             var handlers = this.CollectionChanged;
@@ -175,7 +169,6 @@ namespace Elnolin.Collections
         /// Raises the <see cref="PropertyChanged"/> event with the provided arguments.
         /// </summary>
         /// <param name="propertyName">Name of the property whose value changed.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void OnPropertyChanged(string propertyName)
         {
             var handlers = this.PropertyChanged;
@@ -188,7 +181,6 @@ namespace Elnolin.Collections
             handlers.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetSnapshot().GetEnumerator();
@@ -198,7 +190,6 @@ namespace Elnolin.Collections
         /// Returns an enumerator that iterates through the collection.
         /// </summary>
         /// <returns>A <see cref="IEnumerator{T}"/> that can be used to iterate through the collection.</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IEnumerator<T> GetEnumerator()
         {
             return this.GetSnapshot().GetEnumerator();
@@ -208,7 +199,6 @@ namespace Elnolin.Collections
         /// Adds an item to the <see cref="ICollection{T}"/>.
         /// </summary>
         /// <param name="item">The object to add to the <see cref="ICollection{T}"/>.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Add(T item)
         {
             this.EnterWriteLock();
@@ -236,7 +226,6 @@ namespace Elnolin.Collections
         /// <summary>
         /// Removes all items from the <see cref="ICollection{T}"/>.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Clear()
         {
             this.EnterWriteLock();
@@ -265,7 +254,6 @@ namespace Elnolin.Collections
         /// </summary>
         /// <param name="item">The object to locate in the <see cref="ICollection{T}"/>.</param>
         /// <returns><c>true</c> if <paramref name="item"/> is found in the <see cref="ICollection{T}"/>; otherwise, <c>false</c>.</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Contains(T item)
         {
             lock (padLock)
@@ -279,7 +267,6 @@ namespace Elnolin.Collections
         /// </summary>
         /// <param name="array">The one-dimensional <see cref="Array"/> that is the destination of the elements copied from <see cref="ICollection{T}"/>. The <see cref="Array"/> must have zero-based indexing.</param>
         /// <param name="arrayIndex">The zero-based index in <paramref name="array"/> at which copying begins.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CopyTo(T[] array, int arrayIndex)
         {
             lock (padLock)
@@ -293,7 +280,6 @@ namespace Elnolin.Collections
         /// </summary>
         /// <param name="item">The object to remove from the <see cref="ICollection{T}"/>.</param>
         /// <returns><c>true</c> if <paramref name="item"/> was successfully removed from the <see cref="ICollection{T}"/>; otherwise, <c>false</c>. This method also returns <c>false</c> if <paramref name="item"/> is not found in the original <see cref="ICollection{T}"/>.</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Remove(T item)
         {
             this.EnterWriteLock();
@@ -333,7 +319,6 @@ namespace Elnolin.Collections
         /// </summary>
         /// <param name="item">The object to locate in the <see cref="IList{T}"/>.</param>
         /// <returns>The index of <paramref name="item"/> if found in the list; otherwise, -1.</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int IndexOf(T item)
         {
             lock (padLock)
@@ -347,7 +332,6 @@ namespace Elnolin.Collections
         /// </summary>
         /// <param name="index">The zero-based index at which <paramref name="item"/> should be inserted.</param>
         /// <param name="item">The object to insert into the <see cref="IList{T}"/>.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Insert(int index, T item)
         {
             this.EnterWriteLock();
@@ -375,7 +359,6 @@ namespace Elnolin.Collections
         /// Removes the <see cref="IList{T}"/> item at the specified index.
         /// </summary>
         /// <param name="index">The zero-based index of the item to remove.</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RemoveAt(int index)
         {
             this.EnterWriteLock();
@@ -401,7 +384,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void AddRange(IEnumerable<T> collection)
         {
             this.EnterWriteLock();
@@ -425,7 +407,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void MoveItem(int oldIndex, int newIndex)
         {
             this.EnterWriteLock();
@@ -452,7 +433,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RemoveRange(IEnumerable<T> items)
         {
             this.EnterWriteLock();
@@ -480,7 +460,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private List<T> GetSnapshot()
         {
             lock (padLock)
@@ -489,19 +468,16 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnCollectionChanged(NotifyCollectionChangedAction action, object item, int index)
         {
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(action, item, index));
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnCollectionChanged(NotifyCollectionChangedAction action, object oldItem, object newItem, int index)
         {
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(action, newItem, oldItem, index));
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void EnterWriteLock()
         {
             if (!Monitor.TryEnter(this.writeLock, this.lockTimeout))
@@ -510,7 +486,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ExitWriteLock()
         {
             Monitor.Exit(this.writeLock);

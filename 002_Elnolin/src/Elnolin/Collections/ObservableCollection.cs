@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 using Elnolin.InversionOfControl;
@@ -37,7 +36,6 @@ namespace Elnolin.Collections
 
         public override event NotifyCollectionChangedEventHandler CollectionChanged
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;
@@ -51,7 +49,6 @@ namespace Elnolin.Collections
                 while (collectionChangedEventHandler != collectionChangedEventHandler2);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;
@@ -66,7 +63,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearAndAddRange(IEnumerable<T> dataToAdd)
         {
             var dataToAddList = dataToAdd.ToList();
@@ -80,7 +76,6 @@ namespace Elnolin.Collections
             AddRange(dataToAddList, true);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddRange(IEnumerable<T> dataToAdd, bool fireResetCommend = false)
         {
             // Prevent reentrant calls.
@@ -113,7 +108,6 @@ namespace Elnolin.Collections
             OnCollectionChanged((fireResetCommend) ? new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset) : new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, dataToAddList, startingIndex));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveRange(IEnumerable<T> dataToRemove, bool fireResetCommend = false)
         {
             // Prevent reentrant calls.
@@ -141,19 +135,16 @@ namespace Elnolin.Collections
             OnCollectionChanged((fireResetCommend) ? new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset) : new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, removedHashSet));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Sort<TKey>(System.Func<T, TKey> selector, SortDirection sortDirection = SortDirection.Ascending)
         {
             Sort(sortDirection == SortDirection.Ascending ? Items.OrderBy(selector) : Items.OrderByDescending(selector));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Sort<TKey>(System.Func<T, TKey> selector, IComparer<TKey> comparer, SortDirection sortDirection = SortDirection.Ascending)
         {
             Sort(sortDirection == SortDirection.Ascending ? Items.OrderBy(selector, comparer) : Items.OrderByDescending(selector, comparer));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Sort(IEnumerable<T> items)
         {
             var result = items.ToList();
@@ -161,7 +152,6 @@ namespace Elnolin.Collections
             ClearAndAddRange(result);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ResolveObservableCollectionCollectionChangedHandler()
         {
             if (IoC.Current != null && IoC.Current.IsRegistered<ICollectionChangedHandler>())
@@ -170,7 +160,6 @@ namespace Elnolin.Collections
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;

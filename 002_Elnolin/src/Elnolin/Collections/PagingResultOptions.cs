@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Collections
 {
@@ -9,17 +8,13 @@ namespace Elnolin.Collections
 
         public int? Skip
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _skip; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _skip = value; }
         }
 
         public int? Take
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _take; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _take = value; }
         }
     }

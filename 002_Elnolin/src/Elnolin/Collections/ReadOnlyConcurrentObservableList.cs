@@ -19,7 +19,6 @@ namespace Elnolin.Collections
         /// <param name="collection">
         /// The <see cref="ConcurrentObservableList{T}"/> wrapped by the instance.
         /// </param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ReadOnlyConcurrentObservableList(IConcurrentObservableList<T> collection)
         {
             this.collection = collection;
@@ -32,8 +31,8 @@ namespace Elnolin.Collections
         /// </summary>
         public event NotifyCollectionChangedEventHandler CollectionChanged
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add => this.collection.CollectionChanged += value;
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove => this.collection.CollectionChanged -= value;
+            add => this.collection.CollectionChanged += value;
+            remove => this.collection.CollectionChanged -= value;
         }
 
         /// <summary>
@@ -41,29 +40,27 @@ namespace Elnolin.Collections
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] add => this.collection.PropertyChanged += value;
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] remove => this.collection.PropertyChanged -= value;
+            add => this.collection.PropertyChanged += value;
+            remove => this.collection.PropertyChanged -= value;
         }
 
         /// <summary>
         /// Gets the number of elements contained in the read-only collection.
         /// </summary>
-        public int Count { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => this.collection.Count; }
+        public int Count { get => this.collection.Count; }
 
         /// <summary>
         /// Gets the element at the specified index in the read-only list.
         /// </summary>
         /// <param name="index">Index.</param>
-        public T this[int index] { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => this.collection[index]; }
+        public T this[int index] { get => this.collection[index]; }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         IEnumerator IEnumerable.GetEnumerator() => this.collection.GetEnumerator();
 
         /// <summary>
         /// Returns an enumerator that iterates through the collection.
         /// </summary>
         /// <returns>A <see cref="IEnumerator{T}"/> that can be used to iterate through the collection.</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public IEnumerator<T> GetEnumerator() => this.collection.GetEnumerator();
 
         private readonly IConcurrentObservableList<T> collection;

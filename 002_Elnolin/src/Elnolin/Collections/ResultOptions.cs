@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 using Elnolin.Extension;
 
 namespace Elnolin.Collections
@@ -12,16 +11,12 @@ namespace Elnolin.Collections
         private int? _take;
         public int? Skip
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _skip; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _skip = value; }
         }
         public int? Take
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _take; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _take = value; }
         }
         public List<SortDescription> SortDescriptions { get; set; }
@@ -29,7 +24,6 @@ namespace Elnolin.Collections
 
     public static class ResultOptionsExtensions
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IQueryable<T> ApplyResultOptions<T>(this IQueryable<T> query, ResultOptions resultOptions, ISortPropertyDescription<T> sortPropertyDescription)
         {
             if (resultOptions == null)
@@ -60,7 +54,6 @@ namespace Elnolin.Collections
             return query;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IQueryable<T> ApplySortDescriptionResultOptions<T>(this IQueryable<T> query, SortDescriptionResultOptions sortDescriptionResultOptions, ISortPropertyDescription<T> sortPropertyDescription)
         {
             if (sortDescriptionResultOptions == null)
@@ -70,7 +63,6 @@ namespace Elnolin.Collections
             return query.ApplySortDescriptions(sortDescriptionResultOptions.SortDescriptions, sortPropertyDescription);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IQueryable<T> ApplySortDescriptions<T>(this IQueryable<T> query, List<SortDescription> sortDescriptions, ISortPropertyDescription<T> sortPropertyDescription)
         {
             if (!sortDescriptions.ContainsData())
@@ -104,7 +96,6 @@ namespace Elnolin.Collections
             return query;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> ApplyResultOptions<T>(this List<T> list, ResultOptions resultOptions, IListComparisons<T> listComparisons, IDefaultSortDescriptions defaultSortDescriptions)
         {
             if (resultOptions == null)

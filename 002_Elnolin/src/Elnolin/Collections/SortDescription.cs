@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Elnolin.Extension;
 using Elnolin.InversionOfControl;
 
@@ -11,26 +10,20 @@ namespace Elnolin.Collections
 
         public SortDirection SortDirection
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _sortDirection; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _sortDirection = value; }
         }
 
         public string Property
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _property; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _property = value; }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SortDescription()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SortDescription(string property, SortDirection sortDirection)
         {
             SortDirection = sortDirection;

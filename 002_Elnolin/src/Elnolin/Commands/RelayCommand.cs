@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Input;
 
@@ -19,7 +18,6 @@ namespace Elnolin.Commands
         /// </summary>
         /// <param name="handler">The execution logic.</param>
         /// <param name="canExecute">The execution status logic.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RelayCommand(Action handler, Func<bool> canExecute = null)
         {
             _handler = handler;
@@ -32,7 +30,6 @@ namespace Elnolin.Commands
 
         public event EventHandler CanExecuteChanged
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 EventHandler eventHandler = _canExecuteChanged;
@@ -46,7 +43,6 @@ namespace Elnolin.Commands
                 while (eventHandler != eventHandler2);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 EventHandler eventHandler = _canExecuteChanged;
@@ -63,13 +59,11 @@ namespace Elnolin.Commands
 
         public bool IsEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _isEnabled;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 if (value == _isEnabled)
@@ -81,7 +75,6 @@ namespace Elnolin.Commands
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CanExecute(object parameter)
         {
             if (_canExecute != null)
@@ -92,7 +85,6 @@ namespace Elnolin.Commands
         }
 
         private readonly Func<bool> _canExecute;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Execute(object parameter)
         {
             _handler();
@@ -102,7 +94,6 @@ namespace Elnolin.Commands
         private bool _isEnabled;
         private EventHandler _canExecuteChanged;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void RaiseCanExecuteChanged()
         {
             EventHandler canExecuteChanged = _canExecuteChanged;

@@ -3,7 +3,6 @@ using Elnolin.Config;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Config
 {
@@ -12,7 +11,6 @@ namespace Elnolin.Config
         private readonly IConfigValueCacheSaver _configValueCacheSaver;
         private ConfigValueCacheSaveMode _configValueCacheSaveMode = ConfigValueCacheSaveMode.Auto;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConfigValueCache(IConfigValueAllItemLoader configValueAllItemLoader, IConfigValueCacheSaver configValueCacheSaver)
             : base(new ConfigValueAllItemLoader(configValueAllItemLoader))
         {
@@ -25,12 +23,10 @@ namespace Elnolin.Config
         /// </summary>
         public ConfigValueCacheSaveMode ConfigValueCacheSaveMode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _configValueCacheSaveMode;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _configValueCacheSaveMode = value;
@@ -38,7 +34,6 @@ namespace Elnolin.Config
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Clear()
         {
             base.Clear();
@@ -46,7 +41,6 @@ namespace Elnolin.Config
             CheckForAutoSaving();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Contains(string key)
         {
             key = NormalizeKey(key);
@@ -54,7 +48,6 @@ namespace Elnolin.Config
             return base.Contains(key);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string Get(string key)
         {
             key = NormalizeKey(key);
@@ -62,7 +55,6 @@ namespace Elnolin.Config
             return base.Get(key);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override Dictionary<string, string> Get(List<string> keys)
         {
             keys = keys.Select(NormalizeKey).ToList();
@@ -70,7 +62,6 @@ namespace Elnolin.Config
             return base.Get(keys);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Set(string key, string value)
         {
             key = NormalizeKey(key);
@@ -80,7 +71,6 @@ namespace Elnolin.Config
             CheckForAutoSaving();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Set(Dictionary<string, string> values)
         {
             values = values.ToDictionary(x => NormalizeKey(x.Key), x => x.Value);
@@ -90,7 +80,6 @@ namespace Elnolin.Config
             CheckForAutoSaving();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Remove(string key)
         {
             key = NormalizeKey(key);
@@ -100,7 +89,6 @@ namespace Elnolin.Config
             CheckForAutoSaving();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Remove(List<string> keys)
         {
             keys = keys.Select(NormalizeKey).ToList();
@@ -114,7 +102,6 @@ namespace Elnolin.Config
         /// <summary>
         /// Saves the current cache with its <see cref="IConfigValueCacheSaver"/>
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save()
         {
             if (_configValueCacheSaver == null)
@@ -124,7 +111,6 @@ namespace Elnolin.Config
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckForAutoSaving()
         {
             if (_configValueCacheSaver == null)
@@ -136,7 +122,6 @@ namespace Elnolin.Config
             _configValueCacheSaver.Save(this.Data);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string NormalizeKey(string key)
         {
             if (key == null)
@@ -151,7 +136,6 @@ namespace Elnolin.Config
             private readonly IConfigValueAllItemLoader _configValueAllItemLoader;
 
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public ConfigValueAllItemLoader(IConfigValueAllItemLoader configValueAllItemLoader)
             {
                 _configValueAllItemLoader = configValueAllItemLoader;
@@ -161,12 +145,10 @@ namespace Elnolin.Config
 
             public bool ThrowExceptionOnFailure
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
                     return _configValueAllItemLoader.ThrowExceptionOnFailure;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
                     _configValueAllItemLoader.ThrowExceptionOnFailure = value;
@@ -174,7 +156,6 @@ namespace Elnolin.Config
             }
 
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public Dictionary<string, string> LoadAllItems()
             {
                 if (_configValueAllItemLoader != null)

@@ -2,7 +2,6 @@ using Elnolin.Config;
 using Elnolin.Logging;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using Elnolin.IO;
 
@@ -16,7 +15,6 @@ namespace Elnolin.Config
         private bool _throwExceptionOnFailure;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonFileConfigValueAllItemLoader(IConfigFilePathResolver configFilePathResolver, IFile file, ILogger logger)
         {
             if (configFilePathResolver == null)
@@ -39,12 +37,10 @@ namespace Elnolin.Config
 
         public bool ThrowExceptionOnFailure
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _throwExceptionOnFailure;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _throwExceptionOnFailure = value;
@@ -53,7 +49,6 @@ namespace Elnolin.Config
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Dictionary<string, string> LoadAllItems()
         {
             string configFilePath = _configFilePathResolver.ConfigFilePath;

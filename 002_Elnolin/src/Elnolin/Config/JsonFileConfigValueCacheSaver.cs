@@ -2,7 +2,6 @@ using Elnolin.Logging;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 using Elnolin.IO;
 using Elnolin.Config;
@@ -16,7 +15,6 @@ namespace Elnolin.Config
         private readonly IDirectory _directory;
         private readonly ILogger _logger;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonFileConfigValueCacheSaver(IConfigFilePathResolver configFilePathResolver, IFile file, IDirectory directory, ILogger logger)
         {
             if (configFilePathResolver == null)
@@ -37,7 +35,6 @@ namespace Elnolin.Config
             _logger = logger;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(Dictionary<string, string> items)
         {
             string configFilePath = null;

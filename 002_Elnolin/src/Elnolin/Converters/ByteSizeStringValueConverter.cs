@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using Elnolin.IO;
 
 namespace Elnolin.Converters
@@ -10,14 +9,12 @@ namespace Elnolin.Converters
     public class ByteSizeStringValueConverter : StringValueConverterBase<ByteSize>
     {
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out ByteSize convertedValue)
         {
             return ByteSize.TryParse(value, out convertedValue);
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(ByteSize value)
         {
             return value.ToString(CultureInfo.InvariantCulture);

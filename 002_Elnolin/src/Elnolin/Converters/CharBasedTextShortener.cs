@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
@@ -9,7 +8,6 @@ namespace Elnolin.Converters
     public class CharBasedTextShortener : ITextShortener
     {
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Shorten(string text, int level)
         {
             if (text == null || text.Length <= 2 || level == 0) return text;
@@ -17,7 +15,6 @@ namespace Elnolin.Converters
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMaxLevel(string text)
         {
             return text == null ? 0 : Math.Max(0, text.Length - 2);

@@ -6,19 +6,16 @@ namespace Elnolin.Converters
 {
     public class EnumListStringValueConverter<TEnum> : StringValueConverterBase<List<TEnum>> where TEnum : struct
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EnumListStringValueConverter(IStringValueConverter<TEnum> enumStringValueConverter)
         {
             this.enumStringValueConverter = enumStringValueConverter;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString(List<TEnum> value)
         {
             return string.Join(",", value.Select(x => enumStringValueConverter.ToString(x)));
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out List<TEnum> convertedValue)
         {
             convertedValue = null;

@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
     public class IntListStringValueConverter : StringValueConverterBase<List<int>>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(List<int> value)
         {
             return string.Join(",", value.Select(x => x.ToString()));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out List<int> convertedValue)
         {
             convertedValue = new List<int>();

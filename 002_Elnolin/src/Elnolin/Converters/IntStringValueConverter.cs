@@ -2,19 +2,16 @@ using Elnolin.Converters;
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
     public class IntStringValueConverter : StringValueConverterBase<int>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out int convertedValue)
         {
             return Int32.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out convertedValue);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(int value)
         {
             return value.ToString(CultureInfo.InvariantCulture);

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
@@ -15,7 +14,6 @@ namespace Elnolin.Converters
         /// </summary>
         /// <param name="baseTypeStringValueConverter"></param>
         /// <exception cref="ArgumentNullException"></exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public NullableStringValueConverter(IStringValueConverter<T> baseTypeStringValueConverter)
         {
             if (baseTypeStringValueConverter == null) throw new ArgumentNullException("baseTypeStringValueConverter");
@@ -23,7 +21,6 @@ namespace Elnolin.Converters
         }
 
         /// <see cref="StringValueConverterBase{T}.ToString(T)" />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(T? value)
         {
             if (!value.HasValue) return string.Empty;
@@ -31,7 +28,6 @@ namespace Elnolin.Converters
         }
 
         /// <see cref="StringValueConverterBase{T}.TryParse(string, out T)" />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out T? convertedValue)
         {
             convertedValue = null;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
@@ -11,7 +10,6 @@ namespace Elnolin.Converters
     public class PointBasedTextShortener : ITextShortener
     {
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Shorten(string text, int level)
         {
             if (level == 0 || level < 0 || string.IsNullOrEmpty(text)) return text;
@@ -26,7 +24,6 @@ namespace Elnolin.Converters
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMaxLevel(string text)
         {
             int count = 0;
@@ -54,7 +51,6 @@ namespace Elnolin.Converters
             return count;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<string> GetTextTails(string text)
         {
             var originalSplits = text.Split('.');
@@ -62,7 +58,6 @@ namespace Elnolin.Converters
             return tails;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetText(List<string> tails)
         {
             string resultText = string.Empty;
@@ -75,7 +70,6 @@ namespace Elnolin.Converters
             return resultText;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetEndTail(int shortener, List<string> tails)
         {
             string last = tails[tails.Count - 1];
@@ -89,7 +83,6 @@ namespace Elnolin.Converters
             tails[tails.Count - 1] = last.Substring(0, Math.Max(1, shortenAmount)) + "…";
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int SetStartTails(int level, List<string> tails)
         {
             int resultShortener = 0;
@@ -116,7 +109,6 @@ namespace Elnolin.Converters
             return resultShortener;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetCurrentIndex(int index, List<string> tails)
         {
             for (int i = index; i < tails.Count; i++)

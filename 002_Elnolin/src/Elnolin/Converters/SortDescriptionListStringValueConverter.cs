@@ -1,20 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Elnolin.Collections;
 
 namespace Elnolin.Converters
 {
     public class SortDescriptionListStringValueConverter : StringValueConverterBase<List<SortDescription>>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(List<SortDescription> value)
         {
             return value != null ? string.Join(",", value.Select(x => string.Format("{0}{1}", x.SortDirection == SortDirection.Ascending ? "+" : "-", x.Property))) : null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out List<SortDescription> convertedValue)
         {
             convertedValue = null;

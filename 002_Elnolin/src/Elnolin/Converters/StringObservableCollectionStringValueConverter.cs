@@ -1,13 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
     public class StringObservableCollectionStringValueConverter : StringValueConverterBase<ObservableCollection<string>>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TryParse(string value, out ObservableCollection<string> convertedValue)
         {
             if (!string.IsNullOrEmpty(value))
@@ -24,7 +22,6 @@ namespace Elnolin.Converters
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString(ObservableCollection<string> value)
         {
             if (value != null)

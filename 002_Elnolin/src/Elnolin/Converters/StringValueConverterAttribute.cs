@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Converters
 {
@@ -18,7 +17,6 @@ namespace Elnolin.Converters
         /// Constructor
         /// </summary>
         /// <param name="stringValueConverterType"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public StringValueConverterAttribute(Type stringValueConverterType)
         {
             if (stringValueConverterType == null)

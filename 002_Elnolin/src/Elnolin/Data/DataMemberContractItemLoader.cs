@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 
 using Elnolin.Caching;
@@ -13,7 +12,6 @@ namespace Elnolin.Data
 {
     public class DataMemberContractItemLoader : IItemLoader<Type, List<DataMemberContract>>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Dictionary<Type, List<DataMemberContract>> LoadItems(List<Type> keys)
         {
             Dictionary<Type, List<DataMemberContract>> result = new Dictionary<Type, List<DataMemberContract>>();
@@ -21,7 +19,6 @@ namespace Elnolin.Data
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal List<DataMemberContract> GetDataMemberContracts(Type type)
         {
             IEnumerable<PropertyInfo> propertyInfos = type.GetRuntimeProperties();

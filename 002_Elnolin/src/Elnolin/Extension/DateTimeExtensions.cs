@@ -1,9 +1,7 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Extension {
     public static class DateTimeExtensions {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime Max(this DateTime firstDate, params DateTime?[] otherDates) {
             if (otherDates == null) {
                 return firstDate;
@@ -20,7 +18,6 @@ namespace Elnolin.Extension {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime Min(this DateTime firstDate, params DateTime?[] otherDates) {
             if (otherDates == null) {
                 return firstDate;
@@ -37,7 +34,6 @@ namespace Elnolin.Extension {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime FixDateTimeKind(this DateTime dateTime, DateTimeKind target) {
             switch (dateTime.Kind) {
                 case DateTimeKind.Utc:
@@ -60,7 +56,6 @@ namespace Elnolin.Extension {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime? FixDateTimeKind(this DateTime? dateTime, DateTimeKind target) {
             if (!dateTime.HasValue) {
                 return null;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 
 namespace Elnolin.Extension
@@ -17,7 +16,6 @@ namespace Elnolin.Extension
         /// </summary>
         /// <param name="exception"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMessageIncludingAllInnerExceptions(this Exception exception)
         {
             var messages = new List<string>();

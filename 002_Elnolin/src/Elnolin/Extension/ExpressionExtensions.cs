@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Linq.Expressions;
 
 namespace Elnolin.Extension
 {
     public static class PredicateExtensions
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Expression<Func<T, bool>> Begin<T>(bool value = false)
         {
             ParameterExpression parameter = Expression.Parameter(typeof(T), "x");
@@ -23,14 +21,12 @@ namespace Elnolin.Extension
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Expression<Func<T, bool>> And<T>(this Expression<Func<T, bool>> left,
             Expression<Func<T, bool>> right)
         {
             return CombineLambdas(left, right, ExpressionType.AndAlso);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Expression<Func<T, bool>> Or<T>(this Expression<Func<T, bool>> left,
             Expression<Func<T, bool>> right)
         {
@@ -38,7 +34,6 @@ namespace Elnolin.Extension
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static Expression<Func<T, bool>> CombineLambdas<T>(this Expression<Func<T, bool>> left,
             Expression<Func<T, bool>> right, ExpressionType expressionType)
         {
@@ -56,21 +51,18 @@ namespace Elnolin.Extension
             return Expression.Lambda<Func<T, bool>>(body, parameter);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsExpressionBodyConstant<T>(Expression<Func<T, bool>> left)
             => left.Body.NodeType == ExpressionType.Constant;
 
 
         internal class SubstituteParameterVisitor : ExpressionVisitor
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public SubstituteParameterVisitor()
             {
                 SubExpressions = new Dictionary<Expression, Expression>();
             }
-            public Dictionary<Expression, Expression> SubExpressions { [MethodImpl(MethodImplOptions.NoInlining)]get; [MethodImpl(MethodImplOptions.NoInlining)]set; }
+            public Dictionary<Expression, Expression> SubExpressions { get; set; }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected override Expression VisitParameter(ParameterExpression node)
             {
                 Expression newValue;

@@ -3,11 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Extension {
     public static class ListExtension {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T PopAny<T>(this IList<T> list) {
             if (list == null || list.Count == 0) {
                 return default(T);
@@ -20,13 +18,11 @@ namespace Elnolin.Extension {
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ContainsData(this IList list) {
             return list != null && list.Count > 0;
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Sort<T>(this List<T> list, IEnumerable<Comparison<T>> comparisons) {
             if(list == null) {
                 return;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.Extension
 {
@@ -14,7 +13,6 @@ namespace Elnolin.Extension
         /// <typeparam name="T">The type for the service.</typeparam>
         /// <param name="serviceProvider">The service provider.</param>
         /// <returns>Returns the requested service.</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetService<T>(this IServiceProvider serviceProvider) where T : class
         {
             return (T) serviceProvider.GetService(typeof(T));

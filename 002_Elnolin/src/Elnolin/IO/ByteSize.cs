@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 
 namespace Elnolin.IO
@@ -33,7 +32,6 @@ namespace Elnolin.IO
         /// Create a new instance.
         /// </summary>
         /// <param name="size"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ByteSize(long size)
         {
             _size = size;
@@ -44,7 +42,6 @@ namespace Elnolin.IO
         /// </summary>
         public long Size
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _size;
@@ -55,7 +52,6 @@ namespace Elnolin.IO
         /// Implicit conversation operator to <see cref="long"/>.
         /// </summary>
         /// <param name="byteSize"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator long(ByteSize byteSize)
         {
             return byteSize.Size;
@@ -65,7 +61,6 @@ namespace Elnolin.IO
         /// Implicit conversation operator from <see cref="long"/>.
         /// </summary>
         /// <param name="byteSize"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator ByteSize(long byteSize)
         {
             return new ByteSize(byteSize);
@@ -75,7 +70,6 @@ namespace Elnolin.IO
         /// Implicit conversation operator from <see cref="string"/>.
         /// </summary>
         /// <param name="byteSize"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator ByteSize(string byteSize)
         {
             ByteSize result;
@@ -91,7 +85,6 @@ namespace Elnolin.IO
         /// <param name="value"></param>
         /// <param name="convertedValue"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool TryParse(string value, out ByteSize convertedValue)
         {
             return TryParse(value, out convertedValue, CultureInfo.InvariantCulture);
@@ -105,7 +98,6 @@ namespace Elnolin.IO
         /// <param name="convertedValue"></param>
         /// <param name="cultureInfo"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool TryParse(string value, out ByteSize convertedValue, CultureInfo cultureInfo)
         {
             convertedValue = (ByteSize)0L;
@@ -145,7 +137,6 @@ namespace Elnolin.IO
         /// Gets this instance represented as a size with factors.
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(CultureInfo cultureInfo)
         {
             return ToString(cultureInfo, 1, true);
@@ -155,7 +146,6 @@ namespace Elnolin.IO
         /// Gets this instance represented as a size with factors.
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(CultureInfo cultureInfo, int precision, bool showTrailingZeroDecimalPlaces)
         {
             string units;
@@ -189,7 +179,6 @@ namespace Elnolin.IO
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             return ToString(CultureInfo.InvariantCulture, 1, true);

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Json;
 
 namespace Elnolin.IO
@@ -11,7 +10,6 @@ namespace Elnolin.IO
 
         private readonly IFile _file;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonDataStorage(IDataStoragePathResolver dataStoragePathResolver, IFile file, IDirectory directory)
         {
             _dataStoragePathResolver = dataStoragePathResolver;
@@ -19,7 +17,6 @@ namespace Elnolin.IO
             _directory = directory;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(T data)
         {
             string dataStoragePath = _dataStoragePathResolver.DataStoragePath;
@@ -41,7 +38,6 @@ namespace Elnolin.IO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T Load()
         {
             string dataStoragePath = _dataStoragePathResolver.DataStoragePath;

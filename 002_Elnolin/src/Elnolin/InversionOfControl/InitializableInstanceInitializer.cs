@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.InversionOfControl
 {
@@ -12,14 +11,12 @@ namespace Elnolin.InversionOfControl
     public class InitializableInstanceInitializer : IInstanceInitializer
     {
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CanHandleType(Type serviceType)
         {
             return serviceType.GetTypeInfo().ImplementedInterfaces.Any(x => x == typeof(IInitializable));
         }
 
         /// <inheritdoc />
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InitializeInstance(object instance)
         {
             var dependencyInitializer = instance as IInitializable;

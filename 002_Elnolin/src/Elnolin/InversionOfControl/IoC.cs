@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.InversionOfControl {
     /// <summary>
@@ -14,7 +13,6 @@ namespace Elnolin.InversionOfControl {
         /// Default implementation of an IoC container.
         /// </summary>
         public static IIoC Default {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return defaultIoC;
             }
@@ -26,11 +24,9 @@ namespace Elnolin.InversionOfControl {
         /// Gets the current container.
         /// </summary>
         public static IIoC Current {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return current;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 current = value;
             }
@@ -38,7 +34,6 @@ namespace Elnolin.InversionOfControl {
 
         //-------------------------------------------------------------
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static IoC() {
             defaultIoC = new VeryVerySimpleIoC();
             Current = defaultIoC;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.InversionOfControl
 {
@@ -17,7 +16,6 @@ namespace Elnolin.InversionOfControl
         /// <typeparam name="T"></typeparam>
         /// <param name="ioc"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> GetAll<T>(this IIoC ioc) where T : class
         {
             return ioc.GetAll(typeof(T)).Cast<T>().ToList();
@@ -29,7 +27,6 @@ namespace Elnolin.InversionOfControl
         /// <param name="ioc"></param>
         /// <param name="baseType"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<object> GetAll(this IIoC ioc, Type baseType)
         {
             var baseTypeInfo = baseType.GetTypeInfo();

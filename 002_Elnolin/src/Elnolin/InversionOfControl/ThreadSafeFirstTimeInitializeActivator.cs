@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Elnolin.InversionOfControl
 {
@@ -20,7 +19,6 @@ namespace Elnolin.InversionOfControl
         /// </summary>
         /// <param name="createInstanceFunction"></param>
         /// <param name="firstTimeInitializationFunction"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ThreadSafeFirstTimeInitializeActivator(Func<T> createInstanceFunction,
             Action<T> firstTimeInitializationFunction)
         {
@@ -38,7 +36,6 @@ namespace Elnolin.InversionOfControl
         /// Creates the instance.
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T CreateInstance()
         {
             T result;

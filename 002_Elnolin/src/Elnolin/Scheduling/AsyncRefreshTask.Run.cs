@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -8,7 +7,6 @@ namespace Elnolin.Scheduling
     public partial class AsyncRefreshTask<T> : IAsyncRecurringTask, IDisposable
         where T : class, IAsyncRefreshable
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task RunAsync(CancellationToken cancellationToken)
         {
             await ExecuteAsync(cancellationToken).ConfigureAwait(false);

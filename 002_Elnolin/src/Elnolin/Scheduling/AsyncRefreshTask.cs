@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -19,7 +18,6 @@ namespace Elnolin.Scheduling
 		/// </summary>
 		/// <param name="refreshable"></param>
 		/// <exception cref="ArgumentNullException"></exception>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AsyncRefreshTask(T refreshable)
 		{
 			if (refreshable == null) throw new ArgumentNullException(nameof(refreshable));
@@ -27,7 +25,6 @@ namespace Elnolin.Scheduling
 		}
 
 		/// <inheritdoc />
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
 		public async Task ExecuteAsync(CancellationToken cancellationToken)
 		{
@@ -35,7 +32,6 @@ namespace Elnolin.Scheduling
 		}
 
 		/// <inheritdoc />
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
 using Elnolin.ErrorDescriptions;
 using Elnolin.Extension;
@@ -12,7 +11,6 @@ namespace Elnolin.Validators
     {
         private readonly Func<IEnumerable<T>> allowedValuesFunction;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ListValuesValidator([NotNull] Func<IEnumerable<T>> allowedValuesFunction)
         {
             this.allowedValuesFunction = allowedValuesFunction;
@@ -21,12 +19,10 @@ namespace Elnolin.Validators
         [CanBeNull]
         public Func<InvalidListValuesUserMessageArgs<T>, IUserMessage> UserMessageFunction
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get; [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
             private set;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [NotNull]
         public override IEnumerable<ErrorDescription> Validate([CanBeNull] List<T> data)
         {
