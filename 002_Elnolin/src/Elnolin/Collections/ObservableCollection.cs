@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using System.Threading;
 
 using Elnolin.InversionOfControl;
 
@@ -32,36 +31,8 @@ namespace Elnolin.Collections
         }
 
         private ICollectionChangedHandler _collectionChangedHandler;
-        private NotifyCollectionChangedEventHandler _customCollectionChangedEvent;
 
-        public override event NotifyCollectionChangedEventHandler CollectionChanged
-        {
-            add
-            {
-                NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;
-                NotifyCollectionChangedEventHandler collectionChangedEventHandler2;
-                do
-                {
-                    collectionChangedEventHandler2 = collectionChangedEventHandler;
-                    NotifyCollectionChangedEventHandler value2 = (NotifyCollectionChangedEventHandler)Delegate.Combine(collectionChangedEventHandler2, value);
-                    collectionChangedEventHandler = Interlocked.CompareExchange(ref _customCollectionChangedEvent, value2, collectionChangedEventHandler2);
-                }
-                while (collectionChangedEventHandler != collectionChangedEventHandler2);
-            }
-
-            remove
-            {
-                NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;
-                NotifyCollectionChangedEventHandler collectionChangedEventHandler2;
-                do
-                {
-                    collectionChangedEventHandler2 = collectionChangedEventHandler;
-                    NotifyCollectionChangedEventHandler value2 = (NotifyCollectionChangedEventHandler)Delegate.Remove(collectionChangedEventHandler2, value);
-                    collectionChangedEventHandler = Interlocked.CompareExchange(ref _customCollectionChangedEvent, value2, collectionChangedEventHandler2);
-                }
-                while (collectionChangedEventHandler != collectionChangedEventHandler2);
-            }
-        }
+        public override event NotifyCollectionChangedEventHandler CollectionChanged;
 
         public void ClearAndAddRange(IEnumerable<T> dataToAdd)
         {
@@ -162,7 +133,7 @@ namespace Elnolin.Collections
 
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
-            NotifyCollectionChangedEventHandler collectionChangedEventHandler = _customCollectionChangedEvent;
+            NotifyCollectionChangedEventHandler collectionChangedEventHandler = CollectionChanged;
             if (collectionChangedEventHandler == null)
             {
                 return;

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Input;
 
 namespace Elnolin.Commands
@@ -28,34 +27,7 @@ namespace Elnolin.Commands
             }
         }
 
-        public event EventHandler CanExecuteChanged
-        {
-            add
-            {
-                EventHandler eventHandler = _canExecuteChanged;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref _canExecuteChanged, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-
-            remove
-            {
-                EventHandler eventHandler = _canExecuteChanged;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref _canExecuteChanged, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler CanExecuteChanged;
 
         public bool IsEnabled
         {
@@ -92,11 +64,10 @@ namespace Elnolin.Commands
 
         private readonly Action _handler;
         private bool _isEnabled;
-        private EventHandler _canExecuteChanged;
 
         public void RaiseCanExecuteChanged()
         {
-            EventHandler canExecuteChanged = _canExecuteChanged;
+            EventHandler canExecuteChanged = CanExecuteChanged;
             if (canExecuteChanged != null)
             {
                 canExecuteChanged(this, EventArgs.Empty);

@@ -1,12 +1,10 @@
 using System;
-using System.Threading;
 using System.Collections.Generic;
 
 namespace Elnolin.Logging
 {
     public class StringFormatCheckLogger : ILogger
     {
-        private StringFormatCheckLoggerOnLog OnLogHandler;
         private static StringFormatCheckLoggerOnLog _onLog;
 
         public StringFormatCheckLogger()
@@ -15,37 +13,11 @@ namespace Elnolin.Logging
             {
                 _onLog = OnLogHandlerInternal;
             }
-            OnLogHandler = _onLog;
+            OnLog = _onLog;
             CalledLogLevels = new List<LogLevel>();
         }
 
-        public event StringFormatCheckLoggerOnLog OnLog
-        {
-            add
-            {
-                StringFormatCheckLoggerOnLog self = OnLogHandler;
-                StringFormatCheckLoggerOnLog item;
-                do
-                {
-                    item = self;
-                    StringFormatCheckLoggerOnLog value2 = (StringFormatCheckLoggerOnLog)Delegate.Combine(item, value);
-                    self = Interlocked.CompareExchange(ref OnLogHandler, value2, item);
-                }
-                while (self != item);
-            }
-            remove
-            {
-                StringFormatCheckLoggerOnLog self = OnLogHandler;
-                StringFormatCheckLoggerOnLog item;
-                do
-                {
-                    item = self;
-                    StringFormatCheckLoggerOnLog value2 = (StringFormatCheckLoggerOnLog)Delegate.Remove(item, value);
-                    self = Interlocked.CompareExchange(ref OnLogHandler, value2, item);
-                }
-                while (self != item);
-            }
-        }
+        public event StringFormatCheckLoggerOnLog OnLog;
 
         public List<LogLevel> CalledLogLevels { get; private set; }
 
@@ -100,109 +72,109 @@ namespace Elnolin.Logging
         public void Debug(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Debug);
-            OnLogHandler(new LogEventArgs(LogLevel.Debug, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Debug, message, exception));
         }
 
         public void Debug(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Debug);
-            OnLogHandler(new LogEventArgs(LogLevel.Debug, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Debug, string.Format(format, args), null));
         }
 
         public void Debug(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Debug);
-            OnLogHandler(new LogEventArgs(LogLevel.Debug, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Debug, string.Format(format, args), exception));
         }
 
         public void Info(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Info);
-            OnLogHandler(new LogEventArgs(LogLevel.Info, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Info, message, exception));
         }
 
         public void Info(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Info);
-            OnLogHandler(new LogEventArgs(LogLevel.Info, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Info, string.Format(format, args), null));
         }
 
         public void Info(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Info);
-            OnLogHandler(new LogEventArgs(LogLevel.Info, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Info, string.Format(format, args), exception));
         }
 
         public void Trace(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Trace);
-            OnLogHandler(new LogEventArgs(LogLevel.Trace, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Trace, message, exception));
         }
 
         public void Trace(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Trace);
-            OnLogHandler(new LogEventArgs(LogLevel.Trace, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Trace, string.Format(format, args), null));
         }
 
         public void Trace(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Trace);
-            OnLogHandler(new LogEventArgs(LogLevel.Trace, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Trace, string.Format(format, args), exception));
         }
 
         public void Warn(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Warn);
-            OnLogHandler(new LogEventArgs(LogLevel.Warn, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Warn, message, exception));
         }
 
         public void Warn(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Warn);
-            OnLogHandler(new LogEventArgs(LogLevel.Warn, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Warn, string.Format(format, args), null));
         }
 
         public void Warn(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Warn);
-            OnLogHandler(new LogEventArgs(LogLevel.Warn, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Warn, string.Format(format, args), exception));
         }
 
         public void Error(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Error);
-            OnLogHandler(new LogEventArgs(LogLevel.Error, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Error, message, exception));
         }
 
         public void Error(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Error);
-            OnLogHandler(new LogEventArgs(LogLevel.Error, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Error, string.Format(format, args), null));
         }
 
         public void Error(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Error);
-            OnLogHandler(new LogEventArgs(LogLevel.Error, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Error, string.Format(format, args), exception));
         }
 
         public void Fatal(object message, Exception exception = null)
         {
             CalledLogLevels.Add(LogLevel.Fatal);
-            OnLogHandler(new LogEventArgs(LogLevel.Fatal, message, exception));
+            OnLog(new LogEventArgs(LogLevel.Fatal, message, exception));
         }
 
         public void Fatal(string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Fatal);
-            OnLogHandler(new LogEventArgs(LogLevel.Fatal, string.Format(format, args), null));
+            OnLog(new LogEventArgs(LogLevel.Fatal, string.Format(format, args), null));
         }
 
         public void Fatal(Exception exception, string format, params object[] args)
         {
             CalledLogLevels.Add(LogLevel.Fatal);
-            OnLogHandler(new LogEventArgs(LogLevel.Fatal, string.Format(format, args), exception));
+            OnLog(new LogEventArgs(LogLevel.Fatal, string.Format(format, args), exception));
         }
 
         static void OnLogHandlerInternal(LogEventArgs args)
