@@ -17,6 +17,7 @@ using Norviren.Typhon.GigaNewsPlugin.Validation;
 using Norviren.Typhon.PluginHost;
 using Norviren.Typhon.PluginHost.Services;
 using Elnolin;
+using Elnolin.IO;
 using Elnolin.InversionOfControl;
 using Elnolin.Logging;
 using Image = System.Windows.Controls.Image;
@@ -132,7 +133,7 @@ namespace Norviren.Typhon.GigaNewsPlugin
                 "tr");
             var elements = parser.GetElements(sectionHtml, "tr");
             var remainingTb = parser.GetRadius(elements);
-            bytesWithCost = (long) (remainingTb*1024*1024*1024*1024);
+            bytesWithCost = (long) (remainingTb*ByteSize.TeraByteFactor);
 
             return bytesWithCost;
         }
@@ -145,12 +146,12 @@ namespace Norviren.Typhon.GigaNewsPlugin
             string targetUrl = _accountSite + GigaNewsRadiusDiagnosticsStep.AccountPath;
 
             HttpResponseMessage loginResponse =
-                await manager.GetHttpResponseMessageWithCookies(loginUrl, null, username, password, 30);
+                await manager.GetHttpResponseMessageWithCookies(loginUrl, null, username, password, GigaNewsRadiusDiagnosticsStep.TIMEOUT);
 
             _cookies = manager.GetCookies(loginResponse);
 
             HttpResponseMessage response =
-                await manager.GetHttpResponseMessageWithCookies(targetUrl, _cookies, username, password, 30);
+                await manager.GetHttpResponseMessageWithCookies(targetUrl, _cookies, username, password, GigaNewsRadiusDiagnosticsStep.TIMEOUT);
 
             string sourceCode = await manager.GetHtml(response);
 

@@ -11,10 +11,10 @@ namespace Elnolin.InversionOfControl
 
         public bool CanHandleType(Type serviceType)
         {
-            var type1 = typeof (TService);
+            var handledType = typeof (TService);
 
-            return serviceType == type1 ||
-                   serviceType.GetTypeInfo().ImplementedInterfaces.Contains(type1);
+            return serviceType == handledType ||
+                   serviceType.GetTypeInfo().ImplementedInterfaces.Contains(handledType);
         }
 
         public void InitializeInstance(object instance)

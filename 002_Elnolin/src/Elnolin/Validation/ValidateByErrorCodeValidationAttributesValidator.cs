@@ -51,10 +51,10 @@ namespace Elnolin.Validation
                 {
                     ValidateList(results, value, propertyName);
                 }
-                IValidateByValidationAttributes value2 = value as IValidateByValidationAttributes;
-                if (value2 != null)
+                IValidateByValidationAttributes validatable = value as IValidateByValidationAttributes;
+                if (validatable != null)
                 {
-                    Validate(value2, results, propertyName);
+                    Validate(validatable, results, propertyName);
                 }
             }
         }

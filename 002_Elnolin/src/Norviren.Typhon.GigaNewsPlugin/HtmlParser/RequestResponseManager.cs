@@ -58,25 +58,25 @@ namespace Norviren.Typhon.GigaNewsPlugin.HtmlParser
                     {
                         foreach (var value in header.Value)
                         {
-                            var y = value.Split(';');
+                            var attributes = value.Split(';');
                             Cookie cookie = new Cookie();
-                            foreach (var z in y)
+                            foreach (var attribute in attributes)
                             {
-                                var sr = z.Split(new[] { '=' }, 2);
-                                if (sr.Length == 2)
+                                var pair = attribute.Split(new[] { '=' }, 2);
+                                if (pair.Length == 2)
                                 {
                                     if (cookie.Name.Length == 0)
                                     {
-                                        cookie.Name = sr[0].Trim();
-                                        cookie.Value = sr[1].Trim();
+                                        cookie.Name = pair[0].Trim();
+                                        cookie.Value = pair[1].Trim();
                                     }
-                                    else if (sr[0].Contains("path"))
+                                    else if (pair[0].Contains("path"))
                                     {
-                                        cookie.Path = sr[1].Trim();
+                                        cookie.Path = pair[1].Trim();
                                     }
-                                    else if (sr[0].Contains("domain"))
+                                    else if (pair[0].Contains("domain"))
                                     {
-                                        cookie.Domain = sr[1].Trim();
+                                        cookie.Domain = pair[1].Trim();
                                     }
                                 }
                             }
