@@ -18,7 +18,7 @@ namespace Elnolin.Caching
             Dictionary<TKey, TValue> result = keys.ToDictionary(k => k, v => default(TValue));
 			DateTime localNow = this._dateTime.UtcNow;
 
-			Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this._baseCache).GetAsync(keys.ToList());
+			Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await this._baseCache.GetAsync(keys.ToList());
 
             List<TKey> expired = new List<TKey>();
             foreach (var kv in dictionary)
@@ -46,7 +46,7 @@ namespace Elnolin.Caching
             for (int i = 0; i < keyList.Count; i += this.NumberOfOldItemsToCheckForAgeAtOnce)
             {
                 List<TKey> akeys = keyList.Skip(i).Take(this.NumberOfOldItemsToCheckForAgeAtOnce).ToList();
-                Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await ((IAsyncReadOnlyCache<TKey, ExpiryCacheItem<TValue>>)this._baseCache).GetAsync(akeys);
+                Dictionary<TKey, ExpiryCacheItem<TValue>> dictionary = await this._baseCache.GetAsync(akeys);
                 List<TKey> oldAKeys = new List<TKey>();
                 foreach (var kv in dictionary)
                 {
