@@ -220,7 +220,7 @@ namespace Typhon.Tests.PluginCore
             Assert.Equal(new[] { SortDirection.Descending, SortDirection.Ascending }, parsedSorts);
             Assert.False(sorts.TryParse("Sideways", out List<SortDirection> _));
 
-            var toType = new EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL.BNAFDKLHOHCDCDMJONBKHBDBFMLOKGIFCIKO { ConversionType = EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL.BNAFDKLHOHCDCDMJONBKHBDBFMLOKGIFCIKO.PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.ObjectToType };
+            var toType = new ValueConverters.MultiPurposeConverter { ConversionType = ValueConverters.MultiPurposeConverter.ConversionKind.ObjectToType };
             Assert.Equal(typeof(int), toType.Convert(1, typeof(Type), null, null));
             Assert.Null(toType.Convert(null, typeof(Type), null, null));
 

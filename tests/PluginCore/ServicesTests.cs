@@ -180,11 +180,11 @@ namespace Typhon.Tests.PluginCore
             headers.AddHeader("Subject: x");
             headers.AddHeader("Newsgroups", "alt.a");
             headers.AddHeader("Newsgroups", "alt.b");
-            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry));
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(NewsgroupReading.ArticleHeaderEntry));
             var xml = new StringWriter();
-            serializer.Serialize(xml, new EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry { ArticleHeaderID = 7, ArticleHeaderCollection = headers });
+            serializer.Serialize(xml, new NewsgroupReading.ArticleHeaderEntry { ArticleHeaderID = 7, ArticleHeaderCollection = headers });
 
-            var read = (EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA.ArticleHeaderEntry)serializer.Deserialize(new StringReader(xml.ToString()));
+            var read = (NewsgroupReading.ArticleHeaderEntry)serializer.Deserialize(new StringReader(xml.ToString()));
             Assert.Equal(new[] { "x" }, read.ArticleHeaderCollection["subject"]);
             Assert.Equal(new[] { "alt.a", "alt.b" }, read.ArticleHeaderCollection["Newsgroups"]);
         }

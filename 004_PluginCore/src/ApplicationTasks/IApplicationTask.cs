@@ -1,6 +1,6 @@
 using System.Threading;
 
-namespace DCMPMIFDNNKFAHMFGLEEHAMENGHPFFFDAAKO
+namespace ApplicationTasks
 {
 	public interface IApplicationTask
 	{

@@ -1,4 +1,4 @@
-namespace DCMPMIFDNNKFAHMFGLEEHAMENGHPFFFDAAKO
+namespace ApplicationTasks
 {
 	public interface ITaskRunner
 	{

@@ -2,7 +2,7 @@ namespace Bindings
 {
     using Norviren.Typhon.NorneDor.Infrastructure;
     using Elnolin.InversionOfControl;
-    using EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL;
+    using ValueConverters;
     using System;
     using System.Collections.Generic;
     using System.Windows;

@@ -1,4 +1,4 @@
-namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+namespace Caching
 {
 	public interface ICache<TKey, TValue> : IReadOnlyCache<TKey, TValue>
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+namespace Caching
 {
 	public interface IExpiryPolicy<in TValue>
 	{

@@ -1,4 +1,4 @@
-namespace ADINAENCCJJOOCGIEDPIKOFAACGDPMFKCNBC
+namespace Caching
 {
 	public interface IReadOnlyCache<TKey, TValue>
 	{

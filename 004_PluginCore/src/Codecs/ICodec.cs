@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace EMIALOGJFDCDFFMDLCDHMGOMGPCCODCGFMHM
+namespace Codecs
 {
 	public interface ICodec
 	{

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Security.Cryptography;
 
-namespace EMIALOGJFDCDFFMDLCDHMGOMGPCCODCGFMHM
+namespace Codecs
 {
 	public interface ICryptoTransformGenerator
 	{

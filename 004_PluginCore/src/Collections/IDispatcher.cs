@@ -1,6 +1,6 @@
 using System;
 
-namespace INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ
+namespace Collections
 {
 	public interface IDispatcher
 	{

@@ -1,4 +1,4 @@
-namespace INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ
+namespace Collections
 {
 	public interface IDispatcherResolver
 	{

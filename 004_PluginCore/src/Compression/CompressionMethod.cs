@@ -1,4 +1,4 @@
-namespace BCJAOCIEINIDLICCEKIKGMPOJOKNKOIKLIKF
+namespace Compression
 {
 	public enum CompressionMethod
 	{

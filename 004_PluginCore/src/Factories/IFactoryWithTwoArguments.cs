@@ -1,4 +1,4 @@
-namespace EFIKFGCBMJLGFHGJPJJPOMEFBGEALBNPHBAH
+namespace Factories
 {
 	public interface IFactory<out TResult, in TArgumentOne, in TArgumentTwo>
 	{

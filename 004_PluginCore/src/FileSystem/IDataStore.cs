@@ -1,4 +1,4 @@
-namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+namespace FileSystem
 {
 	public interface IDataStore<T>
 	{

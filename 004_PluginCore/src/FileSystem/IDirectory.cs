@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Elnolin.IO;
 
-namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+namespace FileSystem
 {
 	public interface IDirectory
 	{

@@ -1,6 +1,6 @@
 using Elnolin.IO;
 
-namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+namespace FileSystem
 {
 	public interface IDirectoryInfo
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace GGJIOPNKJBIPGKCBGMPKHJNNGGNNKOEJLEBJ
+namespace FileSystem
 {
 	public interface IFileInfo
 	{

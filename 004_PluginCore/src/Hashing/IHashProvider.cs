@@ -1,4 +1,4 @@
-namespace APLAHOHJCOOLLCMKHOIEJIOGBIJAKJNLNFIH
+namespace Hashing
 {
 	public interface IHashProvider
 	{

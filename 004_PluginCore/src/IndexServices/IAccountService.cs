@@ -1,4 +1,4 @@
-namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
+namespace IndexServices
 {
 	public interface IAccountService
 	{

@@ -5,7 +5,7 @@ using Usenet;
 using Usenet.Nzb;
 using System.Threading.Tasks;
 
-namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
+namespace IndexServices
 {
 	public interface ISearchService
 	{

@@ -1,4 +1,4 @@
-namespace IFPLBJGHKBDDIDAGLMDICBCBJBCLICJDBGMC
+namespace IndexServices
 {
 	// Results and options of the search and account services; their content is the remote service's.
 	public class FilegroupDetails

@@ -1,6 +1,6 @@
 using System;
 
-namespace DOBBJJPKENBIHFOHPLKIJKOICEPIOFBOKJDI
+namespace InversionOfControl
 {
 	public interface IServiceRegistration
 	{

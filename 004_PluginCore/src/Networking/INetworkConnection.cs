@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace FOKFJKMPJOFKCAEAHEHAJMLOAMLFKGDLKAIC
+namespace Networking
 {
 	public interface INetworkConnection
 	{

@@ -1,8 +1,8 @@
 using System.Net.Sockets;
 using System.Net.Security;
-using HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL;
+using Security;
 
-namespace FOKFJKMPJOFKCAEAHEHAJMLOAMLFKGDLKAIC
+namespace Networking
 {
 	public interface INetworkConnectionFactory
 	{

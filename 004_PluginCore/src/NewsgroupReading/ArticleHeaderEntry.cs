@@ -1,4 +1,4 @@
-namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA {
+namespace NewsgroupReading {
     public class ArticleHeaderEntry {
         private long articleHeaderId;
         private Norviren.Typhon.NorneDor.Nntp.ArticleHeader

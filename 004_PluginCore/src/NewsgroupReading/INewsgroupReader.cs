@@ -1,10 +1,10 @@
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using Usenet;
-using DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP;
+using NntpClients;
 using Norviren.Typhon.NorneDor.Nntp;
 
-namespace EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA
+namespace NewsgroupReading
 {
 	public interface INewsgroupReader
 	{

@@ -1,7 +1,7 @@
-using DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM;
+using Servers;
 using Norviren.Typhon.NorneDor.Connections;
 
-namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
+namespace NntpClients
 {
 	public interface IConnectionWorker
 	{

@@ -1,10 +1,10 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Norviren.Typhon.NorneDor.Connections;
-using DCMPMIFDNNKFAHMFGLEEHAMENGHPFFFDAAKO;
+using ApplicationTasks;
 using Norviren.Typhon.NorneDor.Infrastructure;
 
-namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
+namespace NntpClients
 {
 	public interface INntpClientPool : IApplicationTask, IInitializable
 	{

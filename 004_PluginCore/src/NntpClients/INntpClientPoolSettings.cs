@@ -1,6 +1,6 @@
 using System;
 
-namespace DKCIPNHNGHHDMAOKFJMAAFJKIFBKHEMEIHIP
+namespace NntpClients
 {
 	public interface INntpClientPoolSettings
 	{

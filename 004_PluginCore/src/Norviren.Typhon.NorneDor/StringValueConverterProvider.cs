@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using IStringValueConverterRegistry = EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI.IStringValueConverterRegistry;
+using IStringValueConverterRegistry = StringConverters.IStringValueConverterRegistry;
 using Elnolin.Converters;
 using Norviren.Typhon.NorneDor.Parsers;
 

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Security.Authentication;
 
-namespace HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL
+namespace Security
 {
 	[Flags]
 	public enum SslOptions

@@ -1,4 +1,4 @@
-namespace DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM
+namespace Servers
 {
 	public interface IServerCredentialsGenerator
 	{

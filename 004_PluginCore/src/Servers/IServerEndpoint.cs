@@ -1,6 +1,6 @@
-using HINCBEDINDBODAMJCBFOCBMFOAANJILOMLHL;
+using Security;
 
-namespace DPCHHEIPMHGOEJMEGJEGPDCIMNBEMJKGPNMM
+namespace Servers
 {
 	public interface IServerEndpoint
 	{

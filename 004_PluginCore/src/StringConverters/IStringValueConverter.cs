@@ -1,4 +1,4 @@
-namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
+namespace StringConverters
 {
 	public interface IStringValueConverter
 	{

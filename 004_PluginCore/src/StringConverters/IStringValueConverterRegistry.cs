@@ -1,7 +1,7 @@
 using System;
 using Norviren.Typhon.NorneDor.Infrastructure;
 
-namespace EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI
+namespace StringConverters
 {
 	public interface IStringValueConverterRegistry : IInitializable
 	{

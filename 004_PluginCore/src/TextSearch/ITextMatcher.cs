@@ -1,4 +1,4 @@
-namespace AALLKJEBKOBONOGLKOMJHOEFCOBKPPGBLABA
+namespace TextSearch
 {
 	public interface ITextMatcher
 	{

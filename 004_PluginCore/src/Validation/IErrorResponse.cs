@@ -1,4 +1,4 @@
-namespace HPKAGHDIGABCBGLLIAHLKANOJHKDOKCEMHDG
+namespace Validation
 {
 	public interface IErrorResponse : global::Typhon.NorneDor.CustomAttributes.IValidation
 	{

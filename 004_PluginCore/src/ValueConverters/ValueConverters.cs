@@ -1,4 +1,4 @@
-namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
+namespace ValueConverters
 {
     using System;
     using System.Dynamic;
@@ -8,7 +8,7 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
     using Humanizer.Bytes;
 
     [ValueConversion(typeof(string), typeof(long))]
-    public class LJGMPDCILMDIMEDFIFPCKDFLENPKIEOBFPFC : IValueConverter
+    public class StringToLongConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -21,7 +21,7 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
         }
     }
 
-    public class ICGLNPLBFBPECGCNCDFDIAGOODMLDHBBHINM : IValueConverter
+    public class DateTimeConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -37,7 +37,7 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
         }
     }
 
-    public class FGLDEAHGAOLELDHAMMKNOFMCNIMHGGELOANL : IValueConverter
+    public class TimeAgoConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -53,7 +53,7 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
         }
     }
 
-    public class JMGDNIKMMOIMLLICKDBAKMNGIPIJOLLHPHFM : IValueConverter
+    public class DoubleToBoolConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -68,26 +68,26 @@ namespace EABHGPPGPMEDDKIBEKJFGFPMJFJLECMJCIPL
         }
     }
 
-    public class BNAFDKLHOHCDCDMJONBKHBDBFMLOKGIFCIKO : IValueConverter
+    public class MultiPurposeConverter : IValueConverter
     {
-        public enum PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO
+        public enum ConversionKind
         {
             ByteSizeToHumanizedByteSize,
             TimeSpanToHumanizedTimeSpan,
             ObjectToType
         }
 
-        public PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO ConversionType { get; set; }
+        public ConversionKind ConversionType { get; set; }
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             switch (ConversionType)
             {
-                case PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.ByteSizeToHumanizedByteSize:
+                case ConversionKind.ByteSizeToHumanizedByteSize:
                     return ((ByteSize)value).Humanize("#.##");
-                case PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.TimeSpanToHumanizedTimeSpan:
+                case ConversionKind.TimeSpanToHumanizedTimeSpan:
                     return ((TimeSpan)value).Humanize(5);
-                case PLDFKNHEHKEIDHJMOKDMBDCGJEDFEMKLIELO.ObjectToType:
+                case ConversionKind.ObjectToType:
                     return value?.GetType();
             }
 

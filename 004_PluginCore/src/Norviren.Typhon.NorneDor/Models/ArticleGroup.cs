@@ -1,8 +1,8 @@
 namespace Norviren.Typhon.NorneDor.Models
 {
     using System.ComponentModel;
-    using INPDPDGGDCINHAOMPACBPEIEEOJHOCHNCDHJ;
-    using EFGLNBCCBOIAOAHIBJAFDAFCBIFKCADJMEEA;
+    using Collections;
+    using NewsgroupReading;
     using System.Runtime.Serialization;
 
     [DataContract]

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using ITextShortener = EJNJJFCJJBDHHENIEOIPDMLPLDFAELNJFCCI.ITextShortener;
+using ITextShortener = StringConverters.ITextShortener;
 using Elnolin.Converters;
 
 namespace Typhon.NorneDor.Formatting
