@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using System.Runtime.CompilerServices;
 using Elnolin.InversionOfControl;
 
 namespace Composition
@@ -7,7 +6,6 @@ namespace Composition
     [ExcludeFromCodeCoverage]
     public class PluginModule : IIoCModule
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialize(IIoC ioc)
         {
         }

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -15,13 +14,11 @@ namespace Controls
 
         private bool initialized;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RatingElement(int index, Image filled, Image empty)
             : this(index, filled, empty, 0d)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RatingElement(int index, Image filled, Image empty, double fillpercentage)
         {
             Index = index;
@@ -33,13 +30,11 @@ namespace Controls
 
         public Image ContentImageFilled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (Image)GetValue(ContentImageFilledProperty);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(ContentImageFilledProperty, value);
@@ -48,13 +43,11 @@ namespace Controls
 
         public Image ContentImageEmpty
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (Image)GetValue(ContentImageEmptyProperty);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(ContentImageEmptyProperty, value);
@@ -63,13 +56,11 @@ namespace Controls
 
         public double FillPercentage
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (double)GetValue(FillPercentageProperty);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(FillPercentageProperty, value);
@@ -78,20 +69,17 @@ namespace Controls
 
         public int Index
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (int)GetValue(IndexProperty);
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(IndexProperty, value);
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void InitializeComponent()
@@ -109,7 +97,6 @@ namespace Controls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -126,7 +113,6 @@ namespace Controls
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static RatingElement()
         {
             ContentImageFilledProperty = DependencyProperty.Register("ContentImageFilled", typeof(Image), typeof(RatingElement), new PropertyMetadata(null));

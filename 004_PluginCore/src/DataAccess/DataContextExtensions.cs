@@ -1,13 +1,11 @@
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace DataAccess
 {
 	public static class DataContextExtensions
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
 		public static async Task<TResult> ExecuteWithIsolationLevelAsync<TDataContext, TResult>(this TDataContext dataContext, Func<Task<TResult>> func, Elnolin.Data.DbIsolationLevel isolationLevel = Elnolin.Data.DbIsolationLevel.ReadUncommitted) where TDataContext : IDataContext
 		{

@@ -1,11 +1,9 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Extensions
 {
 	public static class DateTimeExtensions
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime Max(this DateTime firstDate, params DateTime?[] otherDates)
 		{
 			DateTime result = firstDate;
@@ -23,7 +21,6 @@ namespace Extensions
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime Min(this DateTime firstDate, params DateTime?[] otherDates)
 		{
 			DateTime result = firstDate;
@@ -41,7 +38,6 @@ namespace Extensions
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime FixDateTimeKind(this DateTime dateTime, DateTimeKind target)
 		{
 			if (dateTime.Kind != target)
@@ -51,7 +47,6 @@ namespace Extensions
 			return dateTime;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DateTime? FixDateTimeKind(this DateTime? dateTime, DateTimeKind target)
 		{
 			if (dateTime == null)

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Norviren.Typhon.NorneDor.Infrastructure;
 
 namespace Infrastructure
@@ -8,14 +7,12 @@ namespace Infrastructure
 	{
 		public DateTime UtcNow
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return DateTime.UtcNow;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SystemClock()
 		{
 		}

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Elnolin.AppConfiguration;
 
 namespace NorneDor
@@ -13,7 +12,6 @@ namespace NorneDor
 		/// </summary>
 		/// <param name="appBuilder">This fluent interface.</param>
 		/// <returns>An IAppBuilder</returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IAppBuilder UseWpf(this IAppBuilder appBuilder)
 		{
 			return appBuilder;

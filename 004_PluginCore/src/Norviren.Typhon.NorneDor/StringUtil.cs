@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Norviren.Typhon.NorneDor
 {
@@ -20,7 +19,6 @@ namespace Norviren.Typhon.NorneDor
             ms_stopWords = stopWords;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertToNiceTitle(string subject)
         {
             return string.Join(" ", Tokenize(subject).ToArray());
@@ -28,13 +26,11 @@ namespace Norviren.Typhon.NorneDor
 
         private static readonly string[] ms_stopWords;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word)
         {
             return Array.Exists(ms_stopWords, stop => stop == word);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> Tokenize(string subject)
         {
             var words = new List<string>();
@@ -55,13 +51,11 @@ namespace Norviren.Typhon.NorneDor
             return words;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsWordChar(char ch)
         {
             return (Char.IsLetterOrDigit(ch) || ch == Convert.EscapeCharacter);
         }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> TokenizeWords(string str)
         {
             var l = new List<string>();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using IStringValueConverterRegistry = StringConverters.IStringValueConverterRegistry;
 using Elnolin.Converters;
@@ -11,20 +10,17 @@ namespace Norviren.Typhon.NorneDor
 	{
 		private readonly Dictionary<Type, IStringValueConverter> converters = new Dictionary<Type, IStringValueConverter>();
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IStringValueConverter Get(Type targetType)
 		{
 			converters.TryGetValue(targetType, out var converter);
 			return converter;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RegisterStringValueConverter<TIn, TStringValueConverter>() where TStringValueConverter : IStringValueConverter<TIn>
 		{
 			converters[typeof(TIn)] = Activator.CreateInstance<TStringValueConverter>();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Initialize()
 		{
 			RegisterStringValueConverter<bool, BooleanParser>();
@@ -34,7 +30,6 @@ namespace Norviren.Typhon.NorneDor
 			RegisterStringValueConverter<string, StringParser>();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StringValueConverterProvider()
 		{
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Norviren.Typhon.NorneDor.Attributes
 {
@@ -10,12 +9,10 @@ namespace Norviren.Typhon.NorneDor.Attributes
 
 		public Type Type
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return typeValue;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{
 				typeValue = value;
@@ -24,7 +21,6 @@ namespace Norviren.Typhon.NorneDor.Attributes
 
 		#region Constructors
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StringValueConverterAttribute(Type stringValueConverterType)
 		{
 			typeValue = stringValueConverterType;

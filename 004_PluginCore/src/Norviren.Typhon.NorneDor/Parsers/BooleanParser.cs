@@ -1,18 +1,15 @@
-using System.Runtime.CompilerServices;
 using Elnolin.Converters;
 
 namespace Norviren.Typhon.NorneDor.Parsers
 {
 	public class BooleanParser : StringValueConverterBase<bool>
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool TryParse(string value, out bool convertedValue)
 		{
 			convertedValue = value == "Yes";
 			return convertedValue || value == "No" || bool.TryParse(value, out convertedValue);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString(bool value)
 		{
 			if (!value)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Norviren.Typhon.NorneDor;
 
 namespace Norviren.Typhon.SearchPlugins.Zalrador.Subjects
@@ -19,22 +18,16 @@ namespace Norviren.Typhon.SearchPlugins.Zalrador.Subjects
             "k", "h", "per", "m", "u", "x", "p", "v", "seg", "for"
         };
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SubjectKeywordExtractor() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Convert(string subject) { return StringUtil.ConvertToNiceTitle(subject); }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word) { return true; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> Tokenize(string subject) { return default; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsWordChar(char ch) { return true; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> TokenizeWords(string str) { return default; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using Norviren.Typhon.NorneDor.Sorting;
 using SortDirection = Elnolin.Collections.SortDirection;
 
@@ -17,13 +16,10 @@ namespace Norviren.Typhon.Xaml.Converters
 
         public object CurrentDelegate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return secondaryKey; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { secondaryKey = value; }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int Compare(object x, object y)
         {
             var getValue = (Func<object, object>)CurrentDelegate;
@@ -35,7 +31,6 @@ namespace Norviren.Typhon.Xaml.Converters
             return result * sortOrder;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetSortParameters(
             SortDirection
                 sortDirection, string sortMemberPath)
@@ -46,21 +41,18 @@ namespace Norviren.Typhon.Xaml.Converters
             CurrentDelegate = new Func<object, object>(item => GetMemberValue(item, sortMemberPath));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         SortDirection
             ISortComparer.GetDefaultSortDirection(string sortMemberPath)
         {
             return GetDefaultSortDirection(sortMemberPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SortDirection
             GetDefaultSortDirection(string sortMemberPath)
         {
             return primaryFlag && Equals(primaryKey, sortMemberPath) ? SortDirection.Descending : SortDirection.Ascending;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static int GetEqualsFactor(string x, string y) { return string.Compare(x, y, StringComparison.CurrentCultureIgnoreCase); }
 
         /// <summary>
@@ -76,7 +68,6 @@ namespace Norviren.Typhon.Xaml.Converters
             return item;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public
             SearchResultComparer() { }
     }
