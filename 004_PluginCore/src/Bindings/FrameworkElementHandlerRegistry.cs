@@ -43,8 +43,8 @@ namespace Bindings
             {
                 foreach (Type dependency in _bindingTypes)
                 {
-                    var forview = Activator.CreateInstance(dependency) as IFrameworkElementHandler;
-                    forview.Handle(frameworkElement);
+                    var handler = Activator.CreateInstance(dependency) as IFrameworkElementHandler;
+                    handler.Handle(frameworkElement);
                 }
             }
         }

@@ -58,7 +58,7 @@ namespace Norviren.Typhon.NorneDor
 
         private static List<string> TokenizeWords(string str)
         {
-            var l = new List<string>();
+            var words = new List<string>();
 			for (int i = 0, start = 0; i <= str.Length; i++)
             {
 				if (i < str.Length && !IsWordChar(str[i]) && i + 1 < str.Length && str[i + 1] == '.' && i + 2 < str.Length && !char.IsLetterOrDigit(str[i + 2]))
@@ -69,14 +69,14 @@ namespace Norviren.Typhon.NorneDor
                     int length = i - start;
                     if (length > 0)
                     {
-                        string tmp = str.Substring(start, length).ToLower();
-            			if (!IsStopWord(tmp))
-            				l.Add(tmp);
+                        string word = str.Substring(start, length).ToLower();
+            			if (!IsStopWord(word))
+            				words.Add(word);
                     }
                     start = (i + 1);
                 }
             }
-            return l;
+            return words;
         }
     }
 }

@@ -22,19 +22,19 @@ namespace Norviren.Typhon.NorneDor
       Exception exception = null;
       T result = default(T);
       task.ContinueWith(
-        async tmp =>
+        async finishedTask =>
         {
-          if (tmp.IsFaulted)
+          if (finishedTask.IsFaulted)
           {
-            exception = tmp.Exception;
+            exception = finishedTask.Exception;
           }
-          else if (tmp.IsCanceled)
+          else if (finishedTask.IsCanceled)
           {
-            exception = new TaskCanceledException(tmp);
+            exception = new TaskCanceledException(finishedTask);
           }
           else
           {
-            result = tmp.Result;
+            result = finishedTask.Result;
           }
 
           manualResetEvent.Set();
@@ -61,15 +61,15 @@ namespace Norviren.Typhon.NorneDor
       ManualResetEvent manualResetEvent = new ManualResetEvent(false);
       Exception exception = null;
       task.ContinueWith(
-        async tmp =>
+        async finishedTask =>
         {
-          if (tmp.IsFaulted)
+          if (finishedTask.IsFaulted)
           {
-            exception = tmp.Exception;
+            exception = finishedTask.Exception;
           }
-          else if (tmp.IsCanceled)
+          else if (finishedTask.IsCanceled)
           {
-            exception = new TaskCanceledException(tmp);
+            exception = new TaskCanceledException(finishedTask);
           }
 
           manualResetEvent.Set();

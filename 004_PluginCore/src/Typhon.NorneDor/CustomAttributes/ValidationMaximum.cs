@@ -4,9 +4,9 @@ namespace Typhon.NorneDor.CustomAttributes
     {
         public override bool IsValid(object value)
         {
-            var flag2 = MaxiumIsPartOfTheRange == false &&  System.Convert.ToDouble(value) >= Maximum;
+            var atExcludedMaximum = MaxiumIsPartOfTheRange == false &&  System.Convert.ToDouble(value) >= Maximum;
 
-            if (flag2 || System.Convert.ToDouble(value) > Maximum)
+            if (atExcludedMaximum || System.Convert.ToDouble(value) > Maximum)
             {
                 return false;
             }

@@ -4,9 +4,9 @@ namespace Typhon.NorneDor.CustomAttributes
     {
         public override bool IsValid(object value)
         {
-            var flag1 = MinimumIsPartOfTheRange == false && System.Convert.ToDouble(value) <= Minimum;
+            var atExcludedMinimum = MinimumIsPartOfTheRange == false && System.Convert.ToDouble(value) <= Minimum;
 
-            if (flag1 || System.Convert.ToDouble(value) < Minimum)
+            if (atExcludedMinimum || System.Convert.ToDouble(value) < Minimum)
             {
                 return false;
             }

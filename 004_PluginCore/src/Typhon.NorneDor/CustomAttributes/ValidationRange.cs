@@ -10,10 +10,10 @@ namespace Typhon.NorneDor.CustomAttributes
 
         public override bool IsValid(object value)
         {
-            var flag1 = MinimumIsPartOfTheRange == false && System.Convert.ToDouble(value) <= Minimum;
-            var flag2 = MaxiumIsPartOfTheRange == false &&  System.Convert.ToDouble(value) >= Maximum;
+            var atExcludedMinimum = MinimumIsPartOfTheRange == false && System.Convert.ToDouble(value) <= Minimum;
+            var atExcludedMaximum = MaxiumIsPartOfTheRange == false &&  System.Convert.ToDouble(value) >= Maximum;
 
-            if (flag1 || flag2 || System.Convert.ToDouble(value) < Minimum || System.Convert.ToDouble(value) > Maximum)
+            if (atExcludedMinimum || atExcludedMaximum || System.Convert.ToDouble(value) < Minimum || System.Convert.ToDouble(value) > Maximum)
             {
                 return false;
             }
