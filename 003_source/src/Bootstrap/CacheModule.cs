@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Elnolin.InversionOfControl;
 
 namespace Bootstrap
@@ -7,7 +6,6 @@ namespace Bootstrap
 
     public class CacheModule : IIoCModule
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Initialize(IIoC ioC)
         {
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace TextProcessing
 {
@@ -7,31 +6,26 @@ namespace TextProcessing
     {
         private static readonly string[] Stop;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Convert(string subject)
         {
             return Norviren.Typhon.NorneDor.StringUtil.ConvertToNiceTitle(subject);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word)
         {
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> Tokenize(string subject)
         {
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsWordChar(char ch)
         {
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> TokenizeWords(string str)
         {
             return null;

@@ -1,41 +1,33 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace TitleNormalization
 {
     public class TitleNormalizer
     {
         private static readonly string[] StopWords;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertToNiceTitle(string subject)
         {
             return Norviren.Typhon.NorneDor.StringUtil.ConvertToNiceTitle(subject);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsStopWord(string word)
         {
             return true;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> Tokenize(string subject)
         {
             return default(List<string>);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsWordChar(char ch)
         {
             return true;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static List<string> TokenizeWords(string str)
         {
             return default(List<string>);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TitleNormalizer()
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static TitleNormalizer()
         {
             StopWords = new string[]
