@@ -74,7 +74,7 @@ namespace Elnolin
         /// <param name="value"></param>
         public static implicit operator string(LowerCaseString value)
         {
-            if (value != (LowerCaseString)null) return value.Value;
+            if (value != null) return value.Value;
             return null;
         }
 
