@@ -1,7 +1,7 @@
 namespace ViewModels
 {
     /// <summary>
-    /// The view model of an entry view; nothing in the tree says what it holds.
+    /// The view model of an entry view.
     /// </summary>
     public class EntryViewModel
     {
